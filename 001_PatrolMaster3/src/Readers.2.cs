@@ -260,8 +260,8 @@ namespace PatrolMaster3
             if (_prWnd != null)
                 _prWnd.RefreshProgress(0);
 
-            // The loop visits indices 1 to Length-2. Record 0 only seeds the duplicate comparison.
-            for (i = 1; i < ri; i++)
+            // The loop visits indices 1 to Length-1. Record 0 only seeds the duplicate comparison.
+            for (i = 1; i <= ri; i++)
             {
                 if (_prWnd != null)
                 {
