@@ -16,9 +16,7 @@ namespace PatrolMaster3
         {
 
             // Create a new jRO instance
-            Object objJetEngine = Activator.CreateInstance(
-                                          Type.GetTypeFromProgID("JRO.JetEngine")
-                                  );
+            Object objJetEngine = Microsoft.VisualBasic.Interaction.CreateObject("JRO.JetEngine");
 
             // Create a temporary filename then delete it else the file
             // exists and it can not be created again
@@ -58,8 +56,23 @@ namespace PatrolMaster3
 
             // The COM object is released only on success; an exception above leaves it and the
             // temp file behind.
-            Marshal.ReleaseComObject(objJetEngine);
+            if (Marshal.IsComObject(objJetEngine))
+                Marshal.ReleaseComObject(objJetEngine);
             objJetEngine = null;
+        }
+
+        /// <summary>
+        /// Makes a new data file with the tables and seed rows of DataFile.sql.
+        /// </summary>
+        public static void CreateAccessDB(string fileName)
+        {
+            File.WriteAllBytes(fileName, new byte[0]);
+            using (StreamReader schema = new StreamReader(typeof(AccessDatabaseTools).Assembly.GetManifestResourceStream("PatrolMaster3.DataFile.sql")))
+            using (OleDbConnection connection = new OleDbConnection(Connection.GetConnectionString(fileName, string.Empty)))
+            {
+                connection.Open();
+                new OleDbCommand(schema.ReadToEnd(), connection).ExecuteNonQuery();
+            }
         }
     }
 }
