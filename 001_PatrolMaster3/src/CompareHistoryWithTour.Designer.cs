@@ -46,7 +46,7 @@ namespace PatrolMaster3
             this.label7 = new System.Windows.Forms.Label();
             this.bindingNavigator1 = new System.Windows.Forms.BindingNavigator(this.components);
             this.tourComparisonsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.solleRioDataSet1 = new SOLLERIODataSet();
+            this.solleRioDataSet1 = new RGTDataSet();
             this.bindingNavigatorCountItem = new System.Windows.Forms.ToolStripLabel();
             this.bindingNavigatorMoveFirstItem = new System.Windows.Forms.ToolStripButton();
             this.bindingNavigatorMovePreviousItem = new System.Windows.Forms.ToolStripButton();
@@ -83,12 +83,12 @@ namespace PatrolMaster3
             this.Reader = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ComparisonResult = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.eventsHistoryBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.eventsHistoryTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter();
+            this.eventsHistoryTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.EventsHistoryTableAdapter();
             this.toursBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.toursVisitsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.toursVisitsTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.ToursVisitsTableAdapter();
-            this.tourComparisonsTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.TourComparisonsTableAdapter();
-            this.toursTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.ToursTableAdapter();
+            this.toursVisitsTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.ToursVisitsTableAdapter();
+            this.tourComparisonsTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.TourComparisonsTableAdapter();
+            this.toursTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.ToursTableAdapter();
             this.dataGridViewPrint1 = new DataGridViewPrint();
             this.button2 = new System.Windows.Forms.Button();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
@@ -639,15 +639,15 @@ namespace PatrolMaster3
 
         #endregion
 
-        private SOLLERIODataSet solleRioDataSet1;
+        private RGTDataSet solleRioDataSet1;
         private System.Windows.Forms.BindingSource eventsHistoryBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter eventsHistoryTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.EventsHistoryTableAdapter eventsHistoryTableAdapter;
         private System.Windows.Forms.BindingSource toursVisitsBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.ToursVisitsTableAdapter toursVisitsTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.ToursVisitsTableAdapter toursVisitsTableAdapter;
         private System.Windows.Forms.BindingSource tourComparisonsBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.TourComparisonsTableAdapter tourComparisonsTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.TourComparisonsTableAdapter tourComparisonsTableAdapter;
         private System.Windows.Forms.BindingSource toursBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.ToursTableAdapter toursTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.ToursTableAdapter toursTableAdapter;
         private System.Windows.Forms.BindingSource toursBindingSource1;
         private System.Windows.Forms.BindingSource solleRioDataSet1BindingSource;
         private System.Windows.Forms.DataGridView tourComparisonsDataGridView;

@@ -68,53 +68,53 @@ namespace PatrolMaster3
                 // Tables are filled one by one. With constraints off, a child filled before its
                 // parent, or rows pointing at rows not loaded, raise no constraint errors.
                 solleRioDataSet1.EnforceConstraints = false;
-                SOLLERIODataSetTableAdapters.ReadersTableAdapter readersAdapter = new SOLLERIODataSetTableAdapters.ReadersTableAdapter();
+                RGTDataSetTableAdapters.ReadersTableAdapter readersAdapter = new RGTDataSetTableAdapters.ReadersTableAdapter();
                 readersAdapter.Connection = RGTDBconnection;
                 readersAdapter.ClearBeforeFill = true;
                 readersAdapter.Fill(solleRioDataSet1.Readers);
-                SOLLERIODataSetTableAdapters.ReaderTypesTableAdapter readerTypesAdapter = new SOLLERIODataSetTableAdapters.ReaderTypesTableAdapter();
+                RGTDataSetTableAdapters.ReaderTypesTableAdapter readerTypesAdapter = new RGTDataSetTableAdapters.ReaderTypesTableAdapter();
                 readerTypesAdapter.Connection = RGTDBconnection;
                 readerTypesAdapter.ClearBeforeFill = true;
                 readerTypesAdapter.Fill(solleRioDataSet1.ReaderTypes);
-                SOLLERIODataSetTableAdapters.ToursTableAdapter tourTableAdapter = new SOLLERIODataSetTableAdapters.ToursTableAdapter();
+                RGTDataSetTableAdapters.ToursTableAdapter tourTableAdapter = new RGTDataSetTableAdapters.ToursTableAdapter();
                 tourTableAdapter.Connection = RGTDBconnection;
                 tourTableAdapter.ClearBeforeFill = true;
                 tourTableAdapter.Fill(this.solleRioDataSet1.Tours);
                 // The tour with ID 1 is left out of the tour list.
                 toursBindingSource1.Filter = "TourID <>1";
-                SOLLERIODataSetTableAdapters.BatteryTypesTableAdapter batteryTypesAdapter = new SOLLERIODataSetTableAdapters.BatteryTypesTableAdapter();
+                RGTDataSetTableAdapters.BatteryTypesTableAdapter batteryTypesAdapter = new RGTDataSetTableAdapters.BatteryTypesTableAdapter();
                 batteryTypesAdapter.Connection = RGTDBconnection;
                 batteryTypesAdapter.ClearBeforeFill = true;
                 batteryTypesAdapter.Fill(solleRioDataSet1.BatteryTypes);
-                SOLLERIODataSetTableAdapters.BackLightValuesTableAdapter backLightValuesAdapter = new SOLLERIODataSetTableAdapters.BackLightValuesTableAdapter();
+                RGTDataSetTableAdapters.BackLightValuesTableAdapter backLightValuesAdapter = new RGTDataSetTableAdapters.BackLightValuesTableAdapter();
                 backLightValuesAdapter.Connection = RGTDBconnection;
                 backLightValuesAdapter.ClearBeforeFill = true;
                 backLightValuesAdapter.Fill(solleRioDataSet1.BackLightValues);
-                SOLLERIODataSetTableAdapters.CardsTableAdapter cardsAdapter = new SOLLERIODataSetTableAdapters.CardsTableAdapter();
+                RGTDataSetTableAdapters.CardsTableAdapter cardsAdapter = new RGTDataSetTableAdapters.CardsTableAdapter();
                 cardsAdapter.Connection = RGTDBconnection;
                 cardsAdapter.ClearBeforeFill = true;
                 cardsAdapter.Fill(this.solleRioDataSet1.Cards);
 
-                SOLLERIODataSetTableAdapters.GuardsTableAdapter guardsAdapter = new SOLLERIODataSetTableAdapters.GuardsTableAdapter();
+                RGTDataSetTableAdapters.GuardsTableAdapter guardsAdapter = new RGTDataSetTableAdapters.GuardsTableAdapter();
                 guardsAdapter.Connection = RGTDBconnection;
                 guardsAdapter.ClearBeforeFill = true;
                 guardsAdapter.Fill(solleRioDataSet1.Guards);
-                SOLLERIODataSetTableAdapters.CheckPointsTableAdapter checkpointsAdapter = new SOLLERIODataSetTableAdapters.CheckPointsTableAdapter();
+                RGTDataSetTableAdapters.CheckPointsTableAdapter checkpointsAdapter = new RGTDataSetTableAdapters.CheckPointsTableAdapter();
                 checkpointsAdapter.Connection = RGTDBconnection;
                 checkpointsAdapter.ClearBeforeFill = true;
                 checkpointsAdapter.Fill(solleRioDataSet1.CheckPoints);
 
-                SOLLERIODataSetTableAdapters.EventTypesTableAdapter eventTypesAdapter = new SOLLERIODataSetTableAdapters.EventTypesTableAdapter();
+                RGTDataSetTableAdapters.EventTypesTableAdapter eventTypesAdapter = new RGTDataSetTableAdapters.EventTypesTableAdapter();
                 eventTypesAdapter.Connection = RGTDBconnection;
                 eventTypesAdapter.ClearBeforeFill = true;
                 eventTypesAdapter.Fill(this.solleRioDataSet1.EventTypes);
 
-                SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter reviewHistoryAdptr = new SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter();
+                RGTDataSetTableAdapters.EventsHistoryTableAdapter reviewHistoryAdptr = new RGTDataSetTableAdapters.EventsHistoryTableAdapter();
                 reviewHistoryAdptr.Connection = RGTDBconnection;
                 reviewHistoryAdptr.ClearBeforeFill = true;
                 reviewHistoryAdptr.Fill(solleRioDataSet1.EventsHistory);
 
-                foreach (SOLLERIODataSet.GuardsRow gr in solleRioDataSet1.Guards.Rows)
+                foreach (RGTDataSet.GuardsRow gr in solleRioDataSet1.Guards.Rows)
                     comboBox1.Items.Add(new ComboGuardItem() { GuardName = string.Format("{0} {1}", gr.Description_Line_1, gr.Description_Line_2), GuardCard = gr.CardCode });
                 comboBox1.ValueMember = "GuardCard";
                 comboBox1.DisplayMember = "GuardName";
@@ -488,7 +488,7 @@ namespace PatrolMaster3
 
                 OleDbConnection RGTDBconnection = MainForm.GetDatabaseConnection();
 
-                SOLLERIODataSetTableAdapters.TourComparisonsTableAdapter adap = new SOLLERIODataSetTableAdapters.TourComparisonsTableAdapter();
+                RGTDataSetTableAdapters.TourComparisonsTableAdapter adap = new RGTDataSetTableAdapters.TourComparisonsTableAdapter();
                 adap.Connection = RGTDBconnection;
 
                 if (RGTDBconnection.State != ConnectionState.Open)
@@ -526,7 +526,7 @@ namespace PatrolMaster3
                     long ccodedec = Convert.ToInt64((string)e.Value, 16);
                     string cCode = ccodedec.ToString().PadLeft(13, '0');
 
-                    SOLLERIODataSet.TourComparisonsRow cv = (SOLLERIODataSet.TourComparisonsRow)((DataRowView)tourComparisonsDataGridView.Rows[e.RowIndex].DataBoundItem).Row;
+                    RGTDataSet.TourComparisonsRow cv = (RGTDataSet.TourComparisonsRow)((DataRowView)tourComparisonsDataGridView.Rows[e.RowIndex].DataBoundItem).Row;
                     e.Value = MainForm.FindCardIdentifierName(cv.Date, (string)e.Value, 2); //to get checkpoint name from cardcode
                     if (e.Value != string.Empty)
                         e.Value = e.Value + " (" + cCode + ")";
@@ -546,7 +546,7 @@ namespace PatrolMaster3
                     {
                         string gCode = Convert.ToInt64((string)e.Value, 16).ToString().PadLeft(13, '0');
 
-                        SOLLERIODataSet.TourComparisonsRow ev1 = (SOLLERIODataSet.TourComparisonsRow)((DataRowView)tourComparisonsDataGridView.Rows[e.RowIndex].DataBoundItem).Row;
+                        RGTDataSet.TourComparisonsRow ev1 = (RGTDataSet.TourComparisonsRow)((DataRowView)tourComparisonsDataGridView.Rows[e.RowIndex].DataBoundItem).Row;
                         e.Value = MainForm.FindCardIdentifierName(ev1.Date, (string)e.Value, 1);
                         if (e.Value != string.Empty)
                             e.Value = e.Value + " (" + gCode + ")";

@@ -50,6 +50,7 @@ namespace PatrolMaster3
 						
 					GetDatabaseConnection().ConnectionString = Connection.GetConnectionString(DataFileName, 
 						frmSetDBPassword.NewPassword);
+					Connection.ConnectionString = GetDatabaseConnection().ConnectionString;
 					successFull = true;
 				}
 				catch (Exception ex)
@@ -95,6 +96,8 @@ namespace PatrolMaster3
 				return;
 
 			SetWaitCursor(true);
+			if (GetDatabaseConnection().State == ConnectionState.Open)
+				GetDatabaseConnection().Close();
 
 			int attemptsNr = 0;
 			bool successFull = false;
@@ -349,6 +352,8 @@ namespace PatrolMaster3
 
 				File.Copy(this.DataFileName, sfDlg.FileName, true);
 				this.DataFileName = sfDlg.FileName;
+				GetDatabaseConnection().Close();
+				GetDatabaseConnection().ConnectionString = GetDatabaseConnectionString();
 
 			}
         }

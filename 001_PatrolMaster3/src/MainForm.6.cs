@@ -89,6 +89,9 @@ namespace PatrolMaster3
                     cmd.Dispose();
                     ptp.RefreshProgress(10);
                     Thread.Sleep(500);
+                    cmd = new OleDbCommand("DELETE FROM ToursVisits", objConnection);
+                    cmd.ExecuteNonQuery();
+                    cmd.Dispose();
                     cmd = new OleDbCommand("DELETE FROM Cards", objConnection);
                     ptp.RefreshMessage(Misc.s378);
                     cmd.ExecuteNonQuery();
@@ -108,9 +111,6 @@ namespace PatrolMaster3
                     Thread.Sleep(500);
                     cmd = new OleDbCommand("DELETE FROM Tours", objConnection);
                     ptp.RefreshMessage(Misc.s381);
-                    cmd.ExecuteNonQuery();
-                    cmd.Dispose();
-                    cmd = new OleDbCommand("DELETE FROM ToursVisits", objConnection);
                     cmd.ExecuteNonQuery();
                     cmd.Dispose();
                     ptp.RefreshProgress(50);

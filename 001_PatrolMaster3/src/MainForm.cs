@@ -584,7 +584,7 @@ namespace PatrolMaster3
             OleDbDataReader myReader = selCmd.ExecuteReader();
 
 
-            string newGuard = Strings.Misc.s142;
+            string newGuard = "----------";
             // The first row is read here without checking the return value, which relies on the
             // count above being greater than zero. This row's event type and guard are written by
             // the single update below, before the loop starts.
@@ -654,7 +654,7 @@ namespace PatrolMaster3
                 // only changes if ReaderId values differ in ways the WHERE clause still matched.
                 if ((id != id2) && (id2 != string.Empty))
                 {
-                    newGuard = Strings.Misc.s142;
+                    newGuard = "----------";
                 }
 
                 evType = GetEventTypeId(cardType);

@@ -471,11 +471,4 @@ namespace PatrolMaster3
             public DateTime Date { get { return Get<DateTime>("Date"); } set { Set("Date", value); } }
         }
     }
-
-    /// <summary>
-    /// The same data set under its older name.
-    /// </summary>
-    public class SOLLERIODataSet : RGTDataSet
-    {
-    }
 }

@@ -209,6 +209,11 @@ namespace PatrolMaster3.RGTDataSetTableAdapters
         public EventsHistoryTableAdapter() : base("EventsHistory", "SELECT [Date], [Time], EventTypeId, ReaderId, CardCode, GuardOnDuty FROM EventsHistory")
         {
         }
+
+        public int DeleteQuery(string readerId)
+        {
+            return Execute("DELETE FROM EventsHistory WHERE ReaderId = ?", readerId);
+        }
     }
 
     public class EvHistoryDescrTableAdapter : RGTTableAdapter<RGTDataSet.EvHistoryDescrDataTable>
@@ -280,31 +285,6 @@ namespace PatrolMaster3.RGTDataSetTableAdapters
     {
         public ToursVisitsTableAdapter() : base("ToursVisits", "SELECT ToursVisitId, TourID, VisitDate, CardCode FROM ToursVisits")
         {
-        }
-    }
-}
-
-namespace PatrolMaster3.SOLLERIODataSetTableAdapters
-{
-    public class BackLightValuesTableAdapter : RGTDataSetTableAdapters.BackLightValuesTableAdapter { }
-    public class BatteryTypesTableAdapter : RGTDataSetTableAdapters.BatteryTypesTableAdapter { }
-    public class CardsTableAdapter : RGTDataSetTableAdapters.CardsTableAdapter { }
-    public class CardsByNamesTableAdapter : RGTDataSetTableAdapters.CardsByNamesTableAdapter { }
-    public class CheckPointsTableAdapter : RGTDataSetTableAdapters.CheckPointsTableAdapter { }
-    public class EventTypesTableAdapter : RGTDataSetTableAdapters.EventTypesTableAdapter { }
-    public class EvHistoryDescrTableAdapter : RGTDataSetTableAdapters.EvHistoryDescrTableAdapter { }
-    public class GuardsTableAdapter : RGTDataSetTableAdapters.GuardsTableAdapter { }
-    public class ReadersTableAdapter : RGTDataSetTableAdapters.ReadersTableAdapter { }
-    public class ReaderTypesTableAdapter : RGTDataSetTableAdapters.ReaderTypesTableAdapter { }
-    public class TourComparisonsTableAdapter : RGTDataSetTableAdapters.TourComparisonsTableAdapter { }
-    public class ToursTableAdapter : RGTDataSetTableAdapters.ToursTableAdapter { }
-    public class ToursVisitsTableAdapter : RGTDataSetTableAdapters.ToursVisitsTableAdapter { }
-
-    public class EventsHistoryTableAdapter : RGTDataSetTableAdapters.EventsHistoryTableAdapter
-    {
-        public int DeleteQuery(string readerId)
-        {
-            return Execute("DELETE FROM EventsHistory WHERE ReaderId = ?", readerId);
         }
     }
 }

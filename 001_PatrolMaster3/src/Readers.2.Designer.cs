@@ -29,7 +29,7 @@ namespace PatrolMaster3
             this.SetClockBtn = new System.Windows.Forms.Button();
             this.comment4TextBox = new System.Windows.Forms.TextBox();
             this.readersBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.solleRioDataSet1 = new PatrolMaster3.SOLLERIODataSet();
+            this.rGTDataSet1 = new PatrolMaster3.RGTDataSet();
             this.comment3TextBox = new System.Windows.Forms.TextBox();
             this.comment2TextBox = new System.Windows.Forms.TextBox();
             this.comment1TextBox = new System.Windows.Forms.TextBox();
@@ -115,19 +115,19 @@ namespace PatrolMaster3
             this.cardsByNamesBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.readersWindowTimer = new System.Windows.Forms.Timer(this.components);
             this.progressbkgWorker = new System.ComponentModel.BackgroundWorker();
-            this.readersTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.ReadersTableAdapter();
+            this.readersTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.ReadersTableAdapter();
             this.eventTypesBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.eventsHistoryTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter();
-            this.eventTypesTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.EventTypesTableAdapter();
-            this.toursTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.ToursTableAdapter();
-            this.batteryTypesTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.BatteryTypesTableAdapter();
-            this.readerTypesTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.ReaderTypesTableAdapter();
-            this.backLightValuesTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.BackLightValuesTableAdapter();
+            this.eventsHistoryTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.EventsHistoryTableAdapter();
+            this.eventTypesTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.EventTypesTableAdapter();
+            this.toursTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.ToursTableAdapter();
+            this.batteryTypesTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.BatteryTypesTableAdapter();
+            this.readerTypesTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.ReaderTypesTableAdapter();
+            this.backLightValuesTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.BackLightValuesTableAdapter();
             this.readerTaskBkgWorker = new System.ComponentModel.BackgroundWorker();
             this.typyZdarzenHistoriaZdarzeńBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
-            this.cardsTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.CardsTableAdapter();
-            this.cardsByNamesTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.CardsByNamesTableAdapter();
-            this.evHistoryDescrTableAdapter = new PatrolMaster3.SOLLERIODataSetTableAdapters.EvHistoryDescrTableAdapter();
+            this.cardsTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.CardsTableAdapter();
+            this.cardsByNamesTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.CardsByNamesTableAdapter();
+            this.evHistoryDescrTableAdapter = new PatrolMaster3.RGTDataSetTableAdapters.EvHistoryDescrTableAdapter();
             this.evHistoryDescrBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.printDocument1 = new System.Drawing.Printing.PrintDocument();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
@@ -150,7 +150,7 @@ namespace PatrolMaster3
             this.splitContainer1.SuspendLayout();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.readersBindingSource)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.solleRioDataSet1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rGTDataSet1)).BeginInit();
             this.FilterPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.readerTypesBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.eventsHistoryDataGridView)).BeginInit();
@@ -251,12 +251,12 @@ namespace PatrolMaster3
             // readersBindingSource
             // 
             this.readersBindingSource.DataMember = "Readers";
-            this.readersBindingSource.DataSource = this.solleRioDataSet1;
+            this.readersBindingSource.DataSource = this.rGTDataSet1;
             // 
-            // solleRioDataSet1
+            // rGTDataSet1
             // 
-            this.solleRioDataSet1.DataSetName = "SOLLERIODataSet";
-            this.solleRioDataSet1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            this.rGTDataSet1.DataSetName = "SOLLERIODataSet";
+            this.rGTDataSet1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
             // 
             // comment3Label
             // 
@@ -563,7 +563,7 @@ namespace PatrolMaster3
             // readerTypesBindingSource
             // 
             this.readerTypesBindingSource.DataMember = "ReaderTypes";
-            this.readerTypesBindingSource.DataSource = this.solleRioDataSet1;
+            this.readerTypesBindingSource.DataSource = this.rGTDataSet1;
             // 
             // tourIDTextBox
             // 
@@ -743,7 +743,7 @@ namespace PatrolMaster3
             // eventTypesBindingSource1
             // 
             this.eventTypesBindingSource1.DataMember = "EventTypes";
-            this.eventTypesBindingSource1.DataSource = this.solleRioDataSet1;
+            this.eventTypesBindingSource1.DataSource = this.rGTDataSet1;
             // 
             // readersBindingNavigator
             // 
@@ -906,32 +906,32 @@ namespace PatrolMaster3
             // evHistoryDescrBindingSource
             // 
             this.evHistoryDescrBindingSource.DataMember = "EvHistoryDescr";
-            this.evHistoryDescrBindingSource.DataSource = this.solleRioDataSet1;
+            this.evHistoryDescrBindingSource.DataSource = this.rGTDataSet1;
             // 
             // backLightValuesBindingSource
             // 
             this.backLightValuesBindingSource.DataMember = "BackLightValues";
-            this.backLightValuesBindingSource.DataSource = this.solleRioDataSet1;
+            this.backLightValuesBindingSource.DataSource = this.rGTDataSet1;
             // 
             // batteryTypesBindingSource
             // 
             this.batteryTypesBindingSource.DataMember = "BatteryTypes";
-            this.batteryTypesBindingSource.DataSource = this.solleRioDataSet1;
+            this.batteryTypesBindingSource.DataSource = this.rGTDataSet1;
             // 
             // toursBindingSource
             // 
             this.toursBindingSource.DataMember = "Tours";
-            this.toursBindingSource.DataSource = this.solleRioDataSet1;
+            this.toursBindingSource.DataSource = this.rGTDataSet1;
             // 
             // cardsBindingSource
             // 
             this.cardsBindingSource.DataMember = "Cards";
-            this.cardsBindingSource.DataSource = this.solleRioDataSet1;
+            this.cardsBindingSource.DataSource = this.rGTDataSet1;
             // 
             // cardsByNamesBindingSource
             // 
             this.cardsByNamesBindingSource.DataMember = "CardsByNames";
-            this.cardsByNamesBindingSource.DataSource = this.solleRioDataSet1;
+            this.cardsByNamesBindingSource.DataSource = this.rGTDataSet1;
             // 
             // readersWindowTimer
             // 
@@ -952,7 +952,7 @@ namespace PatrolMaster3
             // eventTypesBindingSource
             // 
             this.eventTypesBindingSource.DataMember = "EventTypes";
-            this.eventTypesBindingSource.DataSource = this.solleRioDataSet1;
+            this.eventTypesBindingSource.DataSource = this.rGTDataSet1;
             // 
             // eventsHistoryTableAdapter
             // 
@@ -1028,7 +1028,7 @@ namespace PatrolMaster3
             // batteryTypesBindingSource1
             // 
             this.batteryTypesBindingSource1.DataMember = "BatteryTypes";
-            this.batteryTypesBindingSource1.DataSource = this.solleRioDataSet1;
+            this.batteryTypesBindingSource1.DataSource = this.rGTDataSet1;
             // 
             // batteryTypesReadersBindingSource
             // 
@@ -1051,7 +1051,7 @@ namespace PatrolMaster3
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.readersBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.solleRioDataSet1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rGTDataSet1)).EndInit();
             this.FilterPanel.ResumeLayout(false);
             this.FilterPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.readerTypesBindingSource)).EndInit();

@@ -349,6 +349,7 @@ namespace PatrolMaster3
                 _readingEvents = false;
 
                 MainForm.UnloadAllData();
+                MainForm.FillDataSets();
                 MainForm.UpdateTreeView();
             }
             else if (_erasingEventsFromReader)
@@ -372,6 +373,7 @@ namespace PatrolMaster3
                 }
                 _restoringDeletedEvents = false;
                 MainForm.UnloadAllData();
+                MainForm.FillDataSets();
             }
 
             // The identifying flag is cleared after every completion, whichever task ran.
@@ -607,6 +609,7 @@ namespace PatrolMaster3
                 MainForm.rTGDataSet.Cards.Rows.Add(r);
 
                 MainForm.UnloadAllData();
+                MainForm.FillDataSets();
             }
 
             // The local data set gets its own copy, so lookups against either set find the code.

@@ -143,11 +143,10 @@ namespace PatrolMaster3
                 string startInEnUS = startAsDecimal.ToString(culture.NumberFormat);
                 string endInEnUS = endAsDecimal.ToString(culture.NumberFormat);
 
-                // Time1 is compared against day fractions, so the range only works if Time1 holds
-                // the same fraction-of-day values. An end time earlier than the start time matches
+                // Time is compared against day fractions, the fraction-of-day values it holds. An end time earlier than the start time matches
                 // nothing, because the two bounds are joined with AND and there is no wrap past
                 // midnight.
-                eventsHistoryFilterExpression += string.Format(" AND Time1 >= {0} AND Time1 <= {1} ",
+                eventsHistoryFilterExpression += string.Format(" AND Time >= {0} AND Time <= {1} ",
                     startInEnUS, endInEnUS);
             }
             else

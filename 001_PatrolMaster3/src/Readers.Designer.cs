@@ -8,9 +8,9 @@ namespace PatrolMaster3
 
         private System.ComponentModel.IContainer components = null;
 
-        private SOLLERIODataSet solleRioDataSet1;
+        private RGTDataSet rGTDataSet1;
         private System.Windows.Forms.BindingSource readersBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.ReadersTableAdapter readersTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.ReadersTableAdapter readersTableAdapter;
         private System.Windows.Forms.BindingNavigator readersBindingNavigator;
         private System.Windows.Forms.ToolStripLabel bindingNavigatorCountItem;
         private System.Windows.Forms.ToolStripButton bindingNavigatorMoveFirstItem;
@@ -22,19 +22,19 @@ namespace PatrolMaster3
         private System.Windows.Forms.ToolStripButton bindingNavigatorMoveLastItem;
         private System.Windows.Forms.ToolStripSeparator bindingNavigatorSeparator2;
         private System.Windows.Forms.BindingSource eventsHistoryBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.EventsHistoryTableAdapter eventsHistoryTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.EventsHistoryTableAdapter eventsHistoryTableAdapter;
         private System.Windows.Forms.BindingSource eventTypesBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.EventTypesTableAdapter eventTypesTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.EventTypesTableAdapter eventTypesTableAdapter;
         private System.Windows.Forms.BindingSource toursBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.ToursTableAdapter toursTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.ToursTableAdapter toursTableAdapter;
         private System.Windows.Forms.BindingSource batteryTypesBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.BatteryTypesTableAdapter batteryTypesTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.BatteryTypesTableAdapter batteryTypesTableAdapter;
         private System.Windows.Forms.BindingSource readerTypesBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.ReaderTypesTableAdapter readerTypesTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.ReaderTypesTableAdapter readerTypesTableAdapter;
         private System.Windows.Forms.ToolStripButton identifyReaderLabel1;
         private System.Windows.Forms.ToolStripButton readEventsStripButton;
         private System.Windows.Forms.BindingSource backLightValuesBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.BackLightValuesTableAdapter backLightValuesTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.BackLightValuesTableAdapter backLightValuesTableAdapter;
         private System.Windows.Forms.Timer readersWindowTimer;
         private System.ComponentModel.BackgroundWorker progressbkgWorker;
         private System.ComponentModel.BackgroundWorker readerTaskBkgWorker;
@@ -42,10 +42,10 @@ namespace PatrolMaster3
         private System.Windows.Forms.BindingSource cardsByNamesBindingSource;
         private System.Windows.Forms.BindingSource typyZdarzenHistoriaZdarzeńBindingSource1;
         private System.Windows.Forms.BindingSource cardsBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.CardsTableAdapter cardsTableAdapter;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.CardsByNamesTableAdapter cardsByNamesTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.CardsTableAdapter cardsTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.CardsByNamesTableAdapter cardsByNamesTableAdapter;
         private System.Windows.Forms.BindingSource evHistoryDescrBindingSource;
-        private PatrolMaster3.SOLLERIODataSetTableAdapters.EvHistoryDescrTableAdapter evHistoryDescrTableAdapter;
+        private PatrolMaster3.RGTDataSetTableAdapters.EvHistoryDescrTableAdapter evHistoryDescrTableAdapter;
         private System.Windows.Forms.BindingSource evHistoryDescrBindingSource1;
         private System.Windows.Forms.ToolStripButton disconnectLabel;
         private System.Windows.Forms.ToolStripButton configureReaderStripButton;
