@@ -5,9 +5,6 @@ namespace PatrolMaster3
     using System.Runtime.Remoting;
     using System.Windows.Forms;
     using System.Data.OleDb;
-    using PPatrol = Patrol2.v1.Patrol;
-    using Patrol2.v1;
-    using Reader;
 
     public partial class AddNewOperator : Form
     {

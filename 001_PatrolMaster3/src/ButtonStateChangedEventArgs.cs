@@ -1,5 +1,4 @@
 using System;
-using Roger.Windows.Forms;
 
 namespace PatrolMaster3
 {

@@ -1,5 +1,4 @@
 using PatrolMaster3.UserControls;
-using ReportsComponent;
 
 namespace PatrolMaster3
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
 using PatrolMaster3.UserControls;
-using ReportsComponent;
 
 
 namespace PatrolMaster3

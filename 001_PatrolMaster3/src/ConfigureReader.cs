@@ -1138,7 +1138,7 @@ namespace PatrolMaster3
         /// <summary>
         /// Always returns the same fixed system id.
         /// </summary>
-        private string GetSelectedSystemId()
+        internal static string GetSelectedSystemId()
         {
 
             return "Demo SA";

@@ -5,16 +5,13 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using PatrolMaster3.DataLayer;
 using PatrolMasterProxy;
-using System.Deployment.Application;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 using System.Diagnostics.CodeAnalysis;
 using System.Data;
 using PatrolMaster3.Forms;
 using System.ComponentModel;
-using PatrolMaster3.Utility;
 using PatrolMaster3.RGTDataSetTableAdapters;
-using HelpAbout;
 namespace PatrolMaster3
 {
     public partial class MainForm : Form

@@ -4,16 +4,11 @@ using TabbedDocs;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Data;
-using EventsHistory = PatrolMaster3.EventsHistory;
-using EventsTypes = PatrolMaster3.EventsTypes;
 using PatrolMasterProxy;
 using FTD2XX_NET;
-using FTD2XX_NET.TypeDefinitions;
 using System.Threading;
 using PatrolMaster3.Properties;
-using System.Deployment.Application;
 using PatrolMaster3.Strings;
-using PatrolMaster3.Strings.Operators;
 using System.Resources;
 
 namespace PatrolMaster3
@@ -138,7 +133,7 @@ namespace PatrolMaster3
             // This toolbar button calls CloseDatabase, which also clears the tree and
             // DataFileName. The menu item above only closes the tabs before reopening.
             this.CloseDatabase();
-            this.OpenDataFile();
+            OpenDataFile();
         }
 
         private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
@@ -559,10 +554,12 @@ namespace PatrolMaster3
             }
         }
 
+#if OTHER_VERSION // another version's handler: no menu item calls it, and EventsTypes is not here
         private void definicjeTypówZdarzeńToolStripMenuItem_Click(object sender, EventArgs e)
         {
             documentsContainer1.ShowDocument(typeof(PatrolMaster3.EventsTypes), PatrolMaster3.Strings.Misc.s023);
         }
+#endif
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
@@ -728,7 +725,7 @@ namespace PatrolMaster3
                             MessageBox.Show(PatrolMaster3.Strings.Misc.s030, PatrolMaster3.Strings.Misc.s029, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             // On failure, the wait cursor and the port-selection flag are reset
                             // here, so the main window stays usable.
-                            this.SetWaitCursor(false);
+                            SetWaitCursor(false);
                             SelectingPortInProgress = false;
                         }
                     }
@@ -738,7 +735,7 @@ namespace PatrolMaster3
                     if (configReader.Updating)
                     {
                         MessageBox.Show(PatrolMaster3.Strings.Misc.s030, PatrolMaster3.Strings.Misc.s029, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        this.SetWaitCursor(false);
+                        SetWaitCursor(false);
                         SelectingPortInProgress = false;
                     }
                 }
@@ -816,7 +813,7 @@ namespace PatrolMaster3
             RGTDataSet.CardsRow cardRow = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
             string cardCode = cardRow.CardCode;
             DeleteGuard(cardCode);
-            this.UpdateTreeView();
+            UpdateTreeView();
             RefreshWindows();
         }
 
@@ -886,7 +883,7 @@ namespace PatrolMaster3
                 cmdSelectCards.Parameters.Add("@CARDCODE", OleDbType.VarWChar).Value = cCode ?? string.Empty;
                 cmdSelectCards.ExecuteNonQuery();
                 rTGDataSet.Cards.RemoveCardsRow(rTGDataSet.Cards.FindByCardCode(cCode));
-                this.UpdateTreeView();
+                UpdateTreeView();
                 RefreshWindows();
             }
 

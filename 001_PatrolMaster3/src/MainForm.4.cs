@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using Roger.Windows.Forms;
 using PatrolMasterProxy;
 using PatrolMaster3.RGTDataSetTableAdapters;
 

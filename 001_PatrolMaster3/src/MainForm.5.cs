@@ -10,18 +10,13 @@ using System.Reflection;
 using PatrolMaster3.Forms;
 using PatrolMaster3.Strings;
 using PatrolMaster3.DataLayer;
-using PatrolMaster3.Reports;
 using PatrolMasterProxy;
 using System.Threading;
 using System.Data;
 using System.Data.Common;
 
-using Dratara.Utils;
 using System.IO.Ports;
-using Dratara.Security;
 
-using Dratara.Windows.Forms;
-using TeviA.Utilities;
 using System.Security.Permissions;
 
 namespace PatrolMaster3
@@ -350,8 +345,8 @@ namespace PatrolMaster3
 					return;
 				}
 
-				File.Copy(this.DataFileName, sfDlg.FileName, true);
-				this.DataFileName = sfDlg.FileName;
+				File.Copy(DataFileName, sfDlg.FileName, true);
+				DataFileName = sfDlg.FileName;
 				GetDatabaseConnection().Close();
 				GetDatabaseConnection().ConnectionString = GetDatabaseConnectionString();
 

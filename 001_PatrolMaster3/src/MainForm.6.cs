@@ -11,11 +11,8 @@ using System.Net.NetworkInformation;
 using PatrolMaster3.Strings;
 using System.Xml;
 using PatrolMasterProxy;
-using Microsoft.Reporting.WinForms;
 using System.Data.OleDb;
-using PatrolMaster3.Reports;
 using PatrolMaster3.Forms;
-using System.Deployment.Application;
 using Microsoft.Win32;
 using System.Data.Common;
 using System.Security.Permissions;
@@ -334,8 +331,8 @@ namespace PatrolMaster3
             {
                 if (this.MoveCardToArchive(objConnection, dr) == true)
                 {
-                    this.UnloadAllData();
-                    this.RefreshWindows();
+                    UnloadAllData();
+                    RefreshWindows();
                     FillDataSets();
                     UpdateTreeView();
                 }
@@ -419,8 +416,8 @@ namespace PatrolMaster3
             {
                 if (this.MoveCardToArchive(objConnection, dr) == true)
                 {
-                    this.UnloadAllData();
-                    this.RefreshWindows();
+                    UnloadAllData();
+                    RefreshWindows();
                     FillDataSets();
                     UpdateTreeView();
                 }
@@ -471,8 +468,8 @@ namespace PatrolMaster3
             {
                 if (this.MoveCardToArchive(objConnection, dr) == true)
                 {
-                    this.UnloadAllData();
-                    this.RefreshWindows();
+                    UnloadAllData();
+                    RefreshWindows();
                     FillDataSets();
                     UpdateTreeView();
                 }

@@ -110,16 +110,13 @@ namespace PatrolMaster3
             }
         }
 
+        private static readonly object[] CardColumns = { "CardCode", typeof(string), "Description_Line_1", typeof(string),
+            "Description_Line_2", typeof(string), "Comment1", typeof(string), "Comment2", typeof(string), "Comment3", typeof(string),
+            "Comment4", typeof(string), "Photo", typeof(byte[]), "CardType", typeof(short), "DateAdded", typeof(DateTime), "DateModified", typeof(DateTime) };
+
         public class CardsDataTable : RGTDataTable<CardsRow>
         {
-            public CardsDataTable() : this("Cards")
-            {
-            }
-
-            protected CardsDataTable(string name) : base(name, b => new CardsRow(b), 1, "CardCode", typeof(string),
-                "Description_Line_1", typeof(string), "Description_Line_2", typeof(string), "Comment1", typeof(string), "Comment2", typeof(string),
-                "Comment3", typeof(string), "Comment4", typeof(string), "Photo", typeof(byte[]), "CardType", typeof(short),
-                "DateAdded", typeof(DateTime), "DateModified", typeof(DateTime))
+            public CardsDataTable() : base("Cards", b => new CardsRow(b), 1, CardColumns)
             {
             }
 
@@ -156,30 +153,51 @@ namespace PatrolMaster3
         /// <summary>
         /// Guards, checkpoints and special cards are the cards of one type each.
         /// </summary>
-        public class GuardsDataTable : CardsDataTable
+        public class GuardsDataTable : RGTDataTable<GuardsRow>
         {
-            public GuardsDataTable() : base("Guards")
+            public GuardsDataTable() : base("Guards", b => new GuardsRow(b), 1, CardColumns)
             {
             }
         }
 
-        public class CheckPointsDataTable : CardsDataTable
+        public class GuardsRow : CardsRow
         {
-            public CheckPointsDataTable() : base("CheckPoints")
+            internal GuardsRow(DataRowBuilder builder) : base(builder)
             {
             }
         }
 
-        public class SpecialCardsDataTable : CardsDataTable
+        public class CheckPointsDataTable : RGTDataTable<CheckPointsRow>
         {
-            public SpecialCardsDataTable() : base("SpecialCards")
+            public CheckPointsDataTable() : base("CheckPoints", b => new CheckPointsRow(b), 1, CardColumns)
             {
             }
         }
 
-        public class CardsByNamesDataTable : CardsDataTable
+        public class CheckPointsRow : CardsRow
         {
-            public CardsByNamesDataTable() : base("CardsByNames")
+            internal CheckPointsRow(DataRowBuilder builder) : base(builder)
+            {
+            }
+        }
+
+        public class SpecialCardsDataTable : RGTDataTable<SpecialCardsRow>
+        {
+            public SpecialCardsDataTable() : base("SpecialCards", b => new SpecialCardsRow(b), 1, CardColumns)
+            {
+            }
+        }
+
+        public class SpecialCardsRow : CardsRow
+        {
+            internal SpecialCardsRow(DataRowBuilder builder) : base(builder)
+            {
+            }
+        }
+
+        public class CardsByNamesDataTable : RGTDataTable<CardsRow>
+        {
+            public CardsByNamesDataTable() : base("CardsByNames", b => new CardsRow(b), 1, CardColumns)
             {
             }
         }

@@ -267,6 +267,13 @@ namespace PatrolMaster3.RGTDataSetTableAdapters
         }
     }
 
+    public class TranslationsTableAdapter : RGTTableAdapter<RGTDataSet.TranslationsDataTable>
+    {
+        public TranslationsTableAdapter() : base("Translations", "SELECT TranslId, LangID, TranslationLine1, TranslationLine2 FROM Translations")
+        {
+        }
+    }
+
     public class TourComparisonsTableAdapter : RGTTableAdapter<RGTDataSet.TourComparisonsDataTable>
     {
         public TourComparisonsTableAdapter() : base("TourComparisons", "SELECT * FROM TourComparisons")

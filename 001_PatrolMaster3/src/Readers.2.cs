@@ -1,4 +1,3 @@
-using PatrolMaster3.Tasks;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

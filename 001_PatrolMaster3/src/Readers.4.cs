@@ -7,15 +7,11 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Xml.Serialization;
 using System.Linq;
-using Microsoft.Reporting.WinForms;
 using PatrolMaster3.Strings;
 using System.Globalization;
 using PatrolMasterProxy;
-using PatrolMaster3.Components;
 using PatrolMaster3.Forms;
-using PatrolMaster3.Reports;
 using PatrolMaster3.GlobalEnums;
-using Empirix.TabbedDocs;
 
 namespace PatrolMaster3
 {
@@ -209,6 +205,7 @@ namespace PatrolMaster3
             MainForm.ShowDocument(prms, this.Text);
         }
 
+#if OTHER_VERSION // another version's report: nothing calls it, and ReaderEventsReport is not here
         private void PreviewReport(DataGridView eventsHistoryDataGridView)
         {
             object[] prms = new object[] { eventsHistoryDataGridView, _readerId };
@@ -217,6 +214,7 @@ namespace PatrolMaster3
             // The report receives the grid and the reader id. The tab title names the reader.
             MainForm.ShowOtherTypeDocument(typeof(ReaderEventsReport), prms, string.Format("Events History of {0}", this._readerId));
         }
+#endif
 
         private void PrepareHeadersAndColumns()
         {

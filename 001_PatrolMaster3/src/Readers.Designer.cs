@@ -2,12 +2,6 @@ namespace PatrolMaster3
 {
     public partial class Readers : System.Windows.Forms.UserControl
     {
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-
-        private System.ComponentModel.IContainer components = null;
-
         private RGTDataSet rGTDataSet1;
         private System.Windows.Forms.BindingSource readersBindingSource;
         private PatrolMaster3.RGTDataSetTableAdapters.ReadersTableAdapter readersTableAdapter;

@@ -4,17 +4,12 @@ using System.Data.OleDb;
 using PatrolMaster3;
 using System.Collections;
 using System.Drawing.Printing;
-using Microsoft.Reports.Win32;
 using PatrolMasterProxy;
 using PatrolMaster3.Strings;
 using System.Drawing;
-using DBConverter;
 using System.Data;
 using System.Data.SqlClient;
 using System.Threading;
-using PatrolMaster3.ReadEvents;
-using Structs;
-using Common;
 
 namespace PatrolMaster3
 {

@@ -20,6 +20,8 @@ namespace PatrolMasterProxy
         evCFG_ERROR     = 13, 
         evRESERVED1     = 14,
         evRESERVED2     = 15,
-        evCODEREAD      = 16
+        evCODEREAD      = 16,
+        // The name PatrolMaster3 uses for a reserved code.
+        evReserved      = 14
     }
 }

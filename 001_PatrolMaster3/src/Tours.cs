@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using PatrolMaster3.RGTDataSetTableAdapters;
+
+namespace PatrolMaster3
+{
+    /// <summary>
+    /// The tours (but the hidden default tour 1) and the planned visits of the current one: the
+    /// time of day and the checkpoint. Changes are kept with Save.
+    /// </summary>
+    public class Tours : UserControl
+    {
+        private readonly RGTDataSet _data = new RGTDataSet();
+        private readonly ToursTableAdapter _toursAdapter = new ToursTableAdapter();
+        private readonly ToursVisitsTableAdapter _visitsAdapter = new ToursVisitsTableAdapter();
+        private readonly CheckPointsTableAdapter _checkPointsAdapter = new CheckPointsTableAdapter();
+        private readonly BindingSource _tours = new BindingSource();
+        private readonly BindingSource _visits = new BindingSource();
+        private readonly DataGridView _toursGrid = new DataGridView();
+        private readonly DataGridView _visitsGrid = new DataGridView();
+
+        public Tours()
+        {
+            string[] permissions = MainForm.GetOperatorPermissions();
+            ToolStrip tools = new ToolStrip();
+            tools.Items.Add("Add Tour", null, delegate { AddTour(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_Add_Tours);
+            tools.Items.Add("Add Visit", null, delegate { AddVisit(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_Add_ToursVisits);
+            tools.Items.Add("Copy Visits", null, delegate { CopyVisits(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_Add_CopyPatterns);
+            tools.Items.Add("Save", null, delegate { Save(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_Edit);
+            tools.Items.Add("Delete", null, delegate { Delete(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_Delete);
+            tools.Items.Add("Print Report", null, delegate { MainForm.ShowToursReport(); }).Enabled = Permissions.ContainsCommand(permissions, PermisionsConsts.View_Tours_PrintReport);
+            _tours.DataSource = _data;
+            _tours.DataMember = "Tours";
+            _tours.Filter = "TourID <> 1";
+            _tours.CurrentChanged += delegate { FilterVisits(); };
+            _visits.DataSource = _data;
+            _visits.DataMember = "ToursVisits";
+            SetUpGrid(_toursGrid, _tours, DockStyle.Fill);
+            SetUpGrid(_visitsGrid, _visits, DockStyle.Bottom);
+            _visitsGrid.Height = 200;
+            _visitsGrid.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+            Controls.Add(_toursGrid);
+            Controls.Add(_visitsGrid);
+            Controls.Add(tools);
+            FillDataSets();
+        }
+
+        private static void SetUpGrid(DataGridView grid, BindingSource source, DockStyle dock)
+        {
+            grid.Dock = dock;
+            grid.AutoGenerateColumns = true;
+            grid.AllowUserToAddRows = false;
+            grid.DataSource = source;
+        }
+
+        public void FillDataSets()
+        {
+            OleDbConnection connection = MainForm.GetDatabaseConnection();
+            _toursAdapter.Connection = connection;
+            _visitsAdapter.Connection = connection;
+            _checkPointsAdapter.Connection = connection;
+            _data.EnforceConstraints = false;
+            _checkPointsAdapter.Fill(_data.CheckPoints);
+            _toursAdapter.Fill(_data.Tours);
+            _visitsAdapter.Fill(_data.ToursVisits);
+            if (!_visitsGrid.Columns.Contains("Checkpoint"))
+            {
+                DataGridViewComboBoxColumn checkpoint = new DataGridViewComboBoxColumn();
+                checkpoint.Name = "Checkpoint";
+                checkpoint.DataPropertyName = "CardCode";
+                checkpoint.DataSource = _data.CheckPoints;
+                checkpoint.DisplayMember = "Description_Line_1";
+                checkpoint.ValueMember = "CardCode";
+                _visitsGrid.Columns.Add(checkpoint);
+                _visitsGrid.Columns["VisitDate"].DefaultCellStyle.Format = "HH:mm";
+                _visitsGrid.Columns["CardCode"].Visible = false;
+                _visitsGrid.Columns["TourID"].Visible = false;
+            }
+            FilterVisits();
+        }
+
+        public void LocateRecord(int tourId)
+        {
+            _tours.Position = _tours.Find("TourID", tourId);
+        }
+
+        private RGTDataSet.ToursRow CurrentTour
+        {
+            get { return _tours.Current == null ? null : (RGTDataSet.ToursRow)((DataRowView)_tours.Current).Row; }
+        }
+
+        private void FilterVisits()
+        {
+            _visits.Filter = "TourID = " + (CurrentTour == null ? 0 : CurrentTour.TourID);
+            _visits.Sort = "VisitDate";
+        }
+
+        private static int NextId(DataTable table, string column)
+        {
+            object max = table.Compute("MAX(" + column + ")", string.Empty);
+            return max is DBNull ? 1 : Convert.ToInt32(max) + 1;
+        }
+
+        private RGTDataSet.ToursRow AddTour()
+        {
+            RGTDataSet.ToursRow tour = (RGTDataSet.ToursRow)_data.Tours.NewRow();
+            tour.TourID = NextId(_data.Tours, "TourID");
+            tour.Description = string.Empty;
+            _data.Tours.Rows.Add(tour);
+            LocateRecord(tour.TourID);
+            return tour;
+        }
+
+        private void AddVisit()
+        {
+            if (CurrentTour == null || _data.CheckPoints.Rows.Count == 0)
+            {
+                return;
+            }
+            _data.ToursVisits.Rows.Add(NextId(_data.ToursVisits, "ToursVisitId"), CurrentTour.TourID, new DateTime(1899, 12, 30), _data.CheckPoints[0].CardCode);
+        }
+
+        /// <summary>
+        /// A new tour with the visits of the current one.
+        /// </summary>
+        private void CopyVisits()
+        {
+            RGTDataSet.ToursRow source = CurrentTour;
+            if (source == null)
+            {
+                return;
+            }
+            DataRow[] visits = _data.ToursVisits.Select("TourID = " + source.TourID);
+            RGTDataSet.ToursRow copy = AddTour();
+            copy.Description = source.Description;
+            foreach (RGTDataSet.ToursVisitsRow visit in visits)
+            {
+                _data.ToursVisits.Rows.Add(NextId(_data.ToursVisits, "ToursVisitId"), copy.TourID, visit.VisitDate, visit.CardCode);
+            }
+        }
+
+        private void Save()
+        {
+            Validate();
+            _tours.EndEdit();
+            _visits.EndEdit();
+            try
+            {
+                _toursAdapter.Update(_data.Tours);
+                _visitsAdapter.Update(_data.ToursVisits);
+            }
+            catch (OleDbException ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            FillDataSets();
+            MainForm.UnloadAllData();
+            MainForm.FillDataSets();
+            MainForm.UpdateTreeView();
+        }
+
+        /// <summary>
+        /// Deletes the selected visit, or else the current tour with its visits.
+        /// </summary>
+        private void Delete()
+        {
+            if (_visitsGrid.Focused && _visits.Current != null)
+            {
+                _visits.RemoveCurrent();
+            }
+            else if (CurrentTour != null)
+            {
+                foreach (DataRow visit in _data.ToursVisits.Select("TourID = " + CurrentTour.TourID))
+                {
+                    visit.Delete();
+                }
+                CurrentTour.Delete();
+            }
+            Save();
+        }
+    }
+}
