@@ -1,13 +1,17 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace PatrolMaster3
 {
     /// <summary>
-    /// A dialog of labelled fields with OK and Cancel. OK closes it only when Accept agrees.
+    /// A dialog of labelled fields, one a row, with OK and Cancel below them. OK closes it only
+    /// when Accept agrees.
     /// </summary>
     public class PromptForm : Form
     {
-        private readonly TableLayoutPanel _fields = new TableLayoutPanel();
+        private const int FieldLeft = 140;
+        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel();
+        private int _nextTop = 10;
 
         protected PromptForm(string caption)
         {
@@ -17,26 +21,16 @@ namespace PatrolMaster3
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            Padding = new Padding(8);
-            _fields.ColumnCount = 2;
-            _fields.AutoSize = true;
-            _fields.Dock = DockStyle.Top;
             Button okButton = new Button();
             okButton.Text = "OK";
             okButton.DialogResult = DialogResult.OK;
             Button cancelButton = new Button();
             cancelButton.Text = "Cancel";
             cancelButton.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.AutoSize = true;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Controls.Add(cancelButton);
-            buttons.Controls.Add(okButton);
-            Controls.Add(_fields);
-            Controls.Add(buttons);
+            _buttons.AutoSize = true;
+            _buttons.Controls.Add(okButton);
+            _buttons.Controls.Add(cancelButton);
+            Controls.Add(_buttons);
             AcceptButton = okButton;
             CancelButton = cancelButton;
         }
@@ -45,11 +39,11 @@ namespace PatrolMaster3
         {
             Label caption = new Label();
             caption.Text = label;
-            caption.AutoSize = true;
-            caption.Anchor = AnchorStyles.Left;
-            control.Width = 220;
-            _fields.Controls.Add(caption);
-            _fields.Controls.Add(control);
+            caption.SetBounds(10, _nextTop + 3, FieldLeft - 14, 18);
+            control.SetBounds(FieldLeft, _nextTop, 240, control.Height);
+            _nextTop = control.Bottom + 8;
+            Controls.Add(caption);
+            Controls.Add(control);
             return control;
         }
 
@@ -58,6 +52,16 @@ namespace PatrolMaster3
             TextBox box = AddField(label, new TextBox());
             box.UseSystemPasswordChar = true;
             return box;
+        }
+
+        /// <summary>
+        /// The buttons go below the fields, and the dialog takes the size of both.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            _buttons.Location = new Point(FieldLeft, _nextTop);
+            ClientSize = new Size(FieldLeft + 250, _buttons.Bottom + 10);
         }
 
         /// <summary>
