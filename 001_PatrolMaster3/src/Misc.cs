@@ -272,12 +272,6 @@ namespace PatrolMaster3
         void RefreshCurrentRow();
     }
     
-    //per inizializzare qualche parametro che richiede che le estensioni grafiche siano state inizializzate (vedi Program.cs)
-    public interface ISupportInitialize
-    {
-        void BeginInit();
-        void EndInit();
-    }
 
 
     /// <summary>

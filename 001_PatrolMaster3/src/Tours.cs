@@ -40,6 +40,16 @@ namespace PatrolMaster3
             SetUpGrid(_toursGrid, _tours, DockStyle.Fill);
             SetUpGrid(_visitsGrid, _visits, DockStyle.Bottom);
             _visitsGrid.Height = 200;
+            AddColumn(_toursGrid, new DataGridViewTextBoxColumn(), "TourID").ReadOnly = true;
+            foreach (string property in new[] { "Description", "Comment1", "Comment2", "Comment3", "Comment4" })
+            {
+                AddColumn(_toursGrid, new DataGridViewTextBoxColumn(), property);
+            }
+            AddColumn(_visitsGrid, new DataGridViewTextBoxColumn(), "VisitDate").DefaultCellStyle.Format = "HH:mm";
+            DataGridViewComboBoxColumn checkpoint = (DataGridViewComboBoxColumn)AddColumn(_visitsGrid, new DataGridViewComboBoxColumn(), "CardCode");
+            checkpoint.DataSource = _data.CheckPoints;
+            checkpoint.DisplayMember = "Description_Line_1";
+            checkpoint.ValueMember = "CardCode";
             _visitsGrid.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
             Controls.Add(_toursGrid);
             Controls.Add(_visitsGrid);
@@ -50,9 +60,18 @@ namespace PatrolMaster3
         private static void SetUpGrid(DataGridView grid, BindingSource source, DockStyle dock)
         {
             grid.Dock = dock;
-            grid.AutoGenerateColumns = true;
+            grid.AutoGenerateColumns = false;
             grid.AllowUserToAddRows = false;
             grid.DataSource = source;
+        }
+
+        private static DataGridViewColumn AddColumn(DataGridView grid, DataGridViewColumn column, string property)
+        {
+            column.Name = property;
+            column.HeaderText = property;
+            column.DataPropertyName = property;
+            grid.Columns.Add(column);
+            return column;
         }
 
         public void FillDataSets()
@@ -65,19 +84,6 @@ namespace PatrolMaster3
             _checkPointsAdapter.Fill(_data.CheckPoints);
             _toursAdapter.Fill(_data.Tours);
             _visitsAdapter.Fill(_data.ToursVisits);
-            if (!_visitsGrid.Columns.Contains("Checkpoint"))
-            {
-                DataGridViewComboBoxColumn checkpoint = new DataGridViewComboBoxColumn();
-                checkpoint.Name = "Checkpoint";
-                checkpoint.DataPropertyName = "CardCode";
-                checkpoint.DataSource = _data.CheckPoints;
-                checkpoint.DisplayMember = "Description_Line_1";
-                checkpoint.ValueMember = "CardCode";
-                _visitsGrid.Columns.Add(checkpoint);
-                _visitsGrid.Columns["VisitDate"].DefaultCellStyle.Format = "HH:mm";
-                _visitsGrid.Columns["CardCode"].Visible = false;
-                _visitsGrid.Columns["TourID"].Visible = false;
-            }
             FilterVisits();
         }
 

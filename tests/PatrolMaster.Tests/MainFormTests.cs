@@ -1,0 +1,167 @@
+extern alias pm3;
+using System;
+using System.Data.OleDb;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using pm3::PatrolMaster3;
+using OleDbCommand = pm3::System.Data.OleDb.OleDbCommand;
+using OleDbConnection = pm3::System.Data.OleDb.OleDbConnection;
+
+namespace PatrolMaster.Tests
+{
+    /// <summary>
+    /// The main window's jobs, through its own handlers, with a copy of the demo file.
+    /// </summary>
+    public class MainFormTests : IDisposable
+    {
+        private readonly MainForm _form = Ui.Start();
+
+        public void Dispose()
+        {
+            _form.Dispose();
+        }
+
+        private DocumentsContainer Documents
+        {
+            get { return Ui.Field<DocumentsContainer>(_form, "documentsContainer1"); }
+        }
+
+        private static void Execute(string file, string sql)
+        {
+            using (OleDbConnection connection = new OleDbConnection(Connection.GetConnectionString(file, "")))
+            {
+                connection.Open();
+                new OleDbCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void TheStartTabShowsAtStartAndOpensTheDemo()
+        {
+            Assert.IsType<Start>(Ui.CurrentDocument(_form));
+            Assert.False(Ui.Field<ToolStripMenuItem>(_form, "programOperatorsToolStripMenuItem").Enabled);
+            string file = Ui.OpenDemoCopy();
+            Assert.Equal(file, MainForm.DataFileName);
+            Assert.Contains(file, (System.Collections.Generic.List<string>)typeof(MainForm).GetMethod("GetRecentFiles", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            Assert.True(Ui.Field<ToolStripMenuItem>(_form, "programOperatorsToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void AWrongPasswordIsRefused()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "pw-" + Guid.NewGuid().ToString("N") + ".rgt");
+            AccessDatabaseTools.CreateAccessDB(file);
+            Execute(file, "UPDATE Operators SET Password = 'secret' WHERE Username = 'ADMIN'");
+            Ui.Login("ADMIN", "wrong");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("OperatorLogon", DialogResult.Cancel);
+            MainForm.OpenRecentFile(file);
+            Assert.True(string.IsNullOrEmpty(MainForm.DataFileName));
+            Ui.Login("ADMIN", "secret");
+            MainForm.OpenRecentFile(file);
+            Assert.Equal(file, MainForm.DataFileName);
+        }
+
+        [Fact]
+        public void AnOperatorSeesOnlyWhatItMayDo()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "op-" + Guid.NewGuid().ToString("N") + ".rgt");
+            AccessDatabaseTools.CreateAccessDB(file);
+            Execute(file, "INSERT INTO Operators VALUES ('GUARD1', NULL, 'View.Guards.Browse;View.Tours.Browse')");
+            Ui.Login("GUARD1", "");
+            MainForm.OpenRecentFile(file);
+            Assert.True(Ui.Field<ToolStripButton>(_form, "guardsToolStripButton1").Enabled);
+            Assert.False(Ui.Field<ToolStripButton>(_form, "readersToolStripButton").Enabled);
+            Assert.False(Ui.Field<ToolStripMenuItem>(_form, "programOperatorsToolStripMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void TheViewListsOpenAsTabs()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "toolBarToolStripMenuItem_Click");
+            Assert.IsType<Cards>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "toolStripButton1_Click");
+            Assert.Equal(pm3::PatrolMaster3.Strings.Misc.s006, Ui.CurrentDocument(_form).Text);
+            Ui.Click(_form, "trasyToolStripMenuItem_Click");
+            Assert.IsType<Tours>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "helpToolStripButton_Click");
+            Assert.IsType<Readers>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            Assert.IsType<ProgramOperators>(Ui.CurrentDocument(_form));
+        }
+
+        [Fact]
+        public void TabsMoveAndCloseAll()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "toolBarToolStripMenuItem_Click");
+            Ui.Click(_form, "trasyToolStripMenuItem_Click");
+            Ui.Click(_form, "prevDocToolStripMenuItem_Click");
+            Assert.IsType<Cards>(Ui.CurrentDocument(_form));
+            Assert.True(Ui.Field<ToolStripMenuItem>(_form, "nextDocToolStripMenuItem").Enabled);
+            Ui.Click(_form, "toolStripButton5_Click");
+            Assert.IsType<Tours>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "zamknijWszystkieDokumentyToolStripMenuItem_Click");
+            Assert.Single(Documents.Items);
+            Assert.IsType<Start>(Ui.CurrentDocument(_form));
+        }
+
+        [Fact]
+        public void AReportOpensAPrintPreview()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "raportTrasyToolStripMenuItem_Click");
+            Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+        }
+
+        [Fact]
+        public void AGuardIsAddedFromTheTreeAndEdited()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FE19E";
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Jan";
+                Ui.Field<TextBox[]>(f, "_lines")[1].Text = "Nowak";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(_form, "toolStripMenuItem5_Click");
+            RGTDataSet.CardsRow guard = MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E");
+            Assert.Equal(1, guard.CardType);
+            Assert.Equal("Nowak", guard.Description_Line_2);
+            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
+            Assert.Single(tree.Nodes[1].Nodes);
+
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Janek";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(_form, "toolStripMenuItem10_Click");
+            Assert.Equal("Janek", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
+        }
+
+        [Fact]
+        public void TheDemoFileIsFoundForAnyCulture()
+        {
+            CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");
+                string path = MainForm.GetFileNamePathFromCurrentCulture("demo.rgt");
+                Assert.Equal(Path.Combine("en", "demo.rgt"), path.Substring(path.Length - 11));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = ui;
+            }
+        }
+    }
+}

@@ -1,0 +1,123 @@
+extern alias pm3;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MainForm = pm3::PatrolMaster3.MainForm;
+
+namespace PatrolMaster.Tests
+{
+    /// <summary>
+    /// Drives the program's main window as a user would: its handlers, and answers to the dialogs
+    /// it shows (the next dialog of a type gets the answer given for it).
+    /// </summary>
+    static class Ui
+    {
+        private static readonly List<KeyValuePair<string, Action<Form>>> Answers = new List<KeyValuePair<string, Action<Form>>>();
+        private static readonly HashSet<Form> Busy = new HashSet<Form>();
+        private static Timer _timer;
+
+        public static MainForm Start()
+        {
+            if (_timer == null)
+            {
+                _timer = new Timer();
+                _timer.Interval = 50;
+                _timer.Tick += delegate { AnswerDialogs(); };
+                _timer.Start();
+            }
+            MainForm form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// The next dialog whose type name is typeName gets this answer; a MessageBox's type
+        /// name is MessageBoxForm.
+        /// </summary>
+        public static void Answer(string typeName, Action<Form> answer)
+        {
+            Answers.Add(new KeyValuePair<string, Action<Form>>(typeName, answer));
+        }
+
+        public static void Answer(string typeName, DialogResult result)
+        {
+            Answer(typeName, f => f.DialogResult = result);
+        }
+
+        /// <summary>
+        /// Answers the topmost window only, once, and after this timer's tick: a dialog that the
+        /// answer opens keeps the window it belongs to from being answered again meanwhile.
+        /// </summary>
+        private static void AnswerDialogs()
+        {
+            if (Application.OpenForms.Count == 0)
+            {
+                return;
+            }
+            Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+            int i = Answers.FindIndex(a => a.Key == top.GetType().Name);
+            if (i < 0 || !top.Visible || Busy.Contains(top))
+            {
+                return;
+            }
+            Action<Form> answer = Answers[i].Value;
+            Answers.RemoveAt(i);
+            Busy.Add(top);
+            top.BeginInvoke(new Action(() =>
+            {
+                answer(top);
+                Busy.Remove(top);
+            }));
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static void Click(object owner, string handler)
+        {
+            Reader.Click(owner, handler);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A copy of the demo file, opened with login ADMIN.
+        /// </summary>
+        public static string OpenDemoCopy()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "demo-" + Guid.NewGuid().ToString("N") + ".rgt");
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "en", "demo.rgt"), file);
+            Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+            Application.DoEvents();
+            return file;
+        }
+
+        public static void Login(string login, string password)
+        {
+            Answer("OperatorLogon", f =>
+            {
+                Field<TextBox>(f, "_login").Text = login;
+                Field<TextBox>(f, "_password").Text = password;
+                f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        public static Control CurrentDocument(MainForm form)
+        {
+            return Field<pm3::PatrolMaster3.DocumentsContainer>(form, "documentsContainer1").SelectedDocument.Controls[0];
+        }
+    }
+}
