@@ -260,6 +260,7 @@ namespace PatrolMaster3 {
             resources.ApplyResources(this.documentsContainer1, "documentsContainer1");
             this.documentsContainer1.Name = "documentsContainer1";
             this.documentsContainer1.SelectedDocument = null;
+            this.documentsContainer1.ButtonStateChanged += new System.EventHandler<ButtonStateChangedEventArgs>(this.documentsContainer1_ButtonStateChanged);
             // 
             // ConnectionAlive
             // 

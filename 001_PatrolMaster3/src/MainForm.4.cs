@@ -1047,7 +1047,7 @@ namespace PatrolMaster3
 		
         private void wyjścieToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (mainDBCon.State == ConnectionState.Open)
+            if (mainDBCon != null && mainDBCon.State == ConnectionState.Open)
                 mainDBCon.Close();
             this.Close();
         }

@@ -213,6 +213,7 @@ namespace PatrolMaster3
 					SetWaitCursor(false);
 				}
 			}
+			EnableButtons();
 			MessageBox.Show(string.Format("{0}\n\n{1}",
 				Misc.s076, DataFileName), Misc.s066, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -272,7 +273,7 @@ namespace PatrolMaster3
 
 		internal static void FindReaderOnNavigationTree(string _readerId)
 		{
-			foreach (TreeNode tn  in _mainFormRef.treeView1.Nodes[3].Nodes)
+			foreach (TreeNode tn  in _mainFormRef.treeView1.Nodes[5].Nodes)
 			{
 				if (tn.Text.Contains(_readerId))
 				{
@@ -473,8 +474,8 @@ namespace PatrolMaster3
             try
             { 
                 //pobieranie danych
-                webClient.DownloadFile("http://updates.vendor.example/PatrolMaster3/PatrolMasterUpdateStatus.txt", update_marker_file);
-                webClient.DownloadFile("http://updates.vendor.example/PatrolMaster3/PatrolMasterReleaseInfo.txt", update_relinfo_file); 
+                webClient.DownloadFile(Properties.Settings.Default.UpdateBaseAddress + "PatrolMasterUpdateStatus.txt", update_marker_file);
+                webClient.DownloadFile(Properties.Settings.Default.UpdateBaseAddress + "PatrolMasterReleaseInfo.txt", update_relinfo_file); 
             }
             catch
             {

@@ -200,7 +200,7 @@ namespace PatrolMaster3
                     SetWaitCursor(false);
                 }
             }
-            else
+            else if (!string.IsNullOrEmpty(DataFileName))
             {
                 _mainFormRef.EnableButtons();
             }
@@ -487,14 +487,6 @@ namespace PatrolMaster3
 
         public static void UpdateEventsHistory()
         {
-            // Change history is wiped before the event history is rebuilt, and this runs before
-            // the connection-state check below. It therefore needs mainDBCon to be open already.
-            OleDbCommand delChangeHistory = new OleDbCommand(
-                "Delete From ChangeHistory",
-                _mainFormRef.mainDBCon);
-
-            delChangeHistory.ExecuteNonQuery();
-
 
             OleDbCommand selCmd = new OleDbCommand(
                 "SELECT ReaderId From Readers",

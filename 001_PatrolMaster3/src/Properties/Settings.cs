@@ -4,7 +4,8 @@ namespace PatrolMaster3.Properties
 {
     /// <summary>
     /// The user's settings: UI culture (empty until the first run chooses one), recent data files
-    /// joined by '|', and the version shown in the title.
+    /// joined by '|', and the version shown in the title; and where the update check looks
+    /// (PatrolMaster3.exe.config).
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
@@ -37,6 +38,13 @@ namespace PatrolMaster3.Properties
         {
             get { return (string)this["VersionLabel"]; }
             set { this["VersionLabel"] = value; }
+        }
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("http://updates.vendor.example/PatrolMaster3/")]
+        public string UpdateBaseAddress
+        {
+            get { return (string)this["UpdateBaseAddress"]; }
         }
     }
 }
