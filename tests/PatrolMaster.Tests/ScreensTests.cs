@@ -1,0 +1,92 @@
+extern alias pm3;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PatrolMasterProxy;
+using Xunit;
+using pm3::PatrolMaster3;
+
+namespace PatrolMaster.Tests
+{
+    /// <summary>
+    /// The screens and dialogs added to the program: the reader tasks of the progress window
+    /// against the stand-in reader, and the operators list.
+    /// </summary>
+    public class ScreensTests : IDisposable
+    {
+        private readonly MainForm _form;
+        private readonly Patrol2Lcd _lcd = new Patrol2Lcd();
+
+        public ScreensTests()
+        {
+            Reader.PlugIn("2026-03-15 08:30:20 0A004FE19E", "2026-03-15 09:05:00 0A004FDC5B");
+            _form = Ui.Start();
+            MainForm.PatrolPortName = Reader.Serial;
+            _lcd.COMPort = Reader.Serial;
+        }
+
+        public void Dispose()
+        {
+            _lcd.Dispose();
+            _form.Dispose();
+        }
+
+        private PatrolMaster3TaskProgress Run(BackgroundTask task, ReaderRecord record)
+        {
+            PatrolMaster3TaskProgress progress = new PatrolMaster3TaskProgress("title", "message", _lcd, task, record);
+            Assert.Equal(DialogResult.OK, progress.ShowDialog());
+            return progress;
+        }
+
+        [Fact]
+        public void IdentifyingAReaderReadsItsConfiguration()
+        {
+            Assert.Equal(1536, Run(BackgroundTask.IDENTIFYING_READER, null).GetConfigurationRecord.NumberOfConfigurationParagraphs * 16);
+        }
+
+        [Fact]
+        public void ReadingEventsDownloadsThoseTheReaderCounts()
+        {
+            EventRecord[] events = Run(BackgroundTask.READING_EVENTS, null).GetEventRecords;
+            Assert.Equal(new[] { "0A004FE19E", "0A004FDC5B" }, Array.ConvertAll(events, e => e.CardCode));
+        }
+
+        [Fact]
+        public void ConfiguringAReaderWritesItsRecordAndClock()
+        {
+            Ui.OpenDemoCopy();
+            List<LabelRecord> labels = new List<LabelRecord> { new LabelRecord(1, "0A004FE19E", "Gate", "North") };
+            DateTime clock = new DateTime(2025, 6, 1, 12, 0, 0);
+            Run(BackgroundTask.CONFIGURING_READER, new ReaderRecord("Reader_Z", "Demo_1", 0, 2, 1, clock, labels));
+            ConfigurationRecord config = _lcd.ReadConfig();
+            Assert.Equal("Reader_Z", config.ReaderID);
+            Assert.Equal("Demo_1", config.ReaderName);
+            Assert.Equal(Patrol2LcdBacklight._50_PERCENT, config.LcdBacklight);
+            Assert.InRange(_lcd.ReadRealTimeClock(), clock, clock.AddMinutes(1));
+        }
+
+        [Fact]
+        public void AReaderThatDoesNotAnswerFailsTheTask()
+        {
+            MainForm.PatrolPortName = "OTHER";
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            PatrolMaster3TaskProgress progress = new PatrolMaster3TaskProgress("title", "message", _lcd, BackgroundTask.IDENTIFYING_READER);
+            Assert.NotEqual(DialogResult.OK, progress.ShowDialog());
+        }
+
+        [Fact]
+        public void TheAdminOperatorCannotBeDeleted()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            ProgramOperators operators = (ProgramOperators)Ui.CurrentDocument(_form);
+            ListBox list = Ui.Field<ListBox>(operators, "_operators");
+            list.SelectedItem = "ADMIN";
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            typeof(ProgramOperators).GetMethod("DeleteOperator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(operators, null);
+            Assert.Contains("ADMIN", list.Items.Cast<object>());
+        }
+    }
+}
