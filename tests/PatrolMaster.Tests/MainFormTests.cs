@@ -129,12 +129,16 @@ namespace PatrolMaster.Tests
                 Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FE19E";
                 Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Jan";
                 Ui.Field<TextBox[]>(f, "_lines")[1].Text = "Nowak";
+                MemoryStream photo = new MemoryStream();
+                new System.Drawing.Bitmap(8, 8).Save(photo, System.Drawing.Imaging.ImageFormat.Png);
+                f.GetType().GetMethod("ShowPhoto", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { photo.ToArray() });
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Click(_form, "toolStripMenuItem5_Click");
             RGTDataSet.CardsRow guard = MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E");
             Assert.Equal(1, guard.CardType);
             Assert.Equal("Nowak", guard.Description_Line_2);
+            Assert.NotNull(guard.Photo);
             TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
             Assert.Single(tree.Nodes[1].Nodes);
 
@@ -146,6 +150,28 @@ namespace PatrolMaster.Tests
             });
             Ui.Click(_form, "toolStripMenuItem10_Click");
             Assert.Equal("Janek", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
+        }
+
+        [Fact]
+        public void ATourGetsAVisitOfACheckpoint()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FDC5B";
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Gate";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(_form, "toolStripMenuItem7_Click");
+            Ui.Click(_form, "trasyToolStripMenuItem_Click");
+            Tours tours = (Tours)Ui.CurrentDocument(_form);
+            foreach (string step in new[] { "AddTour", "AddVisit", "Save" })
+            {
+                typeof(Tours).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tours, null);
+            }
+            RGTDataSet.ToursRow tour = MainForm.rTGDataSet.Tours.FindByTourID(2);
+            Assert.NotNull(tour);
+            Assert.Equal(1, new pm3::PatrolMaster3.DataLayer.TourDataLayer { DbCon = MainForm.GetDatabaseConnection() }.GetHowManyVisitPointsForTour(2));
         }
 
         [Fact]

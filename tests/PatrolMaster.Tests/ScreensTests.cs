@@ -77,6 +77,22 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void TheReadersScreenIdentifiesTheReaderAndAddsIt()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            Readers readers = (Readers)Ui.CurrentDocument(_form);
+            Ui.Answer("SystemOptions", f =>
+            {
+                Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(readers, "toolStripLabel1_Click");
+            Assert.Equal(Reader.Serial, MainForm.PatrolPortName);
+            Assert.NotNull(MainForm.rTGDataSet.Readers.FindByReaderId(Reader.Serial));
+        }
+
+        [Fact]
         public void TheAdminOperatorCannotBeDeleted()
         {
             Ui.OpenDemoCopy();
