@@ -98,7 +98,8 @@ namespace PatrolMaster.Tests
         public static string OpenDemoCopy()
         {
             string file = Path.Combine(Path.GetTempPath(), "demo-" + Guid.NewGuid().ToString("N") + ".rgt");
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "en", "demo.rgt"), file);
+            // The demo file the build makes beside the program, in bin/ at the root.
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "bin", "en", "demo.rgt"), file);
             Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
             Application.DoEvents();
