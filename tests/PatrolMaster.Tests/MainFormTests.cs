@@ -3,6 +3,7 @@ using System;
 using System.Data.OleDb;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -118,6 +119,31 @@ namespace PatrolMaster.Tests
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "raportTrasyToolStripMenuItem_Click");
             Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+        }
+
+        [Fact]
+        public void TheReportsOfListsOpenPrintPreviews()
+        {
+            Ui.OpenDemoCopy();
+            foreach (string report in new[] { "optionsToolStripMenuItem_Click", "raportStrażnicyToolStripMenuItem_Click", "raportCzytnikiToolStripMenuItem_Click" })
+            {
+                Ui.Answer("MessageBoxForm", DialogResult.OK);
+                Ui.Click(_form, report);
+                Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+            }
+            Assert.Equal(3, Documents.Items.Count(i => i.Controls[0] is PrintPreview));
+        }
+
+        [Fact]
+        public void TheHelpItemsOpen()
+        {
+            Ui.Click(_form, "searchToolStripMenuItem_Click");
+            Assert.IsType<Infos>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "aboutToolStripMenuItem_Click");
+            Ui.Click(_form, "historiaWersjiToolStripMenuItem_Click");
+            Assert.Equal(4, Documents.Items.Count);
+            Ui.Answer("PatrolMaster3About", DialogResult.OK);
+            Ui.Click(_form, "contentsToolStripMenuItem_Click");
         }
 
         [Fact]
