@@ -909,10 +909,18 @@ namespace PatrolMaster3
     
         private void toolStripMenuItem10_Click(object sender, EventArgs e)
         {
+            EditCard(PatrolMaster3.Strings.Misc.s037, "Guards");
+        }
+
+        /// <summary>
+        /// Edits the card of the selected tree node, of the given kind.
+        /// </summary>
+        private void EditCard(string caption, string cardKind)
+        {
             RGTDataSet.CardsRow cardRow = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
             try
             {
-                AddNewCard anc = new AddNewCard(PatrolMaster3.Strings.Misc.s037,"Guards", cardRow);
+                AddNewCard anc = new AddNewCard(caption, cardKind, cardRow);
                 if (anc.ShowDialog() == DialogResult.OK)
                 {
                     // The old values from cardRow and the new values from the dialog are logged to

@@ -551,9 +551,17 @@ namespace PatrolMaster3
         
         private void dodajKartęSpecjalnąToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            AddCard(Misc.s360, "SpecialCards");
+        }
+
+        /// <summary>
+        /// Adds a card of the given kind.
+        /// </summary>
+        private void AddCard(string caption, string cardKind)
+        {
             try
             {
-                AddNewCard newCard = new AddNewCard(Misc.s360, "SpecialCards", this._cardsAdapter, rTGDataSet);
+                AddNewCard newCard = new AddNewCard(caption, cardKind, this._cardsAdapter, rTGDataSet);
                 if (newCard.ShowDialog() == DialogResult.OK)
                 {
                     ControlPointDataLayer cpdl = new ControlPointDataLayer();
@@ -568,7 +576,7 @@ namespace PatrolMaster3
 
                 }
             }
-            catch (PatrolNotConnectedException ex)
+            catch (PatrolNotConnectedException)
             {
             
             }

@@ -54,7 +54,11 @@ namespace PatrolMaster3
             }
         }
 
-        private static object QueryValue(string sql, params object[] values)
+        /// <summary>
+        /// Runs one statement on the data file open now, its values bound in order; the first
+        /// value it selects, if any.
+        /// </summary>
+        internal static object QueryValue(string sql, params object[] values)
         {
             OleDbConnection con = GetDatabaseConnection();
             if (con.State != ConnectionState.Open)

@@ -175,27 +175,6 @@ namespace PatrolMaster3
             trasyToolStripMenuItem_Click(sender, e);
         }
 
-        private void AddCard(string caption, string cardKind)
-        {
-            try
-            {
-                AddNewCard newCard = new AddNewCard(caption, cardKind, _cardsAdapter, rTGDataSet);
-                if (newCard.ShowDialog() == DialogResult.OK)
-                {
-                    DataLayer.ControlPointDataLayer cpdl = new DataLayer.ControlPointDataLayer();
-                    cpdl.DbCon = GetDatabaseConnection();
-                    cpdl.AddControlPoint(newCard.EditedRecord);
-                    UnloadData();
-                    FillDataSets();
-                    UpdateTreeView();
-                    RefreshWindows();
-                }
-            }
-            catch (PatrolNotConnectedException)
-            {
-            }
-        }
-
         private void toolStripMenuItem5_Click(object sender, EventArgs e)
         {
             AddCard(Strings.Misc.s112, "Guards");
@@ -214,26 +193,7 @@ namespace PatrolMaster3
 
         private void toolStripMenuItem12_Click(object sender, EventArgs e)
         {
-            RGTDataSet.CardsRow cardRow = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
-            try
-            {
-                AddNewCard anc = new AddNewCard(Strings.Misc.s122, "Checkpoints", cardRow);
-                if (anc.ShowDialog() == DialogResult.OK)
-                {
-                    InsChangeRecord(GetDatabaseConnection(), cardRow.CardCode, cardRow.Description_Line_1, cardRow.Description_Line_2,
-                                    anc.Description1, anc.Description2, cardRow.Comment1, cardRow.Comment2, cardRow.Comment3,
-                                    cardRow.Comment4, cardRow.Photo, cardRow.CardType, anc.Comment1, anc.Comment2,
-                                    anc.Comment3, anc.Comment4, anc.Photo, anc.CardType);
-                    UpdateCardDataInDB(anc.CardCode, anc.Description1, anc.Description2, anc.Comment1, anc.Comment2, anc.Comment3, anc.Comment4, anc.Photo, anc.CardType, DateTime.Now);
-                    UnloadAllData();
-                    FillDataSets();
-                    UpdateTreeView();
-                    RefreshWindows();
-                }
-            }
-            catch (PatrolNotConnectedException)
-            {
-            }
+            EditCard(Strings.Misc.s122, "Checkpoints");
         }
     }
 }

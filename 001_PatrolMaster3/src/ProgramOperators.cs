@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Data.OleDb;
 using System.Windows.Forms;
 
 namespace PatrolMaster3
@@ -26,21 +24,6 @@ namespace PatrolMaster3
             FillOperators();
         }
 
-        private static int Execute(string sql, params object[] values)
-        {
-            OleDbConnection connection = MainForm.GetDatabaseConnection();
-            if (connection.State != ConnectionState.Open)
-            {
-                connection.Open();
-            }
-            OleDbCommand command = new OleDbCommand(sql, connection);
-            foreach (object value in values)
-            {
-                command.Parameters.AddWithValue("?", value);
-            }
-            return command.ExecuteNonQuery();
-        }
-
         private void FillOperators()
         {
             RGTDataSet.OperatorsDataTable operators = new RGTDataSet.OperatorsDataTable();
@@ -59,7 +42,7 @@ namespace PatrolMaster3
             AddNewOperator dialog = new AddNewOperator();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                Execute("INSERT INTO Operators (Username, Password, PermissionKey) VALUES (?, ?, ?)", dialog.Login, dialog.Password, dialog.PermissionKey);
+                MainForm.QueryValue("INSERT INTO Operators (Username, Password, PermissionKey) VALUES (?, ?, ?)", dialog.Login, dialog.Password, dialog.PermissionKey);
                 FillOperators();
             }
         }
@@ -74,7 +57,7 @@ namespace PatrolMaster3
             AddNewOperator dialog = new AddNewOperator(login);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                Execute("UPDATE Operators SET Password = ?, PermissionKey = ? WHERE Username = ?", dialog.Password, dialog.PermissionKey, login);
+                MainForm.QueryValue("UPDATE Operators SET Password = ?, PermissionKey = ? WHERE Username = ?", dialog.Password, dialog.PermissionKey, login);
                 FillOperators();
             }
         }
@@ -92,7 +75,7 @@ namespace PatrolMaster3
                 {
                     throw new PatrolMaster3UserAdminCannotBeDeleted();
                 }
-                Execute("DELETE FROM Operators WHERE Username = ?", login);
+                MainForm.QueryValue("DELETE FROM Operators WHERE Username = ?", login);
                 FillOperators();
             }
             catch (PatrolMaster3UserAdminCannotBeDeleted ex)

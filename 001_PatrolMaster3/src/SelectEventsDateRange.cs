@@ -11,7 +11,11 @@ namespace PatrolMaster3
         private readonly DateTimePicker _dateFrom;
         private readonly DateTimePicker _dateTo;
 
-        public SelectEventsDateRange() : base("Select Events Date Range")
+        public SelectEventsDateRange() : this("Select Events Date Range")
+        {
+        }
+
+        protected SelectEventsDateRange(string caption) : base(caption)
         {
             _dateFrom = AddField("Date From", new DateTimePicker());
             _dateTo = AddField("Date To", new DateTimePicker());
