@@ -40,6 +40,9 @@ namespace PatrolMaster3
             _readerIdentified = false;
             _identifyingReader = false;
             InitializeComponent();
+            // Mono's BindingSource drops the relation it was given while the readers' binding
+            // source was still initializing; the events grid shows the current reader's events.
+            eventsHistoryBindingSource.DataMember = "Readers_EventsHistory";
             // This subscription is what keeps er non-null. LocateReader and IdentifyReader call er
             // without a null check, so removing it would make those calls throw.
             this.ReaderIdentified += Readers_ReaderIdentified;

@@ -93,6 +93,31 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void TheReadersScreenDownloadsTheEvents()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            Readers readers = (Readers)Ui.CurrentDocument(_form);
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Answer("SystemOptions", f =>
+                {
+                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
+                    f.DialogResult = DialogResult.OK;
+                });
+            }
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "toolStripLabel2_Click");
+            using (var connection = new pm3::System.Data.OleDb.OleDbConnection(Connection.GetConnectionString(file, "")))
+            {
+                connection.Open();
+                Assert.Equal(2, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM EventsHistory", connection).ExecuteScalar());
+                Assert.Equal(2, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM Cards WHERE CardType = 99", connection).ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void TheAdminOperatorCannotBeDeleted()
         {
             Ui.OpenDemoCopy();
