@@ -118,6 +118,34 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void ANewReaderIsSentItsConfiguration()
+        {
+            Ui.OpenDemoCopy();
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Answer("SystemOptions", f =>
+                {
+                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
+                    f.DialogResult = DialogResult.OK;
+                });
+            }
+            Ui.Answer("ConfigureReader", f =>
+            {
+                Ui.Field<TextBox>(f, "readerIdTextBox").Text = "Reader_Z";
+                Ui.Field<TextBox>(f, "descriptionTextBox").Text = "Demo_1";
+                foreach (string combo in new[] { "batteryTypeComboBox", "backLightComboBox", "TourIdComboBox" })
+                {
+                    Ui.Field<ComboBox>(f, combo).SelectedIndex = 0;
+                }
+                Reader.Click(f, "OKbutton_Click");
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "konfigurujNowyCzytnikToolStripMenuItem_Click");
+            Assert.Equal("Reader_Z", MainForm.PatrolReader.ReadConfig().ReaderID);
+            Assert.Equal("Demo_1", MainForm.PatrolReader.ReadConfig().ReaderName);
+        }
+
+        [Fact]
         public void TheAdminOperatorCannotBeDeleted()
         {
             Ui.OpenDemoCopy();

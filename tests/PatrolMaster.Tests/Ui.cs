@@ -20,6 +20,7 @@ namespace PatrolMaster.Tests
 
         public static MainForm Start()
         {
+            Answers.Clear();
             if (_timer == null)
             {
                 _timer = new Timer();
