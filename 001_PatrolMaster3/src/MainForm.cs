@@ -178,7 +178,7 @@ namespace PatrolMaster3
             if (res == DialogResult.OK)
             {
                 // The current data is unloaded only after the user confirms the dialog, so
-                // cancelling keeps the open file and just re-enables the buttons.
+                // cancelling keeps the open file and re-enables the buttons if one is open.
                 UnloadData();
                 SetWaitCursor(true);
                 try

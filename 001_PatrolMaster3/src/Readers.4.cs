@@ -862,7 +862,7 @@ namespace PatrolMaster3
 
                    cmdSql2.Parameters.Add("@EVTDATE", OleDbType.Date).Value = shift;
                    // Here the time is stored as seconds since midnight, while the filter above
-                   // compares Time1 against fractions of a day.
+                   // compares Time against fractions of a day.
                    cmdSql2.Parameters.Add("@EVTTIME", OleDbType.Double).Value = shift.TimeOfDay.TotalSeconds;
                    cmdSql2.Parameters.Add("@CURGDONDTY", OleDbType.Char).Value = currGuard;
                    cmdSql2.Parameters.Add("@PRVGDONDTY", OleDbType.Char).Value = lastGuard;
