@@ -68,6 +68,23 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void TheFilePasswordIsSet()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Answer("SetDBPassword", f =>
+            {
+                Ui.Field<TextBox>(f, "_newPassword").Text = "secret";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "zmieńHasłoPlikuToolStripMenuItem_Click");
+            Assert.Throws<pm3::System.Data.OleDb.OleDbException>(() => new OleDbConnection(Connection.GetConnectionString(file, "")).Open());
+            Assert.Equal(Connection.GetConnectionString(file, "secret"), Connection.ConnectionString);
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            Assert.Contains("ADMIN", Ui.Field<ListBox>(Ui.CurrentDocument(_form), "_operators").Items.Cast<object>());
+        }
+
+        [Fact]
         public void AnOperatorSeesOnlyWhatItMayDo()
         {
             string file = Path.Combine(Path.GetTempPath(), "op-" + Guid.NewGuid().ToString("N") + ".rgt");
