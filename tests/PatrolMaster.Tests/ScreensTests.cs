@@ -118,6 +118,39 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void DeletedEventsAreRestoredFromTheReader()
+        {
+            string file = Ui.OpenDemoCopy();
+            _lcd.EraseEvents();
+            _lcd.ClosePort();
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            Readers readers = (Readers)Ui.CurrentDocument(_form);
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Answer("SystemOptions", f =>
+                {
+                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
+                    f.DialogResult = DialogResult.OK;
+                });
+            }
+            Ui.Answer("RestoreEvents", f =>
+            {
+                Ui.Field<DateTimePicker>(f, "_dateFrom").Value = new DateTime(2026, 1, 1);
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "toolStripButton1_Click_1");
+            using (var connection = new pm3::System.Data.OleDb.OleDbConnection(Connection.GetConnectionString(file, "")))
+            {
+                connection.Open();
+                // The first event read only seeds the check for repeats; the last one is kept.
+                Assert.Equal("0A004FDC5B", new pm3::System.Data.OleDb.OleDbCommand("SELECT CardCode FROM EventsHistory", connection).ExecuteScalar());
+                Assert.Equal(1, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM EventsHistory", connection).ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void ANewReaderIsSentItsConfiguration()
         {
             Ui.OpenDemoCopy();
