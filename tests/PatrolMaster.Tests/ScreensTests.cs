@@ -179,6 +179,25 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void AnOperatorIsAddedWithItsPermissions()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            ProgramOperators operators = (ProgramOperators)Ui.CurrentDocument(_form);
+            Ui.Answer("AddNewOperator", f =>
+            {
+                Ui.Field<TextBox>(f, "usernameTextBox").Text = "GUARD1";
+                Ui.Field<TextBox>(f, "newPasswordTextBox").Text = "pw";
+                Ui.Field<TextBox>(f, "retypeNewPasswordTextBox").Text = "pw";
+                Ui.Field<TreeView>(f, "treeView1").Nodes[3].Nodes[0].Checked = true;
+                Reader.Click(f, "button1_Click");
+            });
+            typeof(ProgramOperators).GetMethod("AddOperator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(operators, null);
+            Assert.Contains("GUARD1", Ui.Field<ListBox>(operators, "_operators").Items.Cast<object>());
+            Assert.Equal(new[] { "Tools.Operators.Browse", "" }, Permissions.GetOperatorCommandsPermissions(MainForm.GetDatabaseConnectionString(), "GUARD1"));
+        }
+
+        [Fact]
         public void TheAdminOperatorCannotBeDeleted()
         {
             Ui.OpenDemoCopy();
