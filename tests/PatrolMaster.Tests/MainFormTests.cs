@@ -52,6 +52,22 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void FileNewMakesADataFileAndOpensIt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "new-" + Guid.NewGuid().ToString("N") + ".rgt");
+            Ui.Answer("DialogForm", f =>
+            {
+                Control[] controls = f.Controls.Cast<Control>().ToArray();
+                controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = file;
+                controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            Ui.Login("ADMIN", "");
+            Ui.Click(_form, "newToolStripMenuItem_Click");
+            Assert.Equal(file, MainForm.DataFileName);
+            Assert.Equal(6, MainForm.rTGDataSet.CardTypes.Rows.Count);
+        }
+
+        [Fact]
         public void AWrongPasswordIsRefused()
         {
             string file = Path.Combine(Path.GetTempPath(), "pw-" + Guid.NewGuid().ToString("N") + ".rgt");
