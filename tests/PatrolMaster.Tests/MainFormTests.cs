@@ -55,16 +55,40 @@ namespace PatrolMaster.Tests
         public void FileNewMakesADataFileAndOpensIt()
         {
             string file = Path.Combine(Path.GetTempPath(), "new-" + Guid.NewGuid().ToString("N") + ".rgt");
-            Ui.Answer("DialogForm", f =>
-            {
-                Control[] controls = f.Controls.Cast<Control>().ToArray();
-                controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = file;
-                controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            });
+            AnswerFileDialog(file, "Save");
             Ui.Login("ADMIN", "");
             Ui.Click(_form, "newToolStripMenuItem_Click");
             Assert.Equal(file, MainForm.DataFileName);
             Assert.Equal(6, MainForm.rTGDataSet.CardTypes.Rows.Count);
+        }
+
+        private static void AnswerFileDialog(string file, string button)
+        {
+            Ui.Answer("DialogForm", f =>
+            {
+                Control[] controls = f.Controls.Cast<Control>().ToArray();
+                controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = file;
+                controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void SettingsAreExportedAndImported()
+        {
+            string file = Ui.OpenDemoCopy();
+            Execute(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            string settings = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N") + ".xml");
+            AnswerFileDialog(settings, "Save");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "eksportujUstawieniaSystemuToolStripMenuItem_Click");
+            Assert.Contains("0A004FE19E", File.ReadAllText(settings));
+
+            Execute(file, "DELETE FROM Cards WHERE CardCode = '0A004FE19E'");
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            AnswerFileDialog(settings, "Open");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "importujUstawieniaSystemu");
+            Assert.NotNull(MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E"));
         }
 
         [Fact]
