@@ -23,7 +23,6 @@ namespace PatrolMasterProxy
     {
         private const uint ReadTimeout = 1000;
         private const int EventSize = 8;
-        private const int EventsPerBlock = 255;
 
         private readonly object _lock = new object();
         private readonly FTDI _readerPort = new FTDI();

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using pm3::PatrolMaster3;
-using OleDbCommand = pm3::System.Data.OleDb.OleDbCommand;
 using OleDbConnection = pm3::System.Data.OleDb.OleDbConnection;
 
 namespace PatrolMaster.Tests
@@ -29,15 +28,6 @@ namespace PatrolMaster.Tests
         private DocumentsContainer Documents
         {
             get { return Ui.Field<DocumentsContainer>(_form, "documentsContainer1"); }
-        }
-
-        private static void Execute(string file, string sql)
-        {
-            using (OleDbConnection connection = new OleDbConnection(Connection.GetConnectionString(file, "")))
-            {
-                connection.Open();
-                new OleDbCommand(sql, connection).ExecuteNonQuery();
-            }
         }
 
         [Fact]
@@ -76,14 +66,14 @@ namespace PatrolMaster.Tests
         public void SettingsAreExportedAndImported()
         {
             string file = Ui.OpenDemoCopy();
-            Execute(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             string settings = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N") + ".xml");
             AnswerFileDialog(settings, "Save");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "eksportujUstawieniaSystemuToolStripMenuItem_Click");
             Assert.Contains("0A004FE19E", File.ReadAllText(settings));
 
-            Execute(file, "DELETE FROM Cards WHERE CardCode = '0A004FE19E'");
+            Ui.Scalar(file, "DELETE FROM Cards WHERE CardCode = '0A004FE19E'");
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
             AnswerFileDialog(settings, "Open");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
@@ -96,7 +86,7 @@ namespace PatrolMaster.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "pw-" + Guid.NewGuid().ToString("N") + ".rgt");
             AccessDatabaseTools.CreateAccessDB(file);
-            Execute(file, "UPDATE Operators SET Password = 'secret' WHERE Username = 'ADMIN'");
+            Ui.Scalar(file, "UPDATE Operators SET Password = 'secret' WHERE Username = 'ADMIN'");
             Ui.Login("ADMIN", "wrong");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Answer("OperatorLogon", DialogResult.Cancel);
@@ -129,7 +119,7 @@ namespace PatrolMaster.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "op-" + Guid.NewGuid().ToString("N") + ".rgt");
             AccessDatabaseTools.CreateAccessDB(file);
-            Execute(file, "INSERT INTO Operators VALUES ('GUARD1', NULL, 'View.Guards.Browse;View.Tours.Browse')");
+            Ui.Scalar(file, "INSERT INTO Operators VALUES ('GUARD1', NULL, 'View.Guards.Browse;View.Tours.Browse')");
             Ui.Login("GUARD1", "");
             MainForm.OpenRecentFile(file);
             Assert.True(Ui.Field<ToolStripButton>(_form, "guardsToolStripButton1").Enabled);

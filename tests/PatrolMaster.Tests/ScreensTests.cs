@@ -82,11 +82,7 @@ namespace PatrolMaster.Tests
             Ui.OpenDemoCopy();
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Readers readers = (Readers)Ui.CurrentDocument(_form);
-            Ui.Answer("SystemOptions", f =>
-            {
-                Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
-                f.DialogResult = DialogResult.OK;
-            });
+            Ui.ChooseReader();
             Ui.Click(readers, "toolStripLabel1_Click");
             Assert.Equal(Reader.Serial, MainForm.PatrolPortName);
             Assert.NotNull(MainForm.rTGDataSet.Readers.FindByReaderId(Reader.Serial));
@@ -98,23 +94,13 @@ namespace PatrolMaster.Tests
             string file = Ui.OpenDemoCopy();
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Readers readers = (Readers)Ui.CurrentDocument(_form);
-            for (int i = 0; i < 2; i++)
-            {
-                Ui.Answer("SystemOptions", f =>
-                {
-                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
-                    f.DialogResult = DialogResult.OK;
-                });
-            }
+            Ui.ChooseReader();
+            Ui.ChooseReader();
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(readers, "toolStripLabel2_Click");
-            using (var connection = new pm3::System.Data.OleDb.OleDbConnection(Connection.GetConnectionString(file, "")))
-            {
-                connection.Open();
-                Assert.Equal(2, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM EventsHistory", connection).ExecuteScalar());
-                Assert.Equal(2, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM Cards WHERE CardType = 99", connection).ExecuteScalar());
-            }
+            Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM Cards WHERE CardType = 99"));
         }
 
         [Fact]
@@ -126,14 +112,8 @@ namespace PatrolMaster.Tests
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Readers readers = (Readers)Ui.CurrentDocument(_form);
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
-            for (int i = 0; i < 2; i++)
-            {
-                Ui.Answer("SystemOptions", f =>
-                {
-                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
-                    f.DialogResult = DialogResult.OK;
-                });
-            }
+            Ui.ChooseReader();
+            Ui.ChooseReader();
             Ui.Answer("RestoreEvents", f =>
             {
                 Ui.Field<DateTimePicker>(f, "_dateFrom").Value = new DateTime(2026, 1, 1);
@@ -141,27 +121,17 @@ namespace PatrolMaster.Tests
             });
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(readers, "toolStripButton1_Click_1");
-            using (var connection = new pm3::System.Data.OleDb.OleDbConnection(Connection.GetConnectionString(file, "")))
-            {
-                connection.Open();
-                // The first event read only seeds the check for repeats; the last one is kept.
-                Assert.Equal("0A004FDC5B", new pm3::System.Data.OleDb.OleDbCommand("SELECT CardCode FROM EventsHistory", connection).ExecuteScalar());
-                Assert.Equal(1, new pm3::System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM EventsHistory", connection).ExecuteScalar());
-            }
+            // The first event read only seeds the check for repeats; the last one is kept.
+            Assert.Equal("0A004FDC5B", Ui.Scalar(file, "SELECT CardCode FROM EventsHistory"));
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
         }
 
         [Fact]
         public void ANewReaderIsSentItsConfiguration()
         {
             Ui.OpenDemoCopy();
-            for (int i = 0; i < 2; i++)
-            {
-                Ui.Answer("SystemOptions", f =>
-                {
-                    Ui.Field<ListBox>(f, "_devices").SelectedIndex = 0;
-                    f.DialogResult = DialogResult.OK;
-                });
-            }
+            Ui.ChooseReader();
+            Ui.ChooseReader();
             Ui.Answer("ConfigureReader", f =>
             {
                 Ui.Field<TextBox>(f, "readerIdTextBox").Text = "Reader_Z";

@@ -117,6 +117,30 @@ namespace PatrolMaster.Tests
             });
         }
 
+        /// <summary>
+        /// The next port dialog chooses the first device it lists.
+        /// </summary>
+        public static void ChooseReader()
+        {
+            Answer("SystemOptions", f =>
+            {
+                Field<ListBox>(f, "_devices").SelectedIndex = 0;
+                f.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>
+        /// Runs one statement on a data file without a password; the first value it selects.
+        /// </summary>
+        public static object Scalar(string file, string sql)
+        {
+            using (pm3::System.Data.OleDb.OleDbConnection connection = new pm3::System.Data.OleDb.OleDbConnection(pm3::PatrolMaster3.Connection.GetConnectionString(file, "")))
+            {
+                connection.Open();
+                return new pm3::System.Data.OleDb.OleDbCommand(sql, connection).ExecuteScalar();
+            }
+        }
+
         public static Control CurrentDocument(MainForm form)
         {
             return Field<pm3::PatrolMaster3.DocumentsContainer>(form, "documentsContainer1").SelectedDocument.Controls[0];
