@@ -88,6 +88,9 @@ namespace PatrolMaster3
                 if (_items[i].Text != keepCaption)
                 {
                     TabPage page = _tabs.TabPages[i];
+                    // Mono fails to remove the selected page while a control in it has the focus:
+                    // its document goes first.
+                    _items[i].Dispose();
                     _items.RemoveAt(i);
                     _tabs.TabPages.RemoveAt(i);
                     page.Dispose();

@@ -63,6 +63,8 @@ namespace PatrolMaster3
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // Mono leaves Application.Run on a handler's exception; Windows shows it and goes on.
+                Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
                 // An empty culture name means first run, so the language is asked for before the
                 // main form is built.
                 if (Settings.Default.UICultureName == string.Empty)

@@ -360,6 +360,8 @@ namespace PatrolMasterProxy
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono leaves Application.Run on a handler's exception; Windows shows it and goes on.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new Form1());
         }
     }

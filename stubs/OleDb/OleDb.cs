@@ -104,14 +104,18 @@ namespace System.Data.OleDb
             }
         }
 
+        /// <summary>
+        /// Re-entrant, as Jet's: a reader opened with CloseConnection closes it again.
+        /// </summary>
         public void Close()
         {
-            if (_inner == null)
+            SqliteConnection inner = _inner;
+            if (inner == null)
                 return;
+            _inner = null;
             foreach (OleDbDataReader reader in OpenReaders.ToArray())
                 reader.Close();
-            _inner.Dispose();
-            _inner = null;
+            inner.Dispose();
         }
 
         public void Dispose()

@@ -154,9 +154,22 @@ namespace PatrolMaster.Tests
             Assert.True(Ui.Field<ToolStripMenuItem>(_form, "nextDocToolStripMenuItem").Enabled);
             Ui.Click(_form, "toolStripButton5_Click");
             Assert.IsType<Tours>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            Assert.True(Ui.Field<ListBox>(Ui.CurrentDocument(_form), "_operators").Focus());
             Ui.Click(_form, "zamknijWszystkieDokumentyToolStripMenuItem_Click");
             Assert.Single(Documents.Items);
             Assert.IsType<Start>(Ui.CurrentDocument(_form));
+        }
+
+        [Fact]
+        public void LogoutClosesTheTabsWhateverHasTheFocus()
+        {
+            Ui.OpenDemoCopy();
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            Assert.True(Ui.Field<ListBox>(Ui.CurrentDocument(_form), "_operators").Focus());
+            Ui.Click(_form, "printPreviewToolStripMenuItem_Click");
+            Assert.Single(Documents.Items);
+            Assert.True(string.IsNullOrEmpty(MainForm.DataFileName));
         }
 
         [Fact]

@@ -149,6 +149,27 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void ANewReaderIsSavedWithATourAndItsGuards()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.ChooseReader();
+            Ui.ChooseReader();
+            Ui.Answer("ConfigureReader", f =>
+            {
+                foreach (string combo in new[] { "batteryTypeComboBox", "backLightComboBox", "TourIdComboBox" })
+                {
+                    Ui.Field<ComboBox>(f, combo).SelectedIndex = 0;
+                }
+                Reader.Click(f, "copyAllGuardsButton_Click");
+                Reader.Click(f, "button1_Click");
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "konfigurujNowyCzytnikToolStripMenuItem_Click");
+            Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT CardCode FROM Labels WHERE ReaderId = '" + Reader.Serial + "'"));
+        }
+
+        [Fact]
         public void AnOperatorIsAddedWithItsPermissions()
         {
             Ui.OpenDemoCopy();
