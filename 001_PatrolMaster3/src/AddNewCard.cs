@@ -55,8 +55,7 @@ namespace PatrolMaster3
                 }
             }
             _cardType.SelectedIndex = _cardType.Items.Count > 0 ? 0 : -1;
-            _photo = AddField("Photo", new PictureBox());
-            _photo.Height = 120;
+            _photo = AddField("Photo", new PictureBox { Height = 120 });
             _photo.SizeMode = PictureBoxSizeMode.Zoom;
             Button loadPhoto = AddField(string.Empty, new Button());
             loadPhoto.Text = "Load Photo";
@@ -143,25 +142,38 @@ namespace PatrolMaster3
         protected override bool Accept()
         {
             long code;
-            if (!_adding)
-            {
-                return true;
-            }
             try
             {
-                if (CardCode == string.Empty)
+                if (_adding && CardCode == string.Empty)
                 {
                     throw new CardIsNullException();
                 }
-                if (!long.TryParse(CardCode, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out code) || code > MainForm.GetMaxCardCode())
+                if (_adding && (!long.TryParse(CardCode, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out code) || code > MainForm.GetMaxCardCode()))
                 {
                     throw new Patrol2CardCodeOverflowException();
+                }
+                if (CardType == (short)MainForm.CardTypes.GUARD && (Description1.Trim() == string.Empty || Description2.Trim() == string.Empty))
+                {
+                    throw new NameOrFirstNameEmptyException();
+                }
+                if (Description1.Trim() == string.Empty && Description2.Trim() == string.Empty)
+                {
+                    throw new DescriptionsEmptyException();
+                }
+                // The data file keeps 30 characters a description line.
+                if (Description1.Length > 30 || Description2.Length > 30)
+                {
+                    throw new DescriptionTooLongException();
                 }
             }
             catch (ApplicationException ex)
             {
                 MessageBox.Show(ex.Message);
                 return false;
+            }
+            if (!_adding)
+            {
+                return true;
             }
             _editedRecord = new PatrolMasterControlPoint
             {

@@ -154,6 +154,8 @@ public partial class Cards : UserControl
 			if (myConnection.State != ConnectionState.Open) myConnection.Open();
 			RGTDataSetTableAdapters.CardsTableAdapter loadCardsTAdapter = new RGTDataSetTableAdapters.CardsTableAdapter();
 			loadCardsTAdapter.Connection = myConnection;
+			// Mono's Binding drops the designer's formattingEnabled, so a Format error stops the list.
+			photoPictureBox.DataBindings[0].FormattingEnabled = cardCodeTextBox.DataBindings[0].FormattingEnabled = true;
 			//checking an origin of call
 
 			if (MainForm.pkOrGuards == "Guards")

@@ -11,7 +11,7 @@ CREATE TABLE BackLightValues (BackLightId INTEGER PRIMARY KEY, BackLightPct TEXT
 CREATE TABLE Tours (TourID INTEGER PRIMARY KEY, Description TEXT, Comment1 TEXT, Comment2 TEXT, Comment3 TEXT, Comment4 TEXT, Photo BLOB);
 CREATE TABLE Readers (ModelType INTEGER, ReaderId TEXT COLLATE NOCASE PRIMARY KEY, Description TEXT, BatteryType INTEGER,
     BackLightPct INTEGER, TourId INTEGER REFERENCES Tours (TourID), Comment1 TEXT, Comment2 TEXT, Comment3 TEXT, Comment4 TEXT, MobileReader YESNO);
-CREATE TABLE ToursVisits (ToursVisitId INTEGER PRIMARY KEY, TourID INTEGER REFERENCES Tours (TourID), VisitDate DATETIME,
+CREATE TABLE ToursVisits (ToursVisitId INTEGER PRIMARY KEY, TourID INTEGER REFERENCES Tours (TourID) ON DELETE CASCADE, VisitDate DATETIME,
     CardCode TEXT COLLATE NOCASE REFERENCES Cards (CardCode));
 CREATE TABLE ChangeHistory (ChangeId INTEGER PRIMARY KEY, CardCode TEXT COLLATE NOCASE, DateOfChange DATETIME,
     OldDescr_1 TEXT, Old_Descr_2 TEXT, New_Descr_1 TEXT, New_Descr_2 TEXT,

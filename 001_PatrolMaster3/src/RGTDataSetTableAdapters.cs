@@ -290,7 +290,7 @@ namespace PatrolMaster3.RGTDataSetTableAdapters
 
     public class ToursVisitsTableAdapter : RGTTableAdapter<RGTDataSet.ToursVisitsDataTable>
     {
-        public ToursVisitsTableAdapter() : base("ToursVisits", "SELECT ToursVisitId, TourID, VisitDate, CardCode FROM ToursVisits")
+        public ToursVisitsTableAdapter() : base("ToursVisits", "SELECT ToursVisitId, TourID, VisitDate, CardCode FROM ToursVisits ORDER BY DatePart('h', VisitDate), DatePart('n', VisitDate)")
         {
         }
     }

@@ -51,6 +51,15 @@ namespace PatrolMaster3
             checkpoint.DisplayMember = "Description_Line_1";
             checkpoint.ValueMember = "CardCode";
             _visitsGrid.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+            // Mono's combo cell stores the shown description; the chosen checkpoint's code is kept.
+            _visitsGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
+            {
+                ComboBox box = _visitsGrid.EditingControl as ComboBox;
+                if (box != null && box.SelectedValue != null && !box.SelectedValue.Equals(_visitsGrid[e.ColumnIndex, e.RowIndex].Value))
+                {
+                    _visitsGrid[e.ColumnIndex, e.RowIndex].Value = box.SelectedValue;
+                }
+            };
             Controls.Add(_toursGrid);
             Controls.Add(_visitsGrid);
             Controls.Add(tools);
@@ -90,6 +99,8 @@ namespace PatrolMaster3
         public void LocateRecord(int tourId)
         {
             _tours.Position = _tours.Find("TourID", tourId);
+            // Mono raises no CurrentChanged when a first tour comes into the empty list.
+            FilterVisits();
         }
 
         private RGTDataSet.ToursRow CurrentTour
@@ -97,10 +108,13 @@ namespace PatrolMaster3
             get { return _tours.Current == null ? null : (RGTDataSet.ToursRow)((DataRowView)_tours.Current).Row; }
         }
 
+        /// <summary>
+        /// The visits come from the file in time order: a sort of the bound list would move the
+        /// row that Mono's grid still edits.
+        /// </summary>
         private void FilterVisits()
         {
             _visits.Filter = "TourID = " + (CurrentTour == null ? 0 : CurrentTour.TourID);
-            _visits.Sort = "VisitDate";
         }
 
         private static int NextId(DataTable table, string column)
@@ -154,12 +168,29 @@ namespace PatrolMaster3
             _visits.EndEdit();
             try
             {
+                if (_data.Tours.Select("Description IS NULL OR Description = ''").Length > 0)
+                {
+                    throw new TourDescriptionIsNullException();
+                }
+                if (_data.ToursVisits.Select("CardCode IS NULL").Length > 0)
+                {
+                    throw new Patrol2CheckPointIsEmptyException();
+                }
+                if (_data.ToursVisits.Select("VisitDate IS NULL").Length > 0)
+                {
+                    throw new Patrol2TimeOfVisitIsEmptyException();
+                }
                 _toursAdapter.Update(_data.Tours);
                 _visitsAdapter.Update(_data.ToursVisits);
             }
             catch (OleDbException ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            catch (ApplicationException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
             }
             FillDataSets();
             MainForm.UnloadAllData();
@@ -172,8 +203,9 @@ namespace PatrolMaster3
         /// </summary>
         private void Delete()
         {
-            if (_visitsGrid.Focused && _visits.Current != null)
+            if (_visitsGrid.ContainsFocus && _visits.Current != null)
             {
+                _visitsGrid.EndEdit();
                 _visits.RemoveCurrent();
             }
             else if (CurrentTour != null)

@@ -144,6 +144,18 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void TheCardListsShowTheirRows()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Click(_form, "toolBarToolStripMenuItem_Click");
+            Assert.Equal(1, Ui.Field<DataGridView>(Ui.CurrentDocument(_form), "cardsDataGridView").Rows.Count);
+            Ui.Click(_form, "strażnicyToolStripMenuItem_Click");
+            Assert.Equal(2, Ui.Field<DataGridView>(Ui.CurrentDocument(_form), "cardsDataGridView").Rows.Count);
+        }
+
+        [Fact]
         public void TabsMoveAndCloseAll()
         {
             Ui.OpenDemoCopy();
@@ -239,9 +251,45 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
-        public void ATourGetsAVisitOfACheckpoint()
+        public void AGuardWithoutANameIsRefused()
         {
             Ui.OpenDemoCopy();
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FE19E";
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Jan";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox[]>(f, "_lines")[1].Text = "Nowak";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(_form, "toolStripMenuItem5_Click");
+            Assert.Equal("Nowak", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_2);
+            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = " ";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("AddNewCard", DialogResult.Cancel);
+            Ui.Click(_form, "toolStripMenuItem10_Click");
+            Assert.Equal("Jan", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
+        }
+
+        private static object Invoke(object owner, string method)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, null);
+        }
+
+        [Fact]
+        public void ATourGetsAVisitOfTheChosenCheckpoint()
+        {
+            string file = Ui.OpenDemoCopy();
             Ui.Answer("AddNewCard", f =>
             {
                 Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FDC5B";
@@ -249,15 +297,41 @@ namespace PatrolMaster.Tests
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Click(_form, "toolStripMenuItem7_Click");
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
             Tours tours = (Tours)Ui.CurrentDocument(_form);
-            foreach (string step in new[] { "AddTour", "AddVisit", "Save" })
-            {
-                typeof(Tours).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tours, null);
-            }
-            RGTDataSet.ToursRow tour = MainForm.rTGDataSet.Tours.FindByTourID(2);
-            Assert.NotNull(tour);
-            Assert.Equal(1, new pm3::PatrolMaster3.DataLayer.TourDataLayer { DbCon = MainForm.GetDatabaseConnection() }.GetHowManyVisitPointsForTour(2));
+            RGTDataSet.ToursRow tour = (RGTDataSet.ToursRow)Invoke(tours, "AddTour");
+            Invoke(tours, "AddVisit");
+            DataGridView visits = Ui.Field<DataGridView>(tours, "_visitsGrid");
+            visits.CurrentCell = visits.Rows[0].Cells["CardCode"];
+            visits.BeginEdit(false);
+            ((ComboBox)visits.EditingControl).SelectedIndex = 1;
+            visits.EndEdit();
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Invoke(tours, "Save");
+            Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits"));
+            tour.Description = "Night";
+            Invoke(tours, "Save");
+            Assert.Equal("0A004FDC5C", Ui.Scalar(file, "SELECT CardCode FROM ToursVisits WHERE TourID = 2"));
+        }
+
+        [Fact]
+        public void ATourWithVisitsIsDeleted()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night'), (3, 'Day')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 3, '1899-12-30 09:00:00', '0A004FDC5B')");
+            Ui.Click(_form, "trasyToolStripMenuItem_Click");
+            Tours tours = (Tours)Ui.CurrentDocument(_form);
+            tours.LocateRecord(3);
+            Invoke(tours, "Delete");
+            Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits WHERE TourID = 3"));
+            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
+            tree.SelectedNode = tree.Nodes[4].Nodes[0];
+            Ui.Click(_form, "usuńToolStripMenuItem_Click");
+            Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits"));
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM Tours"));
         }
 
         [Fact]
