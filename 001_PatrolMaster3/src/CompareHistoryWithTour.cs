@@ -27,6 +27,11 @@ namespace PatrolMaster3
         public CompareHistoryWithTour()
         {
             InitializeComponent();
+            // Mono's BindingSource does not find "Tours" through the BindingSource over the data set.
+            toursBindingSource1.DataSource = solleRioDataSet1;
+            toursBindingSource1.DataMember = "Tours";
+            // Mono's grid drops the bound rows behind its new-row line; results take no new rows.
+            tourComparisonsDataGridView.AllowUserToAddRows = false;
             TourCompared += new EventHandler<TourComparedEvArgs>(CompareHistoryWithTour_TourComparedDone);
         }
 

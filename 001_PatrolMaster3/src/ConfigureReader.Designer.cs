@@ -235,6 +235,7 @@ namespace PatrolMaster3
             this.readerIdTextBox.BackgroundImage = null;
             this.readerIdTextBox.Font = null;
             this.readerIdTextBox.Name = "readerIdTextBox";
+            this.readerIdTextBox.TextChanged += new System.EventHandler(this.readerIdTextBox_TextChanged);
             // 
             // batteryTypeLabel
             // 
@@ -286,6 +287,7 @@ namespace PatrolMaster3
             this.descriptionTextBox.BackgroundImage = null;
             this.descriptionTextBox.Font = null;
             this.descriptionTextBox.Name = "descriptionTextBox";
+            this.descriptionTextBox.TextChanged += new System.EventHandler(this.descriptionTextBox_TextChanged);
             // 
             // backLightPctLabel
             // 

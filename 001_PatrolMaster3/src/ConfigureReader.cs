@@ -519,6 +519,12 @@ namespace PatrolMaster3
             removeSelectedGuardsBtn.Enabled = false;
             removeAllGuardsBtn.Enabled = false;
             UpdateButtonsState();
+            // Mono's bound combos show their first item without selecting it, as Windows does.
+            foreach (ComboBox combo in new[] { batteryTypeComboBox, backLightComboBox, TourIdComboBox })
+            {
+                if (combo.SelectedIndex < 0 && combo.Items.Count > 0)
+                    combo.SelectedIndex = 0;
+            }
             if (_updating)
             {
                 // ReaderID keys the Readers filter and the Labels rows, so it and the model cannot
@@ -1024,7 +1030,7 @@ namespace PatrolMaster3
             foreach (var str in tourListBox.Items)
             {
                 LabelRecord curr = GetLabelRecordByTourVisitsName((string) str);
-                if (!_listLabels.Contains(curr))
+                if (!_listLabels.Exists(label => label.CardCode == curr.CardCode))
                 {
                     _listLabels.Add(GetLabelRecordByTourVisitsName((string) str));
                 }
@@ -1059,9 +1065,10 @@ namespace PatrolMaster3
             if (checkpointName != null)
             {
                 // Splitting on spaces with empty entries removed turns "08:05       Gate North
-                // (0000000000255)" into "08:05", "Gate", "North" and "(0000000000255)". The number
-                // of pieces picks the query below.
+                // (0000000000255)" into "08:05", "Gate" and "North"; the bracketed code is dropped.
+                // The number of pieces picks the query below.
                 string[] pNames = checkpointName.Split(new []{"      ", " "}, StringSplitOptions.RemoveEmptyEntries);
+                Array.Resize(ref pNames, pNames.Length - 1);
                 OleDbConnection conn = MainForm.GetDatabaseConnection();
                 OleDbCommand queryCmd;
                 if (pNames.Length < 3)

@@ -765,8 +765,8 @@ namespace PatrolMaster3
       resources.ApplyResources( this, "$this" );
       AutoScaleMode = AutoScaleMode.Font;
       BackgroundImage = null;
-      Controls.Add( eventsHistoryBindingNavigator );
       Controls.Add( splitContainer1 );
+      Controls.Add( eventsHistoryBindingNavigator );
       Font = null;
       Name = "EventHistory";
       Load += new EventHandler( EventHistory_Load );

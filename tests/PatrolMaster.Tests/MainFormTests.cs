@@ -335,6 +335,21 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void ATourIsComparedWithTheEventsOfTwoReaders()
+        {
+            string file = Ui.OpenDemoCopy();
+            string today = DateTime.Today.ToString("yyyy-MM-dd ");
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5D', 'Yard', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 2, '1899-12-30 09:00:00', '0A004FDC5C'), (3, 2, '1899-12-30 10:00:00', '0A004FDC5D')");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('" + today + "08:01:00', 0.334, 1, 'R1', '0A004FDC5B', '----------'), ('" + today + "09:02:00', 0.376, 1, 'R2', '0A004FDC5C', '----------')");
+            Ui.Click(_form, "porównajTrasęObchoduZHistoriąZdarzeńToolStripMenuItem_Click");
+            Control compare = Ui.CurrentDocument(_form);
+            Ui.Click(compare, "compare_Click");
+            Assert.Equal(new object[] { "R1", "R2", "" }, Ui.Field<DataGridView>(compare, "tourComparisonsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Reader"].Value));
+        }
+
+        [Fact]
         public void TheDemoFileIsFoundForAnyCulture()
         {
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture;

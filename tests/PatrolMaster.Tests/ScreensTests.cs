@@ -101,6 +101,8 @@ namespace PatrolMaster.Tests
             Ui.Click(readers, "toolStripLabel2_Click");
             Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
             Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM Cards WHERE CardType = 99"));
+            DataGridView events = Ui.Field<DataGridView>(readers, "eventsHistoryDataGridView");
+            Assert.Equal(new DateTime(2026, 3, 15, 9, 5, 0), events.Rows[1].Cells["eventDate"].Value);
         }
 
         [Fact]
@@ -127,46 +129,55 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
-        public void ANewReaderIsSentItsConfiguration()
+        public void ANewReaderIsSavedThenSentItsConfiguration()
         {
-            Ui.OpenDemoCopy();
+            string file = Ui.OpenDemoCopy();
             Ui.ChooseReader();
             Ui.ChooseReader();
+            Ui.Answer("ConfigureReader", f => Ui.Field<Button>(f, "button1").PerformClick());
+            Ui.Click(_form, "konfigurujNowyCzytnikToolStripMenuItem_Click");
+            Assert.Equal(1, Ui.Scalar(file, "SELECT BatteryType FROM Readers WHERE ReaderId = '" + Reader.Serial + "'"));
+
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Ui.Answer("ConfigureReader", f =>
             {
-                Ui.Field<TextBox>(f, "readerIdTextBox").Text = "Reader_Z";
                 Ui.Field<TextBox>(f, "descriptionTextBox").Text = "Demo_1";
-                foreach (string combo in new[] { "batteryTypeComboBox", "backLightComboBox", "TourIdComboBox" })
+                Button send = Ui.Field<Button>(f, "OKbutton");
+                if (send.Enabled)
                 {
-                    Ui.Field<ComboBox>(f, combo).SelectedIndex = 0;
+                    send.PerformClick();
                 }
-                Reader.Click(f, "OKbutton_Click");
+                else
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                }
             });
             Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Click(_form, "konfigurujNowyCzytnikToolStripMenuItem_Click");
-            Assert.Equal("Reader_Z", MainForm.PatrolReader.ReadConfig().ReaderID);
+            Ui.Click(Ui.CurrentDocument(_form), "toolStripLabel4_Click");
             Assert.Equal("Demo_1", MainForm.PatrolReader.ReadConfig().ReaderName);
+            Assert.Equal("Demo_1", Ui.Scalar(file, "SELECT Description FROM Readers WHERE ReaderId = '" + Reader.Serial + "'"));
         }
 
         [Fact]
         public void ANewReaderIsSavedWithATourAndItsGuards()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 2, '1899-12-30 09:00:00', '0A004FDC5B')");
             Ui.ChooseReader();
             Ui.ChooseReader();
             Ui.Answer("ConfigureReader", f =>
             {
-                foreach (string combo in new[] { "batteryTypeComboBox", "backLightComboBox", "TourIdComboBox" })
-                {
-                    Ui.Field<ComboBox>(f, combo).SelectedIndex = 0;
-                }
+                Ui.Field<ComboBox>(f, "TourIdComboBox").SelectedValue = 2;
                 Reader.Click(f, "copyAllGuardsButton_Click");
-                Reader.Click(f, "button1_Click");
+                Ui.Field<Button>(f, "button1").PerformClick();
             });
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "konfigurujNowyCzytnikToolStripMenuItem_Click");
-            Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT CardCode FROM Labels WHERE ReaderId = '" + Reader.Serial + "'"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT TourId FROM Readers WHERE ReaderId = '" + Reader.Serial + "'"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM Labels WHERE ReaderId = '" + Reader.Serial + "'"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT LabelId FROM Labels WHERE CardCode = '0A004FDC5B'"));
         }
 
         [Fact]

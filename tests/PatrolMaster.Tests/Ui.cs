@@ -69,7 +69,15 @@ namespace PatrolMaster.Tests
             Busy.Add(top);
             top.BeginInvoke(new Action(() =>
             {
-                answer(top);
+                try
+                {
+                    answer(top);
+                }
+                catch (Exception)
+                {
+                    // A job that fails inside its dialog closes it: the test then fails, not waits.
+                    top.DialogResult = DialogResult.Abort;
+                }
                 Busy.Remove(top);
             }));
         }
