@@ -41,8 +41,7 @@ namespace PatrolMaster3
             _identifyingReader = false;
             InitializeComponent();
             // Mono's BindingSource drops the relation it was given while the readers' binding
-            // source was still initializing, and the grid keeps the columns of the list it lost:
-            // the events grid shows the current reader's events.
+            // source was still initializing; the events grid shows the current reader's events.
             eventsHistoryBindingSource.DataMember = "Readers_EventsHistory";
             // This subscription is what keeps er non-null. LocateReader and IdentifyReader call er
             // without a null check, so removing it would make those calls throw.
