@@ -316,6 +316,8 @@ namespace PatrolMaster3
 				SetWaitCursor(true);
 				try
 				{
+					// Mono's Application.Restart closes this window without FormClosed, which saves.
+					MainForm_FormClosed(this, new FormClosedEventArgs(CloseReason.ApplicationExitCall));
 					Application.Restart();
 				}
 				finally

@@ -254,6 +254,7 @@ namespace PatrolMaster3
                 {
                     _operatorLogin = uac.UserName;
                     _operatorPermissions = uac.Permissions;
+                    DatabasePassword = dbPassword;
                     return true;
                 }
                 return false;
@@ -266,10 +267,10 @@ namespace PatrolMaster3
                     dbpass.ShowDialog();
                     if (dbpass.DialogResult == DialogResult.OK)
                     {
-                        // The entered password is kept in DatabasePassword, which LoadData later
-                        // reads through _databasePassword.
-                        DatabasePassword = dbpass.FilePassword;
-                        connectionString = Connection.GetConnectionString(fname, DatabasePassword);
+                        // The entered password is kept in DatabasePassword once the file opens with
+                        // it; LoadData later reads it through _databasePassword.
+                        dbPassword = dbpass.FilePassword;
+                        connectionString = Connection.GetConnectionString(fname, dbPassword);
                         // The first Open may have failed, or the logon dialog may have thrown
                         // after the connection opened, so the connection is closed before its
                         // connection string is changed.
@@ -280,12 +281,13 @@ namespace PatrolMaster3
                         mainDBCon.ConnectionString = connectionString;
                         mainDBCon.Open();
                         
-                        OperatorLogon uac = new OperatorLogon(fname, DatabasePassword);
+                        OperatorLogon uac = new OperatorLogon(fname, dbPassword);
                         uac.ShowDialog();
                         if (uac.DialogResult == DialogResult.OK)
                         {
                             _operatorLogin = uac.UserName;
                             _operatorPermissions = uac.Permissions;
+                            DatabasePassword = dbPassword;
                             return true;
                         }
                     }

@@ -115,6 +115,37 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void CompactKeepsTheOpenFilesOwnPassword()
+        {
+            string first = Path.Combine(Path.GetTempPath(), "first-" + Guid.NewGuid().ToString("N") + ".rgt");
+            string second = Path.Combine(Path.GetTempPath(), "second-" + Guid.NewGuid().ToString("N") + ".rgt");
+            AccessDatabaseTools.CreateAccessDB(first);
+            AccessDatabaseTools.CreateAccessDB(second);
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(first);
+            Ui.Answer("SetDBPassword", f =>
+            {
+                Ui.Field<TextBox>(f, "_newPassword").Text = "filepw2";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "zmieńHasłoPlikuToolStripMenuItem_Click");
+            Ui.Answer("DBPassword", f =>
+            {
+                Ui.Field<TextBox>(f, "_password").Text = "filepw2";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(first);
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(second);
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "kompaktujINaprawPlikToolStripMenuItem_Click");
+            new OleDbConnection(Connection.GetConnectionString(second, "")).Open();
+        }
+
+        [Fact]
         public void AnOperatorSeesOnlyWhatItMayDo()
         {
             string file = Path.Combine(Path.GetTempPath(), "op-" + Guid.NewGuid().ToString("N") + ".rgt");
