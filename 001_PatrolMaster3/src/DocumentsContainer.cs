@@ -66,7 +66,11 @@ namespace PatrolMaster3
                 }
             }
             Control document = (Control)Activator.CreateInstance(docType, args);
-            document.Text = caption;
+            // Mono's WebBrowser throws on Text.
+            if (!(document is WebBrowser))
+            {
+                document.Text = caption;
+            }
             document.Dock = DockStyle.Fill;
             TabbedDocsItem item = new TabbedDocsItem();
             item.Text = caption;

@@ -151,10 +151,11 @@ namespace PatrolMaster3
         /// </summary>
         private void raportCzytnikiToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (readersDocument.ReportDataView == null)
+            if (readersDocument.ReportDataView.DataSource == null)
             {
                 DataGridView grid = new DataGridView();
                 grid.Visible = false;
+                grid.AllowUserToAddRows = false;
                 Controls.Add(grid);
                 grid.DataSource = rTGDataSet.Readers;
                 readersDocument.ReportDataView = grid;

@@ -38,6 +38,8 @@ namespace PatrolMaster3
         public ToursReport()
         {
             InitializeComponent();
+            // Mono's grid drops the bound rows behind its new-row line; a report takes no new rows.
+            toursVisitsDataGridView.AllowUserToAddRows = false;
         }
 
         protected override void Dispose(bool disposing)

@@ -1,9 +1,12 @@
 extern alias pm3;
 using System;
+using System.Configuration;
 using System.Data.OleDb;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -215,26 +218,87 @@ namespace PatrolMaster.Tests
             Assert.True(string.IsNullOrEmpty(MainForm.DataFileName));
         }
 
-        [Fact]
-        public void AReportOpensAPrintPreview()
+        /// <summary>
+        /// A copy of the demo file with a checkpoint, a guard, a tour visiting the checkpoint and
+        /// a reader, opened.
+        /// </summary>
+        private static string OpenFileWithATour()
         {
-            Ui.OpenDemoCopy();
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 2)");
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+            return file;
+        }
+
+        /// <summary>
+        /// Opens a report from the main window's handler and saves its CSV from the preview.
+        /// </summary>
+        private string SaveReport(string handler)
+        {
             Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Click(_form, "raportTrasyToolStripMenuItem_Click");
-            Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+            Ui.Click(_form, handler);
+            string csv = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".csv");
+            AnswerFileDialog(csv, "Save");
+            Ui.CurrentDocument(_form).Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Save CSV").PerformClick();
+            Application.DoEvents();
+            return File.ReadAllText(csv);
         }
 
         [Fact]
-        public void TheReportsOfListsOpenPrintPreviews()
+        public void TheReportsSaveTheirRows()
         {
-            Ui.OpenDemoCopy();
-            foreach (string report in new[] { "optionsToolStripMenuItem_Click", "raportStrażnicyToolStripMenuItem_Click", "raportCzytnikiToolStripMenuItem_Click" })
+            OpenFileWithATour();
+            Assert.Contains("R1;", SaveReport("raportCzytnikiToolStripMenuItem_Click"));
+            Assert.Contains(";0A004FDC5B", SaveReport("raportTrasyToolStripMenuItem_Click"));
+            Assert.Contains("0A004FDC5B;", SaveReport("optionsToolStripMenuItem_Click"));
+            Assert.Contains("0A004FE19E;", SaveReport("raportStrażnicyToolStripMenuItem_Click"));
+        }
+
+        [Fact]
+        public void TheUpdateCheckComparesTheProgramsVersion()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "updates-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "PatrolMasterReleaseInfo.txt"), "Release notes");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(address);
+            server.Start();
+            new Thread(() =>
             {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext request = server.GetContext();
+                        byte[] content = File.ReadAllBytes(Path.Combine(folder, request.Request.Url.AbsolutePath.TrimStart('/')));
+                        request.Response.OutputStream.Write(content, 0, content.Length);
+                        request.Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    // The server stopped.
+                }
+            }) { IsBackground = true }.Start();
+            ((SettingsBase)typeof(MainForm).Assembly.GetType("PatrolMaster3.Properties.Settings").GetProperty("Default").GetValue(null))["UpdateBaseAddress"] = address;
+            int offers = 0;
+            Ui.Answer("UpdateAvailableForm", f => { offers++; f.DialogResult = DialogResult.Cancel; });
+            foreach (string announced in new[] { "3.1.16.50", "3.1.17.0" })
+            {
+                File.WriteAllText(Path.Combine(folder, "PatrolMasterUpdateStatus.txt"), "Version=" + announced + "\r\n\r\nDownloadLink: " + address);
                 Ui.Answer("MessageBoxForm", DialogResult.OK);
-                Ui.Click(_form, report);
-                Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+                Ui.Click(_form, "sprawdźDostępnośćAktualizacjiToolStripMenuItem_Click");
+                Assert.Equal(announced == "3.1.17.0" ? 1 : 0, offers);
             }
-            Assert.Equal(3, Documents.Items.Count(i => i.Controls[0] is PrintPreview));
+            server.Stop();
         }
 
         [Fact]
