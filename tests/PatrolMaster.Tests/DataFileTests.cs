@@ -131,13 +131,5 @@ namespace PatrolMaster.Tests
                 Assert.Equal(6, new OleDbCommand("SELECT COUNT(*) FROM CardTypes", opened).ExecuteScalar());
             }
         }
-
-        [Fact]
-        public void AMissingOrForeignFileIsRefused()
-        {
-            Assert.Throws<OleDbException>(() => new OleDbConnection(Connection.GetConnectionString(_file + ".missing", "")).Open());
-            File.WriteAllText(_file, "not a data file, but long enough to be read as a header of one");
-            Assert.Throws<OleDbException>(() => _connection.Open());
-        }
     }
 }

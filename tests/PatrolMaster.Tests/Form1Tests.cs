@@ -85,6 +85,8 @@ namespace PatrolMaster.Tests
             // A frame the reader does not take goes unanswered and throws.
             Reader.Click(_form, "button4_Click");
             Reader.Click(_form, "button6_Click");
+            byte[] label = new LabelRecord(1, "0A004FE19E", "0A004FE19E", "0A004FE19E").GetRawLabelRecord();
+            Assert.Equal(label, Reader.Field<System.Collections.Generic.Dictionary<int, byte[]>>(StandInReader.Connected, "_labels")[0]);
         }
 
         [Fact]

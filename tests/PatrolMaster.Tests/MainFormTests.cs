@@ -101,9 +101,9 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
-        public void TheFilePasswordIsSet()
+        public void TheFilePasswordIsSetAndStaysWithItsFile()
         {
-            string file = Ui.OpenDemoCopy();
+            string first = Ui.OpenDemoCopy();
             Ui.Answer("SetDBPassword", f =>
             {
                 Ui.Field<TextBox>(f, "_newPassword").Text = "secret";
@@ -111,35 +111,21 @@ namespace PatrolMaster.Tests
             });
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "zmieńHasłoPlikuToolStripMenuItem_Click");
-            Assert.Throws<pm3::System.Data.OleDb.OleDbException>(() => new OleDbConnection(Connection.GetConnectionString(file, "")).Open());
-            Assert.Equal(Connection.GetConnectionString(file, "secret"), Connection.ConnectionString);
+            Assert.Throws<pm3::System.Data.OleDb.OleDbException>(() => new OleDbConnection(Connection.GetConnectionString(first, "")).Open());
+            Assert.Equal(Connection.GetConnectionString(first, "secret"), Connection.ConnectionString);
             Ui.Click(_form, "newWindowToolStripMenuItem_Click");
             Assert.Contains("ADMIN", Ui.Field<ListBox>(Ui.CurrentDocument(_form), "_operators").Items.Cast<object>());
-        }
 
-        [Fact]
-        public void CompactKeepsTheOpenFilesOwnPassword()
-        {
-            string first = Path.Combine(Path.GetTempPath(), "first-" + Guid.NewGuid().ToString("N") + ".rgt");
-            string second = Path.Combine(Path.GetTempPath(), "second-" + Guid.NewGuid().ToString("N") + ".rgt");
-            AccessDatabaseTools.CreateAccessDB(first);
-            AccessDatabaseTools.CreateAccessDB(second);
-            Ui.Login("ADMIN", "");
-            MainForm.OpenRecentFile(first);
-            Ui.Answer("SetDBPassword", f =>
-            {
-                Ui.Field<TextBox>(f, "_newPassword").Text = "filepw2";
-                f.DialogResult = DialogResult.OK;
-            });
-            Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Click(_form, "zmieńHasłoPlikuToolStripMenuItem_Click");
+            // Opened with its password, then a file without one: compact keeps that one's none.
             Ui.Answer("DBPassword", f =>
             {
-                Ui.Field<TextBox>(f, "_password").Text = "filepw2";
+                Ui.Field<TextBox>(f, "_password").Text = "secret";
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(first);
+            string second = TempFile("second", ".rgt");
+            AccessDatabaseTools.CreateAccessDB(second);
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(second);
             Ui.Answer("MessageBoxForm", DialogResult.OK);
@@ -162,31 +148,21 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
-        public void TheViewListsOpenAsTabs()
+        public void TheViewListsOpenAsTabsWithTheirRows()
         {
-            Ui.OpenDemoCopy();
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             Ui.Click(_form, "toolBarToolStripMenuItem_Click");
-            Assert.IsType<Cards>(Ui.CurrentDocument(_form));
+            Assert.Equal(1, Ui.Field<DataGridView>(Assert.IsType<Cards>(Ui.CurrentDocument(_form)), "cardsDataGridView").Rows.Count);
             Ui.Click(_form, "toolStripButton1_Click");
             Assert.Equal(pm3::PatrolMaster3.Strings.Misc.s006, Ui.CurrentDocument(_form).Text);
+            Assert.Equal(2, Ui.Field<DataGridView>(Ui.CurrentDocument(_form), "cardsDataGridView").Rows.Count);
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
             Assert.IsType<Tours>(Ui.CurrentDocument(_form));
             Ui.Click(_form, "helpToolStripButton_Click");
             Assert.IsType<Readers>(Ui.CurrentDocument(_form));
             Ui.Click(_form, "newWindowToolStripMenuItem_Click");
             Assert.IsType<ProgramOperators>(Ui.CurrentDocument(_form));
-        }
-
-        [Fact]
-        public void TheCardListsShowTheirRows()
-        {
-            string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
-            Ui.Click(_form, "toolBarToolStripMenuItem_Click");
-            Assert.Equal(1, Ui.Field<DataGridView>(Ui.CurrentDocument(_form), "cardsDataGridView").Rows.Count);
-            Ui.Click(_form, "strażnicyToolStripMenuItem_Click");
-            Assert.Equal(2, Ui.Field<DataGridView>(Ui.CurrentDocument(_form), "cardsDataGridView").Rows.Count);
         }
 
         [Fact]
@@ -308,19 +284,34 @@ namespace PatrolMaster.Tests
             Assert.IsType<Infos>(Ui.CurrentDocument(_form));
             Ui.Click(_form, "aboutToolStripMenuItem_Click");
             Ui.Click(_form, "historiaWersjiToolStripMenuItem_Click");
-            Assert.Equal(4, Documents.Items.Count);
-            Ui.Answer("PatrolMaster3About", DialogResult.OK);
+            Ui.Click(_form, "indexToolStripMenuItem_Click");
+            Assert.IsType<WebBrowser>(Ui.CurrentDocument(_form));
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "bin", "en", "Guide.pdf")));
+            Ui.Click(_form, "stronaDomowaFirmyDrataraToolStripMenuItem_Click");
+            Assert.Equal(6, Documents.Items.Count);
+            string version = null;
+            Ui.Answer("PatrolMaster3About", f =>
+            {
+                version = f.Controls.OfType<Label>().Last().Text;
+                f.DialogResult = DialogResult.OK;
+            });
             Ui.Click(_form, "contentsToolStripMenuItem_Click");
+            Assert.Equal(Application.ProductVersion, version);
         }
 
         [Fact]
-        public void AGuardIsAddedFromTheTreeAndEdited()
+        public void AGuardIsAddedFromTheTreeAndEditedButNotWithoutAName()
         {
-            string file = Ui.OpenDemoCopy();
+            Ui.OpenDemoCopy();
             Ui.Answer("AddNewCard", f =>
             {
                 Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FE19E";
                 Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Jan";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("AddNewCard", f =>
+            {
                 Ui.Field<TextBox[]>(f, "_lines")[1].Text = "Nowak";
                 MemoryStream photo = new MemoryStream();
                 new System.Drawing.Bitmap(8, 8).Save(photo, System.Drawing.Imaging.ImageFormat.Png);
@@ -338,42 +329,17 @@ namespace PatrolMaster.Tests
             tree.SelectedNode = tree.Nodes[1].Nodes[0];
             Ui.Answer("AddNewCard", f =>
             {
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = " ";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Answer("AddNewCard", f =>
+            {
                 Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Janek";
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Click(_form, "toolStripMenuItem10_Click");
             Assert.Equal("Janek", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
-        }
-
-        [Fact]
-        public void AGuardWithoutANameIsRefused()
-        {
-            Ui.OpenDemoCopy();
-            Ui.Answer("AddNewCard", f =>
-            {
-                Ui.Field<TextBox>(f, "_cardCode").Text = "0A004FE19E";
-                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Jan";
-                f.DialogResult = DialogResult.OK;
-            });
-            Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Answer("AddNewCard", f =>
-            {
-                Ui.Field<TextBox[]>(f, "_lines")[1].Text = "Nowak";
-                f.DialogResult = DialogResult.OK;
-            });
-            Ui.Click(_form, "toolStripMenuItem5_Click");
-            Assert.Equal("Nowak", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_2);
-            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
-            tree.SelectedNode = tree.Nodes[1].Nodes[0];
-            Ui.Answer("AddNewCard", f =>
-            {
-                Ui.Field<TextBox[]>(f, "_lines")[0].Text = " ";
-                f.DialogResult = DialogResult.OK;
-            });
-            Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Answer("AddNewCard", DialogResult.Cancel);
-            Ui.Click(_form, "toolStripMenuItem10_Click");
-            Assert.Equal("Jan", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
         }
 
         private static object Invoke(object owner, string method)
@@ -442,6 +408,173 @@ namespace PatrolMaster.Tests
             Control compare = Ui.CurrentDocument(_form);
             Ui.Click(compare, "compare_Click");
             Assert.Equal(new object[] { "R1", "R2", "" }, Ui.Field<DataGridView>(compare, "tourComparisonsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Reader"].Value));
+        }
+
+        private static string TempFile(string prefix, string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), prefix + "-" + Guid.NewGuid().ToString("N") + extension);
+        }
+
+        private static void AddCards(string file)
+        {
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FAAAA', '', '', 99, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:01:00', 0.334, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-05-15 09:02:00', 0.376, 100, 'R1', '0A004FAAAA', '0A004FE19E')");
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+        }
+
+        private TreeNode Node(int group, string text)
+        {
+            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
+            tree.SelectedNode = tree.Nodes[group].Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith(text));
+            return tree.SelectedNode;
+        }
+
+        [Fact]
+        public void SaveAsGoesOnWithTheCopy()
+        {
+            string file = Ui.OpenDemoCopy();
+            string copy = TempFile("copy", ".rgt");
+            AnswerFileDialog(copy, "Save");
+            Ui.Click(_form, "saveAsToolStripMenuItem_Click");
+            Assert.Equal(copy, MainForm.DataFileName);
+            Ui.Scalar(copy, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM Tours WHERE TourID = 2"));
+        }
+
+        [Fact]
+        public void ExitSavesTheRecentFilesAndCloses()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Click(_form, "wyjścieToolStripMenuItem_Click");
+            Assert.True(_form.IsDisposed);
+            SettingsBase settings = (SettingsBase)typeof(MainForm).Assembly.GetType("PatrolMaster3.Properties.Settings").GetProperty("Default").GetValue(null);
+            Assert.Contains(file, (string)settings["RecentFiles"]);
+        }
+
+        [Fact]
+        public void TheFileIsEncryptedThenDecrypted()
+        {
+            string file = Ui.OpenDemoCopy();
+            foreach (string state in new[] { "True", "False" })
+            {
+                Ui.Answer("MessageBoxForm", DialogResult.OK);
+                Ui.Answer("MessageBoxForm", DialogResult.OK);
+                Ui.Click(_form, "codeFileToolStripMenuItem_Click");
+                Assert.Equal(state, Ui.Scalar(file, "SELECT Value FROM DatabaseInfo WHERE Key = 'encrypted'"));
+            }
+        }
+
+        [Fact]
+        public void ACancelledLanguageChoiceKeepsTheProgram()
+        {
+            Ui.Answer("SelectLang", DialogResult.Cancel);
+            Ui.Click(_form, "closeAllToolStripMenuItem_Click");
+            Assert.False(_form.IsDisposed);
+        }
+
+        [Fact]
+        public void TheOlderVersionsExportIsImported()
+        {
+            string file = Ui.OpenDemoCopy();
+            string export = TempFile("old", ".txt");
+            File.WriteAllLines(export, new[]
+            {
+                pm3::PatrolMaster3.Strings.Misc.s053, "R1;Reader 1;1;0;T1;2",
+                pm3::PatrolMaster3.Strings.Misc.s054, "0A004FDC5B;Gate;North",
+                pm3::PatrolMaster3.Strings.Misc.s055, "0A004FE19E;Jan;Nowak",
+                pm3::PatrolMaster3.Strings.Misc.s057, "T1;Night",
+                pm3::PatrolMaster3.Strings.Misc.s058, "T1;08:00;0A004FDC5B",
+                pm3::PatrolMaster3.Strings.Misc.s059
+            });
+            AnswerFileDialog(export, "Open");
+            Ui.Click(_form, "importExportToolStripMenuItem_Click");
+            Assert.Equal(1, Ui.Scalar(file, "SELECT CardType FROM Cards WHERE CardCode = '0A004FE19E'"));
+            Assert.Equal("Night", Ui.Scalar(file, "SELECT Description FROM Tours WHERE TourID = 2"));
+            Assert.Equal("0A004FDC5B", Ui.Scalar(file, "SELECT CardCode FROM ToursVisits WHERE TourID = 2"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT TourId FROM Readers WHERE ReaderId = 'R1'"));
+        }
+
+        [Fact]
+        public void TheEventsOfADateRangeAreExported()
+        {
+            AddCards(Ui.OpenDemoCopy());
+            string export = TempFile("events", ".xml");
+            Ui.Answer("SelectEventsDateRange", f =>
+            {
+                Ui.Field<DateTimePicker>(f, "_dateFrom").Value = new DateTime(2026, 3, 1);
+                Ui.Field<DateTimePicker>(f, "_dateTo").Value = new DateTime(2026, 4, 1);
+                f.DialogResult = DialogResult.OK;
+            });
+            AnswerFileDialog(export, "Save");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "exportEventsHistoryToolStripMenuItem_Click");
+            System.Data.DataSet events = new System.Data.DataSet();
+            events.ReadXml(export);
+            Assert.Equal(new object[] { "0A004FDC5B" }, events.Tables["EventsHistory"].Rows.Cast<System.Data.DataRow>().Select(r => r["CardCode"]));
+        }
+
+        [Fact]
+        public void TheOldestEventsAreDeleted()
+        {
+            string file = Ui.OpenDemoCopy();
+            AddCards(file);
+            Ui.Answer("EnterDateForDeleting_Events", f =>
+            {
+                Ui.Field<DateTimePicker>(f, "_deletionDate").Value = new DateTime(2026, 4, 1);
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "deleteOldestEventsToolStripMenuItem_Click");
+            Assert.Equal("0A004FAAAA", Ui.Scalar(file, "SELECT CardCode FROM EventsHistory"));
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
+        }
+
+        [Fact]
+        public void CardsMoveToTheArchive()
+        {
+            string file = Ui.OpenDemoCopy();
+            AddCards(file);
+            Node(1, "Jan");
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Click(_form, "moveToToolStripMenuItem_Click");
+            Node(0, "Gate");
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Click(_form, "moveToArchiveToolStripMenuItem_Click");
+            Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM Cards WHERE CardType = 5"));
+            Assert.Equal("2", Ui.Scalar(file, "SELECT Old_Card_Type FROM ChangeHistory WHERE CardCode = '0A004FDC5B'"));
+        }
+
+        [Fact]
+        public void AnUnknownCardGetsAType()
+        {
+            string file = Ui.OpenDemoCopy();
+            AddCards(file);
+            Node(3, "");
+            Ui.Answer("AddNewCard", f =>
+            {
+                Ui.Field<ComboBox>(f, "_cardType").SelectedIndex = 1;
+                Ui.Field<TextBox[]>(f, "_lines")[0].Text = "Yard";
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Click(_form, "przypiszTypNieznanejKartyToolStripMenuItem_Click");
+            Assert.Equal(2, Ui.Scalar(file, "SELECT CardType FROM Cards WHERE CardCode = '0A004FAAAA'"));
+            Assert.Equal("Yard", Ui.Scalar(file, "SELECT New_Descr_1 FROM ChangeHistory WHERE CardCode = '0A004FAAAA'"));
+        }
+
+        [Fact]
+        public void ACheckpointWithoutEventsIsDeleted()
+        {
+            string file = Ui.OpenDemoCopy();
+            AddCards(file);
+            Node(0, "Door");
+            Ui.Click(_form, "toolStripMenuItem11_Click");
+            Node(0, "Gate");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(_form, "toolStripMenuItem11_Click");
+            Assert.Equal(new object[] { "0A004FDC5B" }, Ui.Field<TreeView>(_form, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => ((RGTDataSet.CardsRow)n.Tag).CardCode));
+            Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM Cards WHERE CardCode = '0A004FDC5C'"));
         }
 
         [Fact]

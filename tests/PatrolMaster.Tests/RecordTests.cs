@@ -23,6 +23,8 @@ namespace PatrolMaster.Tests
             Assert.True(record.IsCorrect);
             Assert.Equal(new DateTime(year, 3, 15, 8, 30, 20), record.EventDate);
             Assert.Equal("0A004FE19E", record.CardCode);
+            Assert.True(Reader.Field<bool>(record, "_batteryToLowFlag"));
+            Assert.False(Reader.Field<bool>(new EventRecord(Bytes("37 9E 48 0A 00 4F E1 9E")), "_batteryToLowFlag"));
             Assert.Equal("C123456789", new EventRecord(Bytes("37 DE 48 C1 23 45 67 89")).CardCode);
         }
 

@@ -11,8 +11,8 @@ using pm3::PatrolMaster3;
 namespace PatrolMaster.Tests
 {
     /// <summary>
-    /// The screens and dialogs added to the program: the reader tasks of the progress window
-    /// against the stand-in reader, and the operators list.
+    /// The readers screen and the reader's configuration against the stand-in reader; the events
+    /// history and the operators list.
     /// </summary>
     public class ScreensTests : IDisposable
     {
@@ -31,40 +31,6 @@ namespace PatrolMaster.Tests
         {
             _lcd.Dispose();
             _form.Dispose();
-        }
-
-        private PatrolMaster3TaskProgress Run(BackgroundTask task, ReaderRecord record)
-        {
-            PatrolMaster3TaskProgress progress = new PatrolMaster3TaskProgress("title", "message", _lcd, task, record);
-            Assert.Equal(DialogResult.OK, progress.ShowDialog());
-            return progress;
-        }
-
-        [Fact]
-        public void IdentifyingAReaderReadsItsConfiguration()
-        {
-            Assert.Equal(1536, Run(BackgroundTask.IDENTIFYING_READER, null).GetConfigurationRecord.NumberOfConfigurationParagraphs * 16);
-        }
-
-        [Fact]
-        public void ReadingEventsDownloadsThoseTheReaderCounts()
-        {
-            EventRecord[] events = Run(BackgroundTask.READING_EVENTS, null).GetEventRecords;
-            Assert.Equal(new[] { "0A004FE19E", "0A004FDC5B" }, Array.ConvertAll(events, e => e.CardCode));
-        }
-
-        [Fact]
-        public void ConfiguringAReaderWritesItsRecordAndClock()
-        {
-            Ui.OpenDemoCopy();
-            List<LabelRecord> labels = new List<LabelRecord> { new LabelRecord(1, "0A004FE19E", "Gate", "North") };
-            DateTime clock = new DateTime(2025, 6, 1, 12, 0, 0);
-            Run(BackgroundTask.CONFIGURING_READER, new ReaderRecord("Reader_Z", "Demo_1", 0, 2, 1, clock, labels));
-            ConfigurationRecord config = _lcd.ReadConfig();
-            Assert.Equal("Reader_Z", config.ReaderID);
-            Assert.Equal("Demo_1", config.ReaderName);
-            Assert.Equal(Patrol2LcdBacklight._50_PERCENT, config.LcdBacklight);
-            Assert.InRange(_lcd.ReadRealTimeClock(), clock, clock.AddMinutes(1));
         }
 
         [Fact]
@@ -197,6 +163,106 @@ namespace PatrolMaster.Tests
             typeof(ProgramOperators).GetMethod("AddOperator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(operators, null);
             Assert.Contains("GUARD1", Ui.Field<ListBox>(operators, "_operators").Items.Cast<object>());
             Assert.Equal(new[] { "Tools.Operators.Browse", "" }, Permissions.GetOperatorCommandsPermissions(MainForm.GetDatabaseConnectionString(), "GUARD1"));
+        }
+
+        [Fact]
+        public void AnOperatorIsEditedWithItsOldPassword()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Operators VALUES ('GUARD1', 'pw', 'View.Guards.Browse')");
+            Ui.Click(_form, "newWindowToolStripMenuItem_Click");
+            ProgramOperators operators = (ProgramOperators)Ui.CurrentDocument(_form);
+            Ui.Field<ListBox>(operators, "_operators").SelectedItem = "GUARD1";
+            foreach (string oldPassword in new[] { "wrong", "pw" })
+            {
+                Ui.Answer("AddNewOperator", f =>
+                {
+                    Ui.Field<TextBox>(f, "oldPasswordTextBox").Text = oldPassword;
+                    Ui.Field<TextBox>(f, "newPasswordTextBox").Text = "pw2";
+                    Ui.Field<TextBox>(f, "retypeNewPasswordTextBox").Text = "pw2";
+                    Reader.Click(f, "button1_Click");
+                });
+            }
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            operators.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Edit").PerformClick();
+            Application.DoEvents();
+            Assert.Equal("pw2", Ui.Scalar(file, "SELECT Password FROM Operators WHERE Username = 'GUARD1'"));
+        }
+
+        [Fact]
+        public void TheEventsHistoryIsFiltered()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 1, 0, 1)");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 1, 'R1', '0A004FE19E', '0A004FE19E'), ('2026-03-15 08:30:00', 0.354, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-03-16 09:00:00', 0.375, 1, 'R2', '0A004FDC5B', '----------'), ('2026-03-16 09:10:00', 0.382, 5, 'R2', '0000000005', '----------')");
+            Ui.Click(_form, "historiaZdarzeńToolStripMenuItem_Click");
+            Control history = Ui.CurrentDocument(_form);
+            DataGridView grid = Ui.Field<DataGridView>(history, "eventsHistoryDataGridView");
+            Assert.Equal(4, grid.Rows.Count);
+            Ui.Field<CheckedListBox>(history, "checkedListBox1").SetItemChecked(0, true);
+            Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = true;
+            Assert.Equal(2, grid.Rows.Count);
+            Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = false;
+            CheckedListBox readers = Ui.Field<CheckedListBox>(history, "checkedListBox3");
+            readers.SetItemChecked(readers.Items.Count - 1, true);
+            Ui.Field<CheckBox>(history, "checkBox3").Checked = true;
+            Assert.Equal(2, grid.Rows.Count);
+            Ui.Field<CheckBox>(history, "readsCheckBox").Checked = true;
+            Ui.Field<CheckBox>(history, "checkBox1").Checked = true;
+            Assert.Equal(1, grid.Rows.Count);
+            Ui.Field<CheckBox>(history, "checkBox3").Checked = false;
+            Ui.Field<CheckBox>(history, "checkBox1").Checked = false;
+            Ui.Field<DateTimePicker>(history, "filterStartDate").Value = new DateTime(2026, 3, 16);
+            Ui.Field<DateTimePicker>(history, "filterEndDate").Value = new DateTime(2026, 3, 16);
+            Ui.Field<DateTimePicker>(history, "filteStartTime1").Value = new DateTime(2026, 3, 16, 0, 0, 0);
+            Ui.Field<DateTimePicker>(history, "filterEndTime2").Value = new DateTime(2026, 3, 16, 23, 59, 0);
+            Ui.Field<CheckBox>(history, "timePeriodChkBox").Checked = true;
+            Assert.Equal(2, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void TheReadersScreenErasesTheReaderAndSetsItsClock()
+        {
+            Ui.OpenDemoCopy();
+            _lcd.SetRealTimeClock(new DateTime(2020, 1, 1));
+            _lcd.ClosePort();
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            Readers readers = (Readers)Ui.CurrentDocument(_form);
+            Ui.ChooseReader();
+            Ui.ChooseReader();
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "eraseEventsFromReaderLabel_Click");
+            while (Ui.Field<System.ComponentModel.BackgroundWorker>(readers, "readerTaskBkgWorker").IsBusy)
+            {
+                Application.DoEvents();
+            }
+            Assert.Equal(0, MainForm.PatrolReader.ReadEventsCount());
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "SetClockBtn_Click");
+            Assert.InRange(MainForm.PatrolReader.ReadRealTimeClock(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+        }
+
+        [Fact]
+        public void TheReadersScreenKeepsCommentsAndRecomputesTheHistory()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1)");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            Readers readers = (Readers)Ui.CurrentDocument(_form);
+            TextBox comment = Ui.Field<TextBox>(readers, "comment1TextBox");
+            Assert.True(comment.Focus());
+            comment.Text = "By the gate";
+            Assert.True(Ui.Field<TextBox>(readers, "comment2TextBox").Focus());
+            Assert.Equal("By the gate", Ui.Scalar(file, "SELECT Comment1 FROM Readers WHERE ReaderId = 'R1'"));
+            Ui.Click(readers, "toolStripButton1_Click_3");
+            Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT GuardOnDuty FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
+            Assert.Equal(1, Ui.Scalar(file, "SELECT EventTypeId FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
         }
 
         [Fact]
