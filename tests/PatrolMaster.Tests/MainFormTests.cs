@@ -151,7 +151,7 @@ namespace PatrolMaster.Tests
         public void TheViewListsOpenAsTabsWithTheirRows()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Click(_form, "toolBarToolStripMenuItem_Click");
             Assert.Equal(1, Ui.Field<DataGridView>(Assert.IsType<Cards>(Ui.CurrentDocument(_form)), "cardsDataGridView").Rows.Count);
             Ui.Click(_form, "toolStripButton1_Click");
@@ -201,7 +201,7 @@ namespace PatrolMaster.Tests
         private static string OpenFileWithATour()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
             Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 2)");
@@ -380,7 +380,7 @@ namespace PatrolMaster.Tests
         public void ATourWithVisitsIsDeleted()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night'), (3, 'Day')");
             Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 3, '1899-12-30 09:00:00', '0A004FDC5B')");
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
@@ -417,7 +417,8 @@ namespace PatrolMaster.Tests
 
         private static void AddCards(string file)
         {
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FAAAA', '', '', 99, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
+            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FAAAA', '', '', 99, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:01:00', 0.334, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-05-15 09:02:00', 0.376, 100, 'R1', '0A004FAAAA', '0A004FE19E')");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);

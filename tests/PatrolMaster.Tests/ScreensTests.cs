@@ -128,7 +128,7 @@ namespace PatrolMaster.Tests
         public void ANewReaderIsSavedWithATourAndItsGuards()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
             Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 2, '1899-12-30 09:00:00', '0A004FDC5B')");
             Ui.ChooseReader();
@@ -193,7 +193,7 @@ namespace PatrolMaster.Tests
         public void TheEventsHistoryIsFiltered()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 1, 0, 1)");
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 1, 'R1', '0A004FE19E', '0A004FE19E'), ('2026-03-15 08:30:00', 0.354, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-03-16 09:00:00', 0.375, 1, 'R2', '0A004FDC5B', '----------'), ('2026-03-16 09:10:00', 0.382, 5, 'R2', '0000000005', '----------')");
             Ui.Click(_form, "historiaZdarzeńToolStripMenuItem_Click");
@@ -248,7 +248,7 @@ namespace PatrolMaster.Tests
         public void TheReadersScreenKeepsCommentsAndRecomputesTheHistory()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+            Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1)");
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
             Ui.Login("ADMIN", "");

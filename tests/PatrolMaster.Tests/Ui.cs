@@ -149,6 +149,14 @@ namespace PatrolMaster.Tests
             }
         }
 
+        /// <summary>
+        /// A checkpoint, Gate (0A004FDC5B), and a guard, Jan Nowak (0A004FE19E), in a data file.
+        /// </summary>
+        public static void AddGateAndGuard(string file)
+        {
+            Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
+        }
+
         public static Control CurrentDocument(MainForm form)
         {
             return Field<pm3::PatrolMaster3.DocumentsContainer>(form, "documentsContainer1").SelectedDocument.Controls[0];
