@@ -33,6 +33,14 @@ namespace PatrolMaster.Tests
             get { return Ui.Field<DocumentsContainer>(_form, "documentsContainer1"); }
         }
 
+        /// <summary>
+        /// The program's settings (PatrolMaster3.Properties.Settings.Default).
+        /// </summary>
+        private static SettingsBase Settings
+        {
+            get { return (SettingsBase)typeof(MainForm).Assembly.GetType("PatrolMaster3.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
         [Fact]
         public void TheStartTabShowsAtStartAndOpensTheDemo()
         {
@@ -217,7 +225,7 @@ namespace PatrolMaster.Tests
         {
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, handler);
-            string csv = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".csv");
+            string csv = TempFile("report", ".csv");
             AnswerFileDialog(csv, "Save");
             Ui.CurrentDocument(_form).Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Save CSV").PerformClick();
             Application.DoEvents();
@@ -237,7 +245,7 @@ namespace PatrolMaster.Tests
         [Fact]
         public void TheUpdateCheckComparesTheProgramsVersion()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "updates-" + Guid.NewGuid().ToString("N"));
+            string folder = TempFile("updates", "");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "PatrolMasterReleaseInfo.txt"), "Release notes");
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -264,7 +272,7 @@ namespace PatrolMaster.Tests
                     // The server stopped.
                 }
             }) { IsBackground = true }.Start();
-            ((SettingsBase)typeof(MainForm).Assembly.GetType("PatrolMaster3.Properties.Settings").GetProperty("Default").GetValue(null))["UpdateBaseAddress"] = address;
+            Settings["UpdateBaseAddress"] = address;
             int offers = 0;
             Ui.Answer("UpdateAvailableForm", f => { offers++; f.DialogResult = DialogResult.Cancel; });
             foreach (string announced in new[] { "3.1.16.50", "3.1.17.0" })
@@ -449,8 +457,7 @@ namespace PatrolMaster.Tests
             string file = Ui.OpenDemoCopy();
             Ui.Click(_form, "wyjścieToolStripMenuItem_Click");
             Assert.True(_form.IsDisposed);
-            SettingsBase settings = (SettingsBase)typeof(MainForm).Assembly.GetType("PatrolMaster3.Properties.Settings").GetProperty("Default").GetValue(null);
-            Assert.Contains(file, (string)settings["RecentFiles"]);
+            Assert.Contains(file, (string)Settings["RecentFiles"]);
         }
 
         [Fact]
