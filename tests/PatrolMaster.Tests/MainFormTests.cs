@@ -55,7 +55,7 @@ namespace PatrolMaster.Tests
         [Fact]
         public void FileNewMakesADataFileAndOpensIt()
         {
-            string file = Path.Combine(Path.GetTempPath(), "new-" + Guid.NewGuid().ToString("N") + ".rgt");
+            string file = TempFile("new", ".rgt");
             AnswerFileDialog(file, "Save");
             Ui.Login("ADMIN", "");
             Ui.Click(_form, "newToolStripMenuItem_Click");
@@ -78,7 +78,7 @@ namespace PatrolMaster.Tests
         {
             string file = Ui.OpenDemoCopy();
             Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
-            string settings = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N") + ".xml");
+            string settings = TempFile("settings", ".xml");
             AnswerFileDialog(settings, "Save");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "eksportujUstawieniaSystemuToolStripMenuItem_Click");
@@ -95,7 +95,7 @@ namespace PatrolMaster.Tests
         [Fact]
         public void AWrongPasswordIsRefused()
         {
-            string file = Path.Combine(Path.GetTempPath(), "pw-" + Guid.NewGuid().ToString("N") + ".rgt");
+            string file = TempFile("pw", ".rgt");
             AccessDatabaseTools.CreateAccessDB(file);
             Ui.Scalar(file, "UPDATE Operators SET Password = 'secret' WHERE Username = 'ADMIN'");
             Ui.Login("ADMIN", "wrong");
@@ -145,7 +145,7 @@ namespace PatrolMaster.Tests
         [Fact]
         public void AnOperatorSeesOnlyWhatItMayDo()
         {
-            string file = Path.Combine(Path.GetTempPath(), "op-" + Guid.NewGuid().ToString("N") + ".rgt");
+            string file = TempFile("op", ".rgt");
             AccessDatabaseTools.CreateAccessDB(file);
             Ui.Scalar(file, "INSERT INTO Operators VALUES ('GUARD1', NULL, 'View.Guards.Browse;View.Tours.Browse')");
             Ui.Login("GUARD1", "");
