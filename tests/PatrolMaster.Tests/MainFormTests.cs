@@ -206,7 +206,7 @@ namespace PatrolMaster.Tests
         /// A copy of the demo file with a checkpoint, a guard, a tour visiting the checkpoint and
         /// a reader, opened.
         /// </summary>
-        private static string OpenFileWithATour()
+        private static void OpenFileWithATour()
         {
             string file = Ui.OpenDemoCopy();
             Ui.AddGateAndGuard(file);
@@ -215,7 +215,6 @@ namespace PatrolMaster.Tests
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 2)");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
-            return file;
         }
 
         /// <summary>
@@ -350,11 +349,6 @@ namespace PatrolMaster.Tests
             Assert.Equal("Janek", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
         }
 
-        private static object Invoke(object owner, string method)
-        {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, null);
-        }
-
         [Fact]
         public void ATourGetsAVisitOfTheChosenCheckpoint()
         {
@@ -369,18 +363,18 @@ namespace PatrolMaster.Tests
             Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5C', 'Door', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
             Tours tours = (Tours)Ui.CurrentDocument(_form);
-            RGTDataSet.ToursRow tour = (RGTDataSet.ToursRow)Invoke(tours, "AddTour");
-            Invoke(tours, "AddVisit");
+            RGTDataSet.ToursRow tour = (RGTDataSet.ToursRow)Ui.Invoke(tours, "AddTour");
+            Ui.Invoke(tours, "AddVisit");
             DataGridView visits = Ui.Field<DataGridView>(tours, "_visitsGrid");
             visits.CurrentCell = visits.Rows[0].Cells["CardCode"];
             visits.BeginEdit(false);
             ((ComboBox)visits.EditingControl).SelectedIndex = 1;
             visits.EndEdit();
             Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Invoke(tours, "Save");
+            Ui.Invoke(tours, "Save");
             Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits"));
             tour.Description = "Night";
-            Invoke(tours, "Save");
+            Ui.Invoke(tours, "Save");
             Assert.Equal("0A004FDC5C", Ui.Scalar(file, "SELECT CardCode FROM ToursVisits WHERE TourID = 2"));
         }
 
@@ -394,7 +388,7 @@ namespace PatrolMaster.Tests
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
             Tours tours = (Tours)Ui.CurrentDocument(_form);
             tours.LocateRecord(3);
-            Invoke(tours, "Delete");
+            Ui.Invoke(tours, "Delete");
             Assert.Equal(0, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits WHERE TourID = 3"));
             TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
             tree.SelectedNode = tree.Nodes[4].Nodes[0];

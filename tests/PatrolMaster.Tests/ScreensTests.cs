@@ -1,8 +1,6 @@
 extern alias pm3;
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PatrolMasterProxy;
 using Xunit;
@@ -160,7 +158,7 @@ namespace PatrolMaster.Tests
                 Ui.Field<TreeView>(f, "treeView1").Nodes[3].Nodes[0].Checked = true;
                 Reader.Click(f, "button1_Click");
             });
-            typeof(ProgramOperators).GetMethod("AddOperator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(operators, null);
+            Ui.Invoke(operators, "AddOperator");
             Assert.Contains("GUARD1", Ui.Field<ListBox>(operators, "_operators").Items.Cast<object>());
             Assert.Equal(new[] { "Tools.Operators.Browse", "" }, Permissions.GetOperatorCommandsPermissions(MainForm.GetDatabaseConnectionString(), "GUARD1"));
         }
@@ -274,7 +272,7 @@ namespace PatrolMaster.Tests
             ListBox list = Ui.Field<ListBox>(operators, "_operators");
             list.SelectedItem = "ADMIN";
             Ui.Answer("MessageBoxForm", DialogResult.OK);
-            typeof(ProgramOperators).GetMethod("DeleteOperator", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(operators, null);
+            Ui.Invoke(operators, "DeleteOperator");
             Assert.Contains("ADMIN", list.Items.Cast<object>());
         }
     }

@@ -95,6 +95,14 @@ namespace PatrolMaster.Tests
             throw new MissingFieldException(name);
         }
 
+        /// <summary>
+        /// Calls a private method without arguments, as a screen's own button does.
+        /// </summary>
+        public static object Invoke(object owner, string method)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, null);
+        }
+
         public static void Click(object owner, string handler)
         {
             Reader.Click(owner, handler);
