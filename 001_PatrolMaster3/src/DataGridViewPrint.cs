@@ -210,6 +210,12 @@ namespace PatrolMaster3
             int tmpTop = 0;
             double nRowsPerPage = 0;
 
+            // Mono's print surface places text in points but lines in the page unit: all is drawn in points.
+            if (Type.GetType("Mono.Runtime") != null && !printDocument1.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
 
             // determine what will get printed on each page (header, rows, etc...)
             int _top = e.MarginBounds.Top;
@@ -304,9 +310,10 @@ namespace PatrolMaster3
                                         new Rectangle(_columnLefts[count], _top,
                                             _columnWidths[count], _rowHeight));
 
+                                    // Mono's column styles have no font and an empty colour: the grid's are used.
                                     e.Graphics.DrawString(_columnHeaders[count],
-                                        GridCol.InheritedStyle.Font,
-                                        new SolidBrush(GridCol.InheritedStyle.ForeColor),
+                                        GridCol.InheritedStyle.Font ?? _datagridview.Font,
+                                        new SolidBrush(GridCol.InheritedStyle.ForeColor.IsEmpty ? _datagridview.DefaultCellStyle.ForeColor : GridCol.InheritedStyle.ForeColor),
                                         new RectangleF(_columnLefts[count], _top,
                                             _columnWidths[count], _rowHeight), _stringFormat);
 

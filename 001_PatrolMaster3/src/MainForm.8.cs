@@ -167,7 +167,7 @@ namespace PatrolMaster3
                     readersDocument.ColumnWidths.Add(60);
                 }
             }
-            ShowReport(readersDocument, Strings.Misc.s009);
+            ShowReport(readersDocument, readerReportToolStripMenuItem.Text);
         }
 
         // Tree menus.

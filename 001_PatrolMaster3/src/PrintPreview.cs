@@ -21,6 +21,8 @@ namespace PatrolMaster3
                 dialog.Document = document;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
+                    // Mono's preview leaves its own controller on the document, which would print into the preview.
+                    document.PrintController = new StandardPrintController();
                     document.Print();
                 }
             });

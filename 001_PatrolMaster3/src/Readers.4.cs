@@ -199,6 +199,8 @@ namespace PatrolMaster3
             PrepareHeadersAndColumns();
 
             dataGridViewPrint1.ReportDocument.PrinterSettings = MainForm.GetDefaultPrinterSettings();
+            // The report's columns are up to 10.6 inches wide: they fit a landscape page only.
+            dataGridViewPrint1.ReportDocument.DefaultPageSettings.Landscape = true;
             // The array order (document, document type, CSV text, print control) is what
             // ShowDocument is given. Keep this order.
             object[] prms = new object[] { dataGridViewPrint1.ReportDocument, (int)PrintOutDoctTypes.ReportDoc, dataGridViewPrint1.CSVText ,dataGridViewPrint1};

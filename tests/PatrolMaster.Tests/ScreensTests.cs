@@ -1,5 +1,7 @@
 extern alias pm3;
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using PatrolMasterProxy;
@@ -217,6 +219,27 @@ namespace PatrolMaster.Tests
             Ui.Field<DateTimePicker>(history, "filterEndTime2").Value = new DateTime(2026, 3, 16, 23, 59, 0);
             Ui.Field<CheckBox>(history, "timePeriodChkBox").Checked = true;
             Assert.Equal(2, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void TheEventsHistoryReportDrawsItsHeadingsAndRows()
+        {
+            Ui.Scalar(Ui.OpenDemoCopy(), "INSERT INTO EventsHistory VALUES ('2026-03-15 08:30:00', 0.354, 1, 'R1', '0A004FDC5B', '0A004FE19E')");
+            Ui.Click(_form, "historiaZdarzeńToolStripMenuItem_Click");
+            Control history = Ui.CurrentDocument(_form);
+            // Without a printer, Mono's preview says so.
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(history, "toolStripButton1_Click");
+            Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
+            DataGridViewPrint report = Ui.Field<DataGridViewPrint>(history, "dataGridViewPrint1");
+            // The page is drawn as the preview draws it, onto a bitmap: no printer is needed.
+            report.ReportDocument.PrintController = new PreviewPrintController();
+            using (Bitmap page = new Bitmap(850, 1100))
+            {
+                Ui.Invoke(report.ReportDocument, "OnBeginPrint", new PrintEventArgs());
+                Ui.Invoke(report.ReportDocument, "OnPrintPage", new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
+            }
+            Assert.Contains(";08:30;", report.CSVText);
         }
 
         [Fact]

@@ -96,11 +96,11 @@ namespace PatrolMaster.Tests
         }
 
         /// <summary>
-        /// Calls a private method without arguments, as a screen's own button does.
+        /// Calls a private or protected method, as a screen's own button or the framework does.
         /// </summary>
-        public static object Invoke(object owner, string method)
+        public static object Invoke(object owner, string method, params object[] args)
         {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, null);
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
         }
 
         public static void Click(object owner, string handler)
