@@ -319,6 +319,9 @@ namespace PatrolMaster3
 
         private void ConfigureReader_Load(object sender, EventArgs e)
         {
+            // Filling the tours selects the first one, whose id the text-changed handler takes: an
+            // existing reader's own tour is kept here.
+            int readersTourId = _tourId;
             translationStringDataSet1.FillEditDataSet();
             OleDbConnection connection = MainForm.GetDatabaseConnection();
             readersTableAdapter.Connection = connection;
@@ -370,9 +373,9 @@ namespace PatrolMaster3
                                         Strings.Misc.s303);
                         MainForm.PatrolPortName = string.Empty;
                         MainForm.SelectingPortInProgress = false;
-                        // The form is disposed from inside Load, so it returns at once and touches
-                        // no further control.
-                        this.Dispose();
+                        // Load returns at once, touching no further control, and the form closes
+                        // with Cancel. (Disposed inside Load, Mono leaves the owner disabled.)
+                        DialogResult = DialogResult.Cancel;
                         return;
                     }
                     if (MainForm.systOpt.DialogResult == DialogResult.OK)
@@ -406,7 +409,7 @@ namespace PatrolMaster3
                         {
                             MessageBox.Show(Strings.Misc.s305);
                             MainForm.SelectingPortInProgress = false;
-                            this.Dispose();
+                            DialogResult = DialogResult.Cancel;
                             return;
                         }
                         // The default name is s152 plus the number of existing readers, padded to
@@ -418,7 +421,10 @@ namespace PatrolMaster3
                     }
 
                     else
-                        this.Dispose();
+                    {
+                        MainForm.SelectingPortInProgress = false;
+                        DialogResult = DialogResult.Cancel;
+                    }
                 }
 
             }
@@ -519,10 +525,11 @@ namespace PatrolMaster3
             removeSelectedGuardsBtn.Enabled = false;
             removeAllGuardsBtn.Enabled = false;
             UpdateButtonsState();
-            // Mono's bound combos show their first item without selecting it, as Windows does.
+            // Mono's bound combos show their first item without selecting it, as Windows does; a
+            // new reader takes it, an existing one its own values below.
             foreach (ComboBox combo in new[] { batteryTypeComboBox, backLightComboBox, TourIdComboBox })
             {
-                if (combo.SelectedIndex < 0 && combo.Items.Count > 0)
+                if (!_updating && combo.SelectedIndex < 0 && combo.Items.Count > 0)
                     combo.SelectedIndex = 0;
             }
             if (_updating)
@@ -537,7 +544,7 @@ namespace PatrolMaster3
                 batteryTypeComboBox.SelectedValue = _batteryType;
                 backLightComboBox.SelectedValue = _backlightPct;
                 batteryTypeComboBox.SelectedValue = _batteryType;
-                TourIdComboBox.SelectedValue = _tourId;
+                TourIdComboBox.SelectedValue = readersTourId;
                 Refresh();
             }
 

@@ -60,6 +60,32 @@ namespace PatrolMaster3
                     _visitsGrid[e.ColumnIndex, e.RowIndex].Value = box.SelectedValue;
                 }
             };
+            // Mono's combo cell shows the stored code, and its edit the first checkpoint; Windows
+            // shows the visit's checkpoint by its description.
+            _visitsGrid.EditingControlShowing += delegate(object sender, DataGridViewEditingControlShowingEventArgs e)
+            {
+                if (e.Control is ComboBox)
+                {
+                    ((ComboBox)e.Control).SelectedValue = _visitsGrid.CurrentCell.Value;
+                }
+            };
+            _visitsGrid.CellFormatting += delegate(object sender, DataGridViewCellFormattingEventArgs e)
+            {
+                DataRow point = e.ColumnIndex == checkpoint.Index && e.Value is string ? _data.CheckPoints.Rows.Find(e.Value) : null;
+                if (point != null)
+                {
+                    e.Value = point["Description_Line_1"];
+                    e.FormattingApplied = true;
+                }
+            };
+            // Mono parses an emptied time into the minimum date; Windows stores no time.
+            _visitsGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
+            {
+                if (DateTime.MinValue.Equals(_visitsGrid[e.ColumnIndex, e.RowIndex].Value))
+                {
+                    _visitsGrid[e.ColumnIndex, e.RowIndex].Value = DBNull.Value;
+                }
+            };
             Controls.Add(_toursGrid);
             Controls.Add(_visitsGrid);
             Controls.Add(tools);
@@ -205,6 +231,8 @@ namespace PatrolMaster3
         {
             if (_visitsGrid.ContainsFocus && _visits.Current != null)
             {
+                // An edit that is not a time would stay on screen: it is dropped.
+                _visitsGrid.CancelEdit();
                 _visitsGrid.EndEdit();
                 _visits.RemoveCurrent();
             }

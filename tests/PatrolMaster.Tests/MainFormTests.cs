@@ -378,6 +378,38 @@ namespace PatrolMaster.Tests
             Assert.Equal("0A004FDC5C", Ui.Scalar(file, "SELECT CardCode FROM ToursVisits WHERE TourID = 2"));
         }
 
+        private DataGridView OpenTourWithAVisit(string file)
+        {
+            Ui.AddGateAndGuard(file);
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+            Ui.Click(_form, "trasyToolStripMenuItem_Click");
+            Tours tours = (Tours)Ui.CurrentDocument(_form);
+            tours.LocateRecord(2);
+            return Ui.Field<DataGridView>(tours, "_visitsGrid");
+        }
+
+        [Fact]
+        public void AVisitShowsItsCheckpointsDescription()
+        {
+            DataGridView visits = OpenTourWithAVisit(Ui.OpenDemoCopy());
+            Assert.Equal("Gate", visits.Rows[0].Cells["CardCode"].FormattedValue);
+        }
+
+        [Fact]
+        public void AVisitWhoseTimeIsClearedIsNotSaved()
+        {
+            string file = Ui.OpenDemoCopy();
+            DataGridView visits = OpenTourWithAVisit(file);
+            visits.CurrentCell = visits.Rows[0].Cells["VisitDate"];
+            visits.BeginEdit(true);
+            visits.EditingControl.Text = string.Empty;
+            visits.EndEdit();
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Invoke(Ui.CurrentDocument(_form), "Save");
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits WHERE VisitDate = '1899-12-30 08:00:00'"));
+        }
+
         [Fact]
         public void ATourWithVisitsIsDeleted()
         {

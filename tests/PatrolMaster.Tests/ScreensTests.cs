@@ -147,6 +147,29 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void AnExistingReaderKeepsItsTourWhenConfigured()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.AddGateAndGuard(file);
+            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Morning')");
+            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 2, 3, 2)");
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            int shownVisits = 0;
+            Ui.Answer("ConfigureReader", f =>
+            {
+                shownVisits = Ui.Field<ListBox>(f, "tourListBox").Items.Count;
+                Ui.Field<Button>(f, "button1").PerformClick();
+            });
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(Ui.CurrentDocument(_form), "toolStripLabel4_Click");
+            Assert.Equal(1, shownVisits);
+            Assert.Equal(2, Ui.Scalar(file, "SELECT TourId FROM Readers WHERE ReaderId = 'R1'"));
+        }
+
+        [Fact]
         public void AnOperatorIsAddedWithItsPermissions()
         {
             Ui.OpenDemoCopy();
