@@ -380,9 +380,7 @@ namespace PatrolMaster.Tests
 
         private DataGridView OpenTourWithAVisit(string file)
         {
-            Ui.AddGateAndGuard(file);
-            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
-            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+            Ui.AddNightTour(file);
             Ui.Click(_form, "trasyToolStripMenuItem_Click");
             Tours tours = (Tours)Ui.CurrentDocument(_form);
             tours.LocateRecord(2);

@@ -150,9 +150,7 @@ namespace PatrolMaster.Tests
         public void AnExistingReaderKeepsItsTourWhenConfigured()
         {
             string file = Ui.OpenDemoCopy();
-            Ui.AddGateAndGuard(file);
-            Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Morning')");
-            Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+            Ui.AddNightTour(file);
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 2, 3, 2)");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);

@@ -165,6 +165,16 @@ namespace PatrolMaster.Tests
             Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FDC5B', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00'), ('0A004FE19E', 'Jan', 'Nowak', 1, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
         }
 
+        /// <summary>
+        /// Gate and Jan Nowak, and the tour Night (2) with one visit of Gate at 08:00.
+        /// </summary>
+        public static void AddNightTour(string file)
+        {
+            AddGateAndGuard(file);
+            Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
+            Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B')");
+        }
+
         public static Control CurrentDocument(MainForm form)
         {
             return Field<pm3::PatrolMaster3.DocumentsContainer>(form, "documentsContainer1").SelectedDocument.Controls[0];
