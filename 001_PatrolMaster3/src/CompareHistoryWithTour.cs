@@ -86,6 +86,9 @@ namespace PatrolMaster3
                 tourTableAdapter.Fill(this.solleRioDataSet1.Tours);
                 // The tour with ID 1 is left out of the tour list.
                 toursBindingSource1.Filter = "TourID <>1";
+                // Mono's bound combo shows its first tour without selecting it, as Windows does.
+                if (tourIDComboBox.SelectedIndex < 0 && tourIDComboBox.Items.Count > 0)
+                    tourIDComboBox.SelectedIndex = 0;
                 RGTDataSetTableAdapters.BatteryTypesTableAdapter batteryTypesAdapter = new RGTDataSetTableAdapters.BatteryTypesTableAdapter();
                 batteryTypesAdapter.Connection = RGTDBconnection;
                 batteryTypesAdapter.ClearBeforeFill = true;

@@ -167,6 +167,7 @@ namespace PatrolMaster3
                     readersDocument.ColumnWidths.Add(60);
                 }
             }
+            readersDocument.ReportHeader = readerReportToolStripMenuItem.Text;
             ShowReport(readersDocument, readerReportToolStripMenuItem.Text);
         }
 

@@ -38,6 +38,8 @@ namespace PatrolMaster3
             });
             Controls.Add(preview);
             Controls.Add(tools);
+            // A tab shown again previews its report as it is now.
+            VisibleChanged += delegate { preview.InvalidatePreview(); };
         }
     }
 }

@@ -603,11 +603,26 @@ namespace PatrolMaster3
             // Find returns -1 when the id is absent.
             int nPosition = readersBindingSource.Find("ReaderId", rId);
             readersBindingSource.Position = nPosition;
+            // The boxes and their Tags are not bound, so they are filled here as the navigator's
+            // buttons fill them.
+            DataRowView reader = (DataRowView)readersBindingSource.Current;
+            if (reader != null)
+            {
+                RGTDataSet.ReadersRow readerRow = (RGTDataSet.ReadersRow)reader.Row;
+                batteryTypeTextBox.Text = MainForm.FindBatteryType(readerRow.BatteryType);
+                batteryTypeTextBox.Tag = readerRow.BatteryType;
+                tourIDTextBox.Text = MainForm.FindTourDescription(readerRow.TourID);
+                tourIDTextBox.Tag = readerRow.TourID;
+                backLightPctTextBox.Text = MainForm.FindBacklightPCT(readerRow.BackLightPct).ToString();
+                backLightPctTextBox.Tag = readerRow.BackLightPct;
+            }
             if (MainForm.PatrolReaderConfiguration != null)
             {
                 MainForm.FindReaderOnNavigationTree(MainForm.PatrolReaderConfiguration.ReaderID);
             }
             UpdateReaderIdentificationStatus();
+            RefreshGuardsList();
+            RefreshLabelsList();
         }
         //******************************************************
         private void eraseEventsFromReaderLabel_Click(object sender, EventArgs e)

@@ -782,6 +782,8 @@ namespace PatrolMaster3
                                 break;
                             }
                         }
+                        // A reader found before the last row shows its own boxes and lists too.
+                        LocateRecord(thisReaderRow.ReaderId);
                     }
 
                 }

@@ -20,6 +20,7 @@ namespace PatrolMaster3
         private readonly BindingSource _visits = new BindingSource();
         private readonly DataGridView _toursGrid = new DataGridView();
         private readonly DataGridView _visitsGrid = new DataGridView();
+        private static readonly DateTime VisitDay = new DateTime(1899, 12, 30);
 
         public Tours()
         {
@@ -78,12 +79,18 @@ namespace PatrolMaster3
                     e.FormattingApplied = true;
                 }
             };
-            // Mono parses an emptied time into the minimum date; Windows stores no time.
+            // Mono parses an emptied time into the minimum date; Windows stores no time. A typed
+            // time keeps the day that every visit is stored on.
             _visitsGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
             {
-                if (DateTime.MinValue.Equals(_visitsGrid[e.ColumnIndex, e.RowIndex].Value))
+                object value = _visitsGrid[e.ColumnIndex, e.RowIndex].Value;
+                if (DateTime.MinValue.Equals(value))
                 {
                     _visitsGrid[e.ColumnIndex, e.RowIndex].Value = DBNull.Value;
+                }
+                else if (value is DateTime && ((DateTime)value).Date != VisitDay)
+                {
+                    _visitsGrid[e.ColumnIndex, e.RowIndex].Value = VisitDay + ((DateTime)value).TimeOfDay;
                 }
             };
             Controls.Add(_toursGrid);
@@ -165,7 +172,7 @@ namespace PatrolMaster3
             {
                 return;
             }
-            _data.ToursVisits.Rows.Add(NextId(_data.ToursVisits, "ToursVisitId"), CurrentTour.TourID, new DateTime(1899, 12, 30), _data.CheckPoints[0].CardCode);
+            _data.ToursVisits.Rows.Add(NextId(_data.ToursVisits, "ToursVisitId"), CurrentTour.TourID, VisitDay, _data.CheckPoints[0].CardCode);
         }
 
         /// <summary>
@@ -189,7 +196,14 @@ namespace PatrolMaster3
 
         private void Save()
         {
-            Validate();
+            // Mono does not implement Validate: the grids end their edits, and a time that does
+            // not parse is dropped.
+            _toursGrid.EndEdit();
+            if (!_visitsGrid.EndEdit())
+            {
+                _visitsGrid.CancelEdit();
+            }
+            int tourId = CurrentTour == null ? 0 : CurrentTour.TourID;
             _tours.EndEdit();
             _visits.EndEdit();
             try
@@ -219,6 +233,7 @@ namespace PatrolMaster3
                 return;
             }
             FillDataSets();
+            LocateRecord(tourId);
             MainForm.UnloadAllData();
             MainForm.FillDataSets();
             MainForm.UpdateTreeView();

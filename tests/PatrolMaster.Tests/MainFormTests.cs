@@ -409,6 +409,33 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void ATypedVisitTimeKeepsTheDayOfTheVisits()
+        {
+            string file = Ui.OpenDemoCopy();
+            DataGridView visits = OpenTourWithAVisit(file);
+            visits.CurrentCell = visits.Rows[0].Cells["VisitDate"];
+            visits.BeginEdit(true);
+            visits.EditingControl.Text = "09:15";
+            visits.EndEdit();
+            Ui.Invoke(Ui.CurrentDocument(_form), "Save");
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM ToursVisits WHERE VisitDate = '1899-12-30 09:15:00'"));
+        }
+
+        [Fact]
+        public void ATourDescriptionStillBeingTypedIsSaved()
+        {
+            string file = Ui.OpenDemoCopy();
+            OpenTourWithAVisit(file);
+            Tours tours = (Tours)Ui.CurrentDocument(_form);
+            DataGridView toursGrid = Ui.Field<DataGridView>(tours, "_toursGrid");
+            toursGrid.CurrentCell = toursGrid.Rows[0].Cells["Description"];
+            toursGrid.BeginEdit(true);
+            toursGrid.EditingControl.Text = "Late Night";
+            Ui.Invoke(tours, "Save");
+            Assert.Equal("Late Night", Ui.Scalar(file, "SELECT Description FROM Tours WHERE TourID = 2"));
+        }
+
+        [Fact]
         public void ATourWithVisitsIsDeleted()
         {
             string file = Ui.OpenDemoCopy();

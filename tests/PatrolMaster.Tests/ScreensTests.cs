@@ -168,6 +168,28 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void AReaderOpenedFromTheTreeIsConfiguredWithItsOwnTour()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.AddNightTour(file);
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 3, 3, 2)");
+            Ui.Login("ADMIN", "");
+            MainForm.OpenRecentFile(file);
+            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
+            tree.SelectedNode = tree.Nodes[5].Nodes[1];
+            Ui.Click(_form, "toolStripMenuItem2_Click");
+            object shownTour = null;
+            Ui.Answer("ConfigureReader", f =>
+            {
+                shownTour = Ui.Field<ComboBox>(f, "TourIdComboBox").SelectedValue;
+                Ui.Field<Button>(f, "cancelButton").PerformClick();
+            });
+            Ui.Click(Ui.CurrentDocument(_form), "toolStripLabel4_Click");
+            Assert.Equal(2, shownTour);
+        }
+
+        [Fact]
         public void AnOperatorIsAddedWithItsPermissions()
         {
             Ui.OpenDemoCopy();
