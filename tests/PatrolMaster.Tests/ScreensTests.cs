@@ -146,15 +146,25 @@ namespace PatrolMaster.Tests
             Assert.Equal(2, Ui.Scalar(file, "SELECT LabelId FROM Labels WHERE CardCode = '0A004FDC5B'"));
         }
 
-        [Fact]
-        public void AnExistingReaderKeepsItsTourWhenConfigured()
+        /// <summary>
+        /// A data file with the tour Night (2) and these Readers rows, reopened on the readers
+        /// screen.
+        /// </summary>
+        private string OpenReadersWithNightTour(string readers)
         {
             string file = Ui.OpenDemoCopy();
             Ui.AddNightTour(file);
-            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 2, 3, 2)");
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES " + readers);
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            return file;
+        }
+
+        [Fact]
+        public void AnExistingReaderKeepsItsTourWhenConfigured()
+        {
+            string file = OpenReadersWithNightTour("(1, 'R1', 'Reader 1', 2, 3, 2)");
             int shownVisits = 0;
             Ui.Answer("ConfigureReader", f =>
             {
@@ -170,12 +180,7 @@ namespace PatrolMaster.Tests
         [Fact]
         public void AReaderOpenedFromTheTreeIsConfiguredWithItsOwnTour()
         {
-            string file = Ui.OpenDemoCopy();
-            Ui.AddNightTour(file);
-            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 3, 3, 2)");
-            Ui.Login("ADMIN", "");
-            MainForm.OpenRecentFile(file);
-            Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
+            OpenReadersWithNightTour("(1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 3, 3, 2)");
             TreeView tree = Ui.Field<TreeView>(_form, "treeView1");
             tree.SelectedNode = tree.Nodes[5].Nodes[1];
             Ui.Click(_form, "toolStripMenuItem2_Click");
