@@ -206,6 +206,7 @@ namespace PatrolMaster3
                 EvHistoryRecord tempEvent = new EvHistoryRecord(Date, evtypeID, readerID,   cardCode, guardCard);
                 lstEvHistory.Add(tempEvent);
             }
+            readerEvents.Close();
 
             OleDbDataReader readerVisits = cmdVisits.ExecuteReader();
 
@@ -246,6 +247,7 @@ namespace PatrolMaster3
                         progressForm.Refresh();
                     }
             }
+            readerVisits.Close();
 
             // The handler subscribed in the constructor restores the cursor that compare_Click set
             // to WaitCursor.
@@ -386,6 +388,7 @@ namespace PatrolMaster3
                 visitTimes.Add(drVisits.GetDateTime(0)); // time we are supposed to visit the checkpoint
                 cardCodes.Add(drVisits.GetString(1)); //association with target checkpoint
             }
+            drVisits.Close();
 
             DateTime dStart = new DateTime(startDate.Year, startDate.Month, startDate.Day, startTime.Hour, startTime.Minute, startTime.Second);
             DateTime dEnd = new DateTime(endDate.Year, endDate.Month, endDate.Day, endTime.Hour, endTime.Minute, endTime.Second);
@@ -405,7 +408,8 @@ namespace PatrolMaster3
             // 30 rows. The percent <= 100 check below guards against this overshoot.
             totalSteps = (int)Math.Abs(diff.TotalDays) * cardCodes.Count;
 
-            while (dStart <= dEnd)
+            // Days are counted by date: an end time of day earlier than the start's still has its day.
+            while (dStart.Date <= dEnd.Date)
             {
                 int i = 0;
                 foreach (DateTime visitTime in visitTimes)
@@ -509,6 +513,7 @@ namespace PatrolMaster3
 
             catch (NullReferenceException)
             {
+                Cursor = Cursors.Arrow;
                 MessageBox.Show(Strings.Misc.s141, Strings.Misc.s022, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 

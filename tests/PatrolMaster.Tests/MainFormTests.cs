@@ -467,6 +467,14 @@ namespace PatrolMaster.Tests
             Control compare = Ui.CurrentDocument(_form);
             Ui.Click(compare, "compare_Click");
             Assert.Equal(new object[] { "R1", "R2", "" }, Ui.Field<DataGridView>(compare, "tourComparisonsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Reader"].Value));
+
+            // From yesterday 10:00 to today 09:30: today's 08:00 and 09:00 visits are compared.
+            Ui.Field<DateTimePicker>(compare, "comparisonPeriodStartDatePicker").Value = DateTime.Today.AddDays(-1);
+            Ui.Field<DateTimePicker>(compare, "comparisonPeriodStartTimePicker").Value = DateTime.Today.AddHours(10);
+            Ui.Field<DateTimePicker>(compare, "comparisonPeriodEndDatePicker").Value = DateTime.Today;
+            Ui.Field<DateTimePicker>(compare, "comparisonPeriodEndTimePicker").Value = DateTime.Today.AddHours(9.5);
+            Ui.Click(compare, "compare_Click");
+            Assert.Equal(new object[] { "R1", "R2" }, Ui.Field<DataGridView>(compare, "tourComparisonsDataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Reader"].Value));
         }
 
         private static string TempFile(string prefix, string extension)
