@@ -313,12 +313,14 @@ public partial class Cards : UserControl
 		if (e.Value != DBNull.Value && e.Value != null)
 		{
 			byImage = (byte[])e.Value;
-			using (MemoryStream sReader = new MemoryStream(byImage, 0, byImage.Length))
+			// The stream stays open while its image is shown.
+			MemoryStream sReader = new MemoryStream(byImage, 0, byImage.Length);
 			{
 				if (byImage.Length > 1)
 				{
 					// есть фотка
 					sReader.Write(byImage, 0, byImage.Length);
+					sReader.Position = 0;
 					image = System.Drawing.Image.FromStream(sReader);
 					photoPictureBox.Image = image;
 				}
@@ -377,7 +379,9 @@ public partial class Cards : UserControl
 				DataRowView rv = (DataRowView)(cardsBindingNavigator.BindingSource.Current);
 				RGTDataSet.CardsRow card = (RGTDataSet.CardsRow)rv.Row;
 				var code = card.CardCode;
-				MainForm.rTGDataSet.Cards.RemoveCardsRow(MainForm.rTGDataSet.Cards.FindByCardCode(code));
+				// Another window may have removed it from the shared dataset already.
+				RGTDataSet.CardsRow shared = MainForm.rTGDataSet.Cards.FindByCardCode(code);
+				if (shared != null) MainForm.rTGDataSet.Cards.RemoveCardsRow(shared);
 				cardsBindingNavigator.BindingSource.RemoveCurrent();
 				MainForm.UpdateTreeView();
 			}
@@ -591,9 +595,7 @@ public partial class Cards : UserControl
 				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 99);
 			}
 		}
-		catch
-		{
-		}
+		catch (System.Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
 	}
 
 	private void cardsDataGridView_KeyDown(object sender, KeyEventArgs e)
@@ -700,6 +702,7 @@ public partial class Cards : UserControl
 		myCommand.Parameters.AddWithValue("@CardCode", card.CardCode ?? string.Empty);
 		if (myConnection.State != ConnectionState.Open) myConnection.Open();
 		myCommand.ExecuteNonQuery();
+		myCommand.Dispose();
 	}
 
 	private void comment2TextBox_Validated(object sender, System.EventArgs e)
@@ -712,6 +715,7 @@ public partial class Cards : UserControl
 		myCommand.Parameters.AddWithValue("@CardCode", card.CardCode ?? string.Empty);
 		if (myConnection.State != ConnectionState.Open) myConnection.Open();
 		myCommand.ExecuteNonQuery();
+		myCommand.Dispose();
 	}
 
 	private void comment3TextBox_Validated(object sender, System.EventArgs e)
@@ -724,6 +728,7 @@ public partial class Cards : UserControl
 		myCommand.Parameters.AddWithValue("@CardCode", card.CardCode ?? string.Empty);
 		if (myConnection.State != ConnectionState.Open) myConnection.Open();
 		myCommand.ExecuteNonQuery();
+		myCommand.Dispose();
 	}
 
 	private void comment4TextBox_Validated(object sender, System.EventArgs e)
@@ -736,6 +741,7 @@ public partial class Cards : UserControl
 		myCommand.Parameters.AddWithValue("@CardCode", card.CardCode ?? string.Empty);
 		if (myConnection.State != ConnectionState.Open) myConnection.Open();
 		myCommand.ExecuteNonQuery();
+		myCommand.Dispose();
 	}
 
 	private void button1_Click(object sender, System.EventArgs e)
