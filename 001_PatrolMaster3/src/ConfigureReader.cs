@@ -229,7 +229,9 @@ namespace PatrolMaster3
                         try
                         {
                             MainForm.PatrolReader.COMPort = MainForm.PatrolPortName;
-                            MainForm.PatrolReader.OpenPort();
+                            // A port that still does not open counts as a wrong port.
+                            if (!MainForm.PatrolReader.OpenPort())
+                                throw new Patrol2WrongPortException();
                         }
                         catch (Patrol2WrongPortException)
                         {
@@ -288,6 +290,9 @@ namespace PatrolMaster3
                         {
                             Thread.Sleep(500);
                             portOpenRes = MainForm.PatrolReader.OpenPort();
+                        }
+                        if (!portOpenRes)
+                        {
                             MainForm.PatrolReader.ReaderPort.Close();
                             MessageBox.Show(Strings.Misc.s150);
                             MainForm.SelectingPortInProgress = false;
@@ -424,6 +429,7 @@ namespace PatrolMaster3
                     {
                         MainForm.SelectingPortInProgress = false;
                         DialogResult = DialogResult.Cancel;
+                        return;
                     }
                 }
 
@@ -848,7 +854,7 @@ namespace PatrolMaster3
             translBindingSource.MoveFirst();
             // Only rows with LangID 1 are sent. Each row's position in that filtered view is
             // passed as its index, starting at 0, and the index is a byte.
-            for (byte i = 0; i < translBindingSource.Count - 1; i++)
+            for (byte i = 0; i < translBindingSource.Count; i++)
             {
                 DataRowView rowView = (DataRowView) translBindingSource.Current;
                 RGTDataSet.TranslationsRow tRec = (RGTDataSet.TranslationsRow) rowView.Row;
@@ -1073,25 +1079,13 @@ namespace PatrolMaster3
             {
                 // Splitting on spaces with empty entries removed turns "08:05       Gate North
                 // (0000000000255)" into "08:05", "Gate" and "North"; the bracketed code is dropped.
-                // The number of pieces picks the query below.
                 string[] pNames = checkpointName.Split(new []{"      ", " "}, StringSplitOptions.RemoveEmptyEntries);
                 Array.Resize(ref pNames, pNames.Length - 1);
                 OleDbConnection conn = MainForm.GetDatabaseConnection();
-                OleDbCommand queryCmd;
-                if (pNames.Length < 3)
-                    queryCmd = new OleDbCommand("SELECT CardCode FROM Cards WHERE Description_Line_1 = @DESCR1 AND Description_Line_2=''", conn);
-                else if (pNames.Length < 4)
-                    queryCmd = new OleDbCommand("SELECT CardCode FROM Cards WHERE Description_Line_1 = @DESCR1 AND Description_Line_2 LIKE @DESCR2", conn);
-                else
-                    queryCmd = new OleDbCommand("SELECT CardCode FROM Cards WHERE Description_Line_1 LIKE @DESCR1 OR Description_Line_2 LIKE @DESCR2 OR Description_Line_2 LIKE @DESCR3", conn);
-                // Piece 0 is the "HH:mm" time, so matching starts at piece 1. OleDb binds
-                // parameters by position and ignores their names, so the Add order must follow the
-                // placeholders.
-                queryCmd.Parameters.Add("@DESCR1", OleDbType.VarWChar).Value = pNames[1];
-                if (pNames.Length >= 3)
-                    queryCmd.Parameters.Add("@DESCR2", OleDbType.VarWChar).Value = pNames[2];
-                if (pNames.Length >= 4)
-                    queryCmd.Parameters.Add("@DESCR3", OleDbType.VarWChar).Value = pNames[3];
+                // A description may have any number of words: the card is the one whose code, as
+                // 13 decimal digits, ends the line in brackets.
+                OleDbCommand queryCmd = new OleDbCommand("SELECT CardCode FROM Cards WHERE CardCode = @CCODE", conn);
+                queryCmd.Parameters.Add("@CCODE", OleDbType.VarWChar).Value = Convert.ToInt64(checkpointName.Substring(checkpointName.LastIndexOf('(') + 1, 13)).ToString("X").PadLeft(10, '0');
 
                 if (conn.State != ConnectionState.Open)
                     conn.Open();
@@ -1456,6 +1450,7 @@ namespace PatrolMaster3
                 string returnedStr = visitDate.Hour.ToString().PadLeft(2, '0') + ":" + visitDate.Minute.ToString().PadLeft(2, '0') + "       " + Namespace + " " + description + " (" + Convert.ToInt64(cardCode, 16).ToString().PadLeft(13, '0') + ")";
                 res.Add(returnedStr);
             }
+            reader.Close();
             return res.ToArray();
         }
 

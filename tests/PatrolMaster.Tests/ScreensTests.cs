@@ -131,6 +131,8 @@ namespace PatrolMaster.Tests
             Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
             Ui.Scalar(file, "INSERT INTO ToursVisits VALUES (1, 2, '1899-12-30 08:00:00', '0A004FDC5B'), (2, 2, '1899-12-30 09:00:00', '0A004FDC5B')");
+            // A checkpoint's description of two words is labelled once, as its own card.
+            Ui.Scalar(file, "UPDATE Cards SET Description_Line_1 = 'Main Gate' WHERE CardCode = '0A004FDC5B'");
             Ui.ChooseReader();
             Ui.ChooseReader();
             Ui.Answer("ConfigureReader", f =>
