@@ -78,48 +78,53 @@ namespace PatrolMaster3
             taskProgress.Show();
             taskProgress.RefreshProgress(progress);
 
-            foreach (DataGridViewColumn item in _datagridview.Columns)
+            try
             {
-                r = r + item.HeaderText + ";";
-            }
-
-            r = r + System.Environment.NewLine;
-
-            for (int i = 0; i <= _datagridview.Rows.Count - 1; i++)
-            {
-                for (int j = 0; j < _datagridview.Rows[i].Cells.Count; j++)
+                foreach (DataGridViewColumn item in _datagridview.Columns)
                 {
-                    if (j > 0)
-                    {
-                        // Here every column is exported, including those excluded from print,
-                        // using raw Value rather than formatted text. A null cell value throws.
-                        r = r + ";" + _datagridview[j, i].Value.ToString();
-                    }
-                    else
-                    {
-                        r = r + _datagridview[j, i].Value.ToString();
-                    }
-                }
-
-                // Progress is computed with integer percent, e.g. row 50 of 200 gives 25. The
-                // dialog is refreshed only when the percent increases, which limits the DoEvents
-                // calls to about 100.
-                progress = ((100 * i) / nDgvRowCount);
-
-                if (progress > progressPrint)
-                {
-                    taskProgress.RefreshProgress(progress);
-                    // DoEvents keeps the progress window painting during the long loop, but it
-                    // also lets other UI events run in the middle of the export.
-                    System.Windows.Forms.Application.DoEvents();
-                    progressPrint = progress;
+                    r = r + item.HeaderText + ";";
                 }
 
                 r = r + System.Environment.NewLine;
-            }
 
-            taskProgress.Close();
-            taskProgress.Dispose();
+                for (int i = 0; i <= _datagridview.Rows.Count - 1; i++)
+                {
+                    for (int j = 0; j < _datagridview.Rows[i].Cells.Count; j++)
+                    {
+                        if (j > 0)
+                        {
+                            // Here every column is exported, including those excluded from print,
+                            // using raw Value rather than formatted text. A null cell value is empty.
+                            r = r + ";" + Convert.ToString(_datagridview[j, i].Value);
+                        }
+                        else
+                        {
+                            r = r + Convert.ToString(_datagridview[j, i].Value);
+                        }
+                    }
+
+                    // Progress is computed with integer percent, e.g. row 50 of 200 gives 25. The
+                    // dialog is refreshed only when the percent increases, which limits the DoEvents
+                    // calls to about 100.
+                    progress = ((100 * i) / nDgvRowCount);
+
+                    if (progress > progressPrint)
+                    {
+                        taskProgress.RefreshProgress(progress);
+                        // DoEvents keeps the progress window painting during the long loop, but it
+                        // also lets other UI events run in the middle of the export.
+                        System.Windows.Forms.Application.DoEvents();
+                        progressPrint = progress;
+                    }
+
+                    r = r + System.Environment.NewLine;
+                }
+            }
+            finally
+            {
+                taskProgress.Close();
+                taskProgress.Dispose();
+            }
 
             return r;
         }
@@ -274,9 +279,10 @@ namespace PatrolMaster3
                                 // The page header is drawn above the top margin on later pages, at
                                 // its measured height plus 13 above the margin. Page one carries
                                 // the report header instead.
-                                e.Graphics.DrawString(_pageHeader, new System.Drawing.Font(_datagridview.Font,System.Drawing.FontStyle.Bold), System.Drawing.Brushes.Black, e.MarginBounds.Left,
+                                using (System.Drawing.Font pageHeaderFont = new System.Drawing.Font(_datagridview.Font, System.Drawing.FontStyle.Bold))
+                                e.Graphics.DrawString(_pageHeader, pageHeaderFont, System.Drawing.Brushes.Black, e.MarginBounds.Left,
                                     e.MarginBounds.Top - e.Graphics.MeasureString(_pageHeader,
-                                        new System.Drawing.Font(_datagridview.Font, System.Drawing.FontStyle.Bold), e.MarginBounds.Width).Height - 13);
+                                        pageHeaderFont, e.MarginBounds.Width).Height - 13);
                                         
                             }
 
@@ -302,7 +308,7 @@ namespace PatrolMaster3
                             {
                                 if (!_columnsExcluded.Contains(GridCol.Index))
                                 {
-                                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray),
+                                    e.Graphics.FillRectangle(Brushes.LightGray,
                                         new Rectangle(_columnLefts[count], _top,
                                             _columnWidths[count], _rowHeight));
 
@@ -311,9 +317,10 @@ namespace PatrolMaster3
                                             _columnWidths[count], _rowHeight));
 
                                     // Mono's column styles have no font and an empty colour: the grid's are used.
+                                    using (SolidBrush headerBrush = new SolidBrush(GridCol.InheritedStyle.ForeColor.IsEmpty ? _datagridview.DefaultCellStyle.ForeColor : GridCol.InheritedStyle.ForeColor))
                                     e.Graphics.DrawString(_columnHeaders[count],
                                         GridCol.InheritedStyle.Font ?? _datagridview.Font,
-                                        new SolidBrush(GridCol.InheritedStyle.ForeColor.IsEmpty ? _datagridview.DefaultCellStyle.ForeColor : GridCol.InheritedStyle.ForeColor),
+                                        headerBrush,
                                         new RectangleF(_columnLefts[count], _top,
                                             _columnWidths[count], _rowHeight), _stringFormat);
 
@@ -389,9 +396,10 @@ namespace PatrolMaster3
                                 }
 
                                 // depending on the cell visibility, font and back color, print those cells accordingly
+                                using (SolidBrush cellBrush = new SolidBrush(cell.InheritedStyle.ForeColor))
                                 e.Graphics.DrawString(cellValue,
                                     cell.InheritedStyle.Font,
-                                    new SolidBrush(cell.InheritedStyle.ForeColor),
+                                    cellBrush,
                                     new RectangleF(_columnLefts[count], _top,
                                         _columnWidths[count], _rowHeight), _stringFormat);
 
@@ -441,6 +449,7 @@ namespace PatrolMaster3
                 int offsetY = 100;
                 e.Graphics.DrawString(_reportHeader, reportHeaderFont, System.Drawing.Brushes.Black,
                     new System.Drawing.RectangleF(e.MarginBounds.Left, offsetY, 800, 30), _stringFormat);
+                reportHeaderFont.Dispose();
 
                 offsetY += 18;
 
@@ -448,8 +457,8 @@ namespace PatrolMaster3
 
                 foreach (string headerLine in _reportHeaderLines)
                 {
-                    e.Graphics.DrawString(headerLine, new System.Drawing.Font(_datagridview.Font,
-                            System.Drawing.FontStyle.Regular),
+                    using (System.Drawing.Font headerLineFont = new System.Drawing.Font(_datagridview.Font, System.Drawing.FontStyle.Regular))
+                    e.Graphics.DrawString(headerLine, headerLineFont,
                         System.Drawing.Brushes.Black,
                         new System.Drawing.RectangleF(e.MarginBounds.Left, offsetY, 800, 30),
                         _stringFormat);
