@@ -320,7 +320,8 @@ namespace PatrolMaster.Tests
         {
             string file = Ui.OpenDemoCopy();
             Ui.AddGateAndGuard(file);
-            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1)");
+            // A reader with no tour.
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, NULL)");
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);

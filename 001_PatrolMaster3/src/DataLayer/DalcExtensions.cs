@@ -18,7 +18,8 @@ namespace PatrolMaster3.DataLayer
             for (int i = 0; i < props.Count; i++)
             {
                 PropertyDescriptor prop = props[i];
-                table.Columns.Add(prop.Name, prop.PropertyType);
+                // A DataTable column takes no Nullable type: a nullable property gets its value type.
+                table.Columns.Add(prop.Name, System.Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
             // The values buffer is reused across items; Rows.Add copies the values into the new
             // row, so overwriting it on the next item does not touch earlier rows.

@@ -26,9 +26,9 @@ namespace PatrolMaster3.DataLayer
                     {
                         var readerId = dr["ReaderId"].ToString();
                         var description = dr["Description"].ToString();
-                        // TourId is parsed as a 16-bit value, so an empty, null or out-of-range
-                        // value (above 32767) throws and aborts the whole load.
-                        int tourId = short.Parse(dr["TourId"].ToString());
+                        // TourId is parsed as a 16-bit value; a reader with no tour gets 0, which
+                        // no tour has.
+                        int tourId = dr["TourId"] is System.DBNull ? 0 : short.Parse(dr["TourId"].ToString());
                         // A database null becomes a null CommentText; the comment object itself is
                         // always created.
                         var comment1 = dr["Comment1"] is System.DBNull ? null : dr["Comment1"].ToString();
