@@ -816,10 +816,11 @@ namespace PatrolMaster3
       var startDate = new DateTime( filterStartDate.Value.Year, filterStartDate.Value.Month, filterStartDate.Value.Day, filteStartTime1.Value.Hour, filteStartTime1.Value.Minute, filteStartTime1.Value.Second );
       var endDate = new DateTime( filterEndDate.Value.Year, filterEndDate.Value.Month, filterEndDate.Value.Day, filterEndTime2.Value.Hour, filterEndTime2.Value.Minute, filterEndTime2.Value.Second );
       SetFilter( startDate, endDate, checkedListBox1.CheckedItems, checkedListBox2.CheckedItems, checkedListBox3.CheckedItems, checkedListBox4.CheckedItems );
-      checkedListBox1.Enabled = true;
-      checkedListBox2.Enabled = true;
-      checkedListBox3.Enabled = true;
-      checkedListBox4.Enabled = true;
+      // Each list is enabled again together with its condition.
+      checkedListBox1.Enabled = _guardsConditionSet;
+      checkedListBox2.Enabled = _checkpointsConditionSet;
+      checkedListBox3.Enabled = _readersConditionSet;
+      checkedListBox4.Enabled = _toursConditionSet;
     }
 
     private void EventHistory_Load( object sender, EventArgs e )
@@ -1188,11 +1189,11 @@ namespace PatrolMaster3
         }
         else if( readsAndUnknownCardIncluded )
         {
-          filter += "EventTypeId = 100 OR EventTypeId = 1";
+          filter += "(EventTypeId = 100 OR EventTypeId = 1)";
         }
         else if( systemAndUnknownCardIncluded )
         {
-          filter += "EventTypeId = 100 OR EventTypeId <> 1";
+          filter += "(EventTypeId = 100 OR EventTypeId <> 1)";
         }
         else if( all )
         {
@@ -1211,8 +1212,8 @@ namespace PatrolMaster3
       if( _dateRangeConditionSet == true )
       {
         // Both bounds are inclusive. DataView expressions read #...# literals month first, hence
-        // the M/dd/yyyy pattern.
-        filter += string.Format( " AND Date >= #{0:M/dd/yyyy HH:mm:ss}# AND Date <= #{1:M/dd/yyyy HH:mm:ss}#", startDate, endDate );
+        // the M/dd/yyyy pattern, with the invariant culture's separators.
+        filter += string.Format( System.Globalization.CultureInfo.InvariantCulture, " AND Date >= #{0:M/dd/yyyy HH:mm:ss}# AND Date <= #{1:M/dd/yyyy HH:mm:ss}#", startDate, endDate );
       }
       else
       {
@@ -1305,6 +1306,8 @@ namespace PatrolMaster3
     {
       var cBox = ( CheckBox )sender;
       _eventTypesConditionSet = cBox.Checked;
+      // The print takes the event types' layout while their condition is on.
+      _filterSet = _eventTypesConditionSet;
       readsCheckBox.Enabled = _eventTypesConditionSet;
       systEvCheckBox.Enabled = _eventTypesConditionSet;
       unknownCardChkBox.Enabled = _eventTypesConditionSet;

@@ -245,15 +245,16 @@ namespace PatrolMaster.Tests
             string file = Ui.OpenDemoCopy();
             Ui.AddGateAndGuard(file);
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1), (1, 'R2', 'Reader 2', 1, 0, 1)");
-            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 1, 'R1', '0A004FE19E', '0A004FE19E'), ('2026-03-15 08:30:00', 0.354, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-03-16 09:00:00', 0.375, 1, 'R2', '0A004FDC5B', '----------'), ('2026-03-16 09:10:00', 0.382, 5, 'R2', '0000000005', '----------')");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 1, 'R1', '0A004FE19E', '0A004FE19E'), ('2026-03-15 08:30:00', 0.354, 1, 'R1', '0A004FDC5B', '0A004FE19E'), ('2026-03-16 09:00:00', 0.375, 1, 'R2', '0A004FDC5B', '----------'), ('2026-03-16 09:10:00', 0.382, 5, 'R2', '0000000005', '----------'), ('2026-03-17 10:00:00', 0.417, 100, 'R1', '0A004FAAAA', '----------')");
             Ui.Click(_form, "historiaZdarzeńToolStripMenuItem_Click");
             Control history = Ui.CurrentDocument(_form);
             DataGridView grid = Ui.Field<DataGridView>(history, "eventsHistoryDataGridView");
-            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal(5, grid.Rows.Count);
             Ui.Field<CheckedListBox>(history, "checkedListBox1").SetItemChecked(0, true);
             Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = true;
             Assert.Equal(2, grid.Rows.Count);
             Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = false;
+            Assert.False(Ui.Field<CheckedListBox>(history, "checkedListBox1").Enabled);
             CheckedListBox readers = Ui.Field<CheckedListBox>(history, "checkedListBox3");
             readers.SetItemChecked(readers.Items.Count - 1, true);
             Ui.Field<CheckBox>(history, "checkBox3").Checked = true;
@@ -267,8 +268,22 @@ namespace PatrolMaster.Tests
             Ui.Field<DateTimePicker>(history, "filterEndDate").Value = new DateTime(2026, 3, 16);
             Ui.Field<DateTimePicker>(history, "filteStartTime1").Value = new DateTime(2026, 3, 16, 0, 0, 0);
             Ui.Field<DateTimePicker>(history, "filterEndTime2").Value = new DateTime(2026, 3, 16, 23, 59, 0);
-            Ui.Field<CheckBox>(history, "timePeriodChkBox").Checked = true;
+            // A culture whose dates and times take dots.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
+            try
+            {
+                Ui.Field<CheckBox>(history, "timePeriodChkBox").Checked = true;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(2, grid.Rows.Count);
+            // Reads and unknown cards, within the date range still.
+            Ui.Field<CheckBox>(history, "unknownCardChkBox").Checked = true;
+            Ui.Field<CheckBox>(history, "checkBox1").Checked = true;
+            Assert.Equal(1, grid.Rows.Count);
         }
 
         [Fact]
@@ -290,6 +305,18 @@ namespace PatrolMaster.Tests
                 Ui.Invoke(report.ReportDocument, "OnPrintPage", new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
             }
             Assert.Contains(";08:30;", report.CSVText);
+
+            // Reads alone print with their own columns.
+            Ui.Field<CheckBox>(history, "checkBox1").Checked = true;
+            Ui.Field<CheckBox>(history, "readsCheckBox").Checked = true;
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(history, "toolStripButton1_Click");
+            using (Bitmap page = new Bitmap(850, 1100))
+            {
+                Ui.Invoke(report.ReportDocument, "OnBeginPrint", new PrintEventArgs());
+                Ui.Invoke(report.ReportDocument, "OnPrintPage", new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
+            }
+            Assert.Contains(pm3::PatrolMaster3.Strings.Misc.s168 + ";", report.CSVText);
         }
 
         [Fact]
