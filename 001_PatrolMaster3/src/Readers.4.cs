@@ -79,16 +79,16 @@ namespace PatrolMaster3
                 {
                     // AND binds tighter than OR, so this reads as "EventTypeId = 100 OR
                     // (EventTypeId = 1 AND CardCode NOT LIKE ...)". Unknown events are kept
-                    // whatever their card code.
-                    eventsHistoryFilterExpression += "EventTypeId = 100 OR EventTypeId = 1";
-                    eventsHistoryFilterExpression += " AND CardCode NOT LIKE '000000000*'";
+                    // whatever their card code. The brackets keep the later AND terms for both.
+                    eventsHistoryFilterExpression += "(EventTypeId = 100 OR EventTypeId = 1";
+                    eventsHistoryFilterExpression += " AND CardCode NOT LIKE '000000000*')";
                 }
                 else if (systemUnknown == true)
                 {
-                    // This is a plain OR of three terms. Any event whose type is not 1 matches, so
+                    // This is a bracketed OR of three terms. Any event whose type is not 1 matches, so
                     // the result is broader than system events plus unknown codes.
-                    eventsHistoryFilterExpression += "EventTypeId = 100 OR EventTypeId <> 1" +
-                        " OR CardCode LIKE '000000000*'";
+                    eventsHistoryFilterExpression += "(EventTypeId = 100 OR EventTypeId <> 1" +
+                        " OR CardCode LIKE '000000000*')";
                 }
                 else if (allCriteria == true)
                 {
@@ -112,8 +112,8 @@ namespace PatrolMaster3
             {
                 // The start date is pinned to 00:00:00 and the end date to 23:59:59, so both whole
                 // days are included. The #...# literal is written month first, as the filter
-                // expression syntax expects.
-                eventsHistoryFilterExpression += string.Format(" AND Date >= #{0:M/dd/yyyy 00:00:00}#" +
+                // expression syntax expects, with the invariant culture's separators.
+                eventsHistoryFilterExpression += string.Format(CultureInfo.InvariantCulture, " AND Date >= #{0:M/dd/yyyy 00:00:00}#" +
          " AND Date <= #{1:M/dd/yyyy 23:59:59}#", startDate, endDate);
             }
             else
@@ -248,7 +248,7 @@ namespace PatrolMaster3
                     // the widths and headers list only the columns that remain after exclusion, in
                     // grid order.
                     int[] exclPart = new int[] { 0, 4, 5, 6, 7 };
-                    int[] widthsPart = new int[] { 90, 45, 700 };
+                    int[] widthsPart = new int[] { 90, 45, 700, 225 };
                     string[] text = new string[] { Strings.Misc.s256, Strings.Misc.s257, Strings.Misc.s258, Strings.Misc.s259};
                     
                     dataGridViewPrint1.ColumnsExcluded.Clear();
@@ -470,10 +470,9 @@ namespace PatrolMaster3
 
             foreach (RGTDataSet.CheckPointsRow item in this.rGTDataSet1.CheckPoints.Rows)
             {
-                // Checkpoint codes are converted without the dash check, so a dashed checkpoint
-                // code would throw here.
+                // As with guards, a dashed checkpoint code is listed without the numeric code.
                 GuardCPListBoxItem lbItem = new GuardCPListBoxItem(item.Description_Line_1 + " " + 
-                    item.Description_Line_2 + " (" + Convert.ToInt64(item.CardCode,16).ToString().PadLeft(13,'0') + ")", 
+                    item.Description_Line_2 + (item.CardCode.Contains("----------") ? "" : " (" + Convert.ToInt64(item.CardCode,16).ToString().PadLeft(13,'0') + ")"), 
                     item.CardCode);
                 checkedListBox2.Items.Add(lbItem);
             }
@@ -841,9 +840,12 @@ namespace PatrolMaster3
             }
             OleDbDataReader rd = cmdSql.ExecuteReader();
 
-            // The first row only seeds lastGuard. On an empty table, GetString throws because Read
-            // returned false.
-            rd.Read();
+            // The first row only seeds lastGuard. An empty table has nothing to add.
+            if (!rd.Read())
+            {
+                rd.Close();
+                return;
+            }
             string lastGuard = rd.GetString(5);
             string currGuard = string.Empty;
 
@@ -858,16 +860,17 @@ namespace PatrolMaster3
                    string reader = rd.GetString(3);
 
                    // The inserts run while the reader from the same connection is still open. The
-                   // VALUES list has five items, so it depends on the table's column order.
-                   cmdSql2 = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @CURGDONDTY, @PRVGDONDTY)", 
+                   // VALUES list follows the table's column order: the new guard's card read on the
+                   // reader, with that guard on duty.
+                   cmdSql2 = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @RDRID, @CURGDONDTY, @GDONDTY)", 
                         dbConnection);
 
                    cmdSql2.Parameters.Add("@EVTDATE", OleDbType.Date).Value = shift;
-                   // Here the time is stored as seconds since midnight, while the filter above
-                   // compares Time against fractions of a day.
-                   cmdSql2.Parameters.Add("@EVTTIME", OleDbType.Double).Value = shift.TimeOfDay.TotalSeconds;
+                   // The time is stored as a fraction of a day, as the filter above compares it.
+                   cmdSql2.Parameters.Add("@EVTTIME", OleDbType.Double).Value = shift.TimeOfDay.TotalDays;
+                   cmdSql2.Parameters.Add("@RDRID", OleDbType.Char).Value = reader;
                    cmdSql2.Parameters.Add("@CURGDONDTY", OleDbType.Char).Value = currGuard;
-                   cmdSql2.Parameters.Add("@PRVGDONDTY", OleDbType.Char).Value = lastGuard;
+                   cmdSql2.Parameters.Add("@GDONDTY", OleDbType.Char).Value = currGuard;
 
                    cmdSql2.ExecuteNonQuery();
                 }
@@ -875,6 +878,7 @@ namespace PatrolMaster3
                 // guard on duty changes between two consecutive rows in date order.
                 lastGuard = currGuard;
             }
+            rd.Close();
         }
               
         #endregion

@@ -297,13 +297,7 @@ namespace PatrolMaster.Tests
             Ui.Click(history, "toolStripButton1_Click");
             Assert.IsType<PrintPreview>(Ui.CurrentDocument(_form));
             DataGridViewPrint report = Ui.Field<DataGridViewPrint>(history, "dataGridViewPrint1");
-            // The page is drawn as the preview draws it, onto a bitmap: no printer is needed.
-            report.ReportDocument.PrintController = new PreviewPrintController();
-            using (Bitmap page = new Bitmap(850, 1100))
-            {
-                Ui.Invoke(report.ReportDocument, "OnBeginPrint", new PrintEventArgs());
-                Ui.Invoke(report.ReportDocument, "OnPrintPage", new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
-            }
+            DrawPage(report);
             Assert.Contains(";08:30;", report.CSVText);
 
             // Reads alone print with their own columns.
@@ -311,12 +305,21 @@ namespace PatrolMaster.Tests
             Ui.Field<CheckBox>(history, "readsCheckBox").Checked = true;
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(history, "toolStripButton1_Click");
+            DrawPage(report);
+            Assert.Contains(pm3::PatrolMaster3.Strings.Misc.s168 + ";", report.CSVText);
+        }
+
+        /// <summary>
+        /// The report's first page, drawn as the preview draws it, onto a bitmap: no printer is needed.
+        /// </summary>
+        private static void DrawPage(DataGridViewPrint report)
+        {
+            report.ReportDocument.PrintController = new PreviewPrintController();
             using (Bitmap page = new Bitmap(850, 1100))
             {
                 Ui.Invoke(report.ReportDocument, "OnBeginPrint", new PrintEventArgs());
                 Ui.Invoke(report.ReportDocument, "OnPrintPage", new PrintPageEventArgs(Graphics.FromImage(page), new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
             }
-            Assert.Contains(pm3::PatrolMaster3.Strings.Misc.s168 + ";", report.CSVText);
         }
 
         [Fact]
@@ -349,7 +352,7 @@ namespace PatrolMaster.Tests
             Ui.AddGateAndGuard(file);
             // A reader with no tour.
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, NULL)");
-            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------'), ('2026-03-15 09:00:00', 0.375, 5, 'R1', '0000000005', '----------'), ('2026-03-17 10:00:00', 0.417, 100, 'R1', '0A004FAAAA', '----------')");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
@@ -362,6 +365,34 @@ namespace PatrolMaster.Tests
             Ui.Click(readers, "toolStripButton1_Click_3");
             Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT GuardOnDuty FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
             Assert.Equal(1, Ui.Scalar(file, "SELECT EventTypeId FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
+
+            // Reads and unknown codes of one day, in a culture whose dates and times take dots.
+            DataGridView events = Ui.Field<DataGridView>(readers, "eventsHistoryDataGridView");
+            Ui.Click(readers, "toolStripButton2_Click");
+            Ui.Field<CheckBox>(readers, "readsCheckBox").Checked = true;
+            Ui.Field<CheckBox>(readers, "unknCodeChkBx").Checked = true;
+            Ui.Field<CheckBox>(readers, "eventTypesFltChkBox").Checked = true;
+            Assert.Equal(3, events.Rows.Count);
+            Ui.Field<DateTimePicker>(readers, "filterStartDate").Value = new DateTime(2026, 3, 15);
+            Ui.Field<DateTimePicker>(readers, "filterEndDate").Value = new DateTime(2026, 3, 15);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
+            try
+            {
+                Ui.Field<CheckBox>(readers, "dateRangeChkBox").Checked = true;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(2, events.Rows.Count);
+
+            // System events alone print with a width for each of their columns.
+            Ui.Field<CheckBox>(readers, "readsCheckBox").Checked = false;
+            Ui.Field<CheckBox>(readers, "systEvCheckBox").Checked = true;
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "toolStripButton1_Click_2");
+            DrawPage(Ui.Field<DataGridViewPrint>(readers, "dataGridViewPrint1"));
         }
 
         [Fact]
