@@ -599,9 +599,11 @@ namespace PatrolMaster3
                     PatrolMaster3.MainForm.SelectingPortInProgress = false;
                     return;
                 }
-                // The flag is reset only on OK. After Cancel, or when the dialog was skipped, it
-                // stays true and later clicks on this item do nothing until another path clears
-                // SelectingPortInProgress.
+                finally
+                {
+                    // Whatever the dialog's answer or error, a later click may choose again.
+                    _selectingPortInProgress = false;
+                }
                 if (systOpt.DialogResult == System.Windows.Forms.DialogResult.OK)
                 {
                     if (MainForm.PatrolReader.Version == "1.0.0.0")
@@ -612,8 +614,6 @@ namespace PatrolMaster3
                     {
                         RefreshStatus(3, string.Format(PatrolMaster3.Strings.Misc.s302, PatrolPortName));
                     }
-
-                    _selectingPortInProgress = false;
                 }
 
             }

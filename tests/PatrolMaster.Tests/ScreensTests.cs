@@ -43,6 +43,17 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void ThePortIsChosenAgainAfterACancelledChoice()
+        {
+            Ui.Answer("SystemOptions", DialogResult.Cancel);
+            Ui.Click(_form, "arrangeIconsToolStripMenuItem_Click");
+            MainForm.PatrolPortName = string.Empty;
+            Ui.ChooseReader();
+            Ui.Click(_form, "arrangeIconsToolStripMenuItem_Click");
+            Assert.Equal(Reader.Serial, MainForm.PatrolPortName);
+        }
+
+        [Fact]
         public void TheReadersScreenIdentifiesTheReaderAndAddsIt()
         {
             Ui.OpenDemoCopy();
