@@ -142,6 +142,7 @@ namespace PatrolMaster3
             // Every section reader rewinds the shared stream first, so the parsers can be called
             // in any order on the same StreamReader.
             oldPatrolConfigFile.BaseStream.Seek(0, SeekOrigin.Begin);
+            oldPatrolConfigFile.DiscardBufferedData();
 
             string readerId;
             string description;
@@ -195,6 +196,7 @@ namespace PatrolMaster3
             List<CardRecord> points = new List<CardRecord>();
 
             oldPatrolConfigFile.BaseStream.Seek(0, SeekOrigin.Begin);
+            oldPatrolConfigFile.DiscardBufferedData();
 
             CardRecord cr;
 
@@ -288,6 +290,7 @@ namespace PatrolMaster3
             List<TourRecord> tours = new List<TourRecord>();
 
             oldPatrolConfigFile.BaseStream.Seek(0, SeekOrigin.Begin);
+            oldPatrolConfigFile.DiscardBufferedData();
 
             TourRecord tr;
             int tourRowId;
@@ -339,6 +342,7 @@ namespace PatrolMaster3
             List<TourVisitRecord> toursVisits = new List<TourVisitRecord>();
 
             oldPatrolConfigFile.BaseStream.Seek(0, SeekOrigin.Begin);
+            oldPatrolConfigFile.DiscardBufferedData();
 
             TourVisitRecord cr;
             int tourId;
@@ -402,6 +406,7 @@ namespace PatrolMaster3
             List<TourRecord> tours = GetToursList(oldPatrolConfigFile);            
 
             List<TourVisitRecord> toursVisits = GetToursVisits(oldPatrolConfigFile, tours);            
+            oldPatrolConfigFile.Close();
 
             // Cards are imported first, then tours, then visits, then readers. Readers need the
             // tour id offset from the tours step.
@@ -773,9 +778,8 @@ namespace PatrolMaster3
             
             string line = oldPatrolHSTFile.ReadLine();
 
-            // The loop exits as soon as EndOfStream is true after a read. The line read last is
-            // then never processed.
-            while (!oldPatrolHSTFile.EndOfStream)
+            // The loop runs until ReadLine finds no more lines, so the last line is processed too.
+            while (line != null)
             {
                 string[] eventRecord = line.Split(new char[] { ';' });
 
@@ -823,6 +827,7 @@ namespace PatrolMaster3
 
                 line = oldPatrolHSTFile.ReadLine();                
             }
+            oldPatrolHSTFile.Close();
 
             LoadEventDataFromOldVersion(_eventsToBeImported);
         }
@@ -881,14 +886,15 @@ namespace PatrolMaster3
             string line_2 = pm2EvRec.CardCode;
             string guardOnDuty = pm2EvRec.GuardOnDuty;
 
-            OleDbCommand command = new OleDbCommand(@"INSERT INTO EventsHistory VALUES (@EVTDATE,@EVTID,@RDRID,@CRDCODE,@GRDONDUTY)", conn);
+            // The values follow the table's columns: the time is its fraction of a day, as the
+            // other events hold it.
+            OleDbCommand command = new OleDbCommand(@"INSERT INTO EventsHistory VALUES (@EVTDATE,@EVTTIME,@EVTID,@RDRID,@CRDCODE,@GRDONDUTY)", conn);
 
             
             command.Parameters.Add(@"@EVTDATE", OleDbType.Date).Value = eventDateTime;
+            command.Parameters.Add(@"@EVTTIME", OleDbType.Double).Value = eventDateTime.TimeOfDay.TotalDays;
             command.Parameters.Add(@"@EVTID", OleDbType.Integer).Value = eventType;
-            // The reader id string is bound as an integer parameter, so a non-numeric id fails and
-            // the event is dropped by the catch below.
-            command.Parameters.Add(@"@RDRID", OleDbType.Integer).Value = readerId;
+            command.Parameters.Add(@"@RDRID", OleDbType.Char).Value = readerId;
             command.Parameters.Add(@"@CRDCODE", OleDbType.Char).Value = line_2;
             command.Parameters.Add(@"@GRDONDUTY", OleDbType.Char).Value = guardOnDuty;
 
@@ -951,12 +957,13 @@ namespace PatrolMaster3
 
             }
 
-            OleDbCommand eventQuery = new OleDbCommand("SELECT CardCode FROM Cards WHERE CardType=1 AND Description_Line_1 LIKE @LINE1" + " AND Description_Line_2 LIKE @LINE2" + ")", odc);
+            OleDbCommand eventQuery = new OleDbCommand("SELECT CardCode FROM Cards WHERE CardType=1 AND Description_Line_1 LIKE @LINE1" + " AND Description_Line_2 LIKE @LINE2", odc);
 
-            // The "*" wildcards make this a substring match on both description lines. With empty
-            // parts it matches any guard card, and ExecuteScalar returns the first one.
-            eventQuery.Parameters.Add(@"@LINE1", OleDbType.Char).Value = "*" + line_1 + "*";
-            eventQuery.Parameters.Add(@"@LINE2", OleDbType.Char).Value = "*" + line_2 + "*";
+            // The "%" wildcards, the provider's, make this a substring match on both description
+            // lines. With empty parts it matches any guard card, and ExecuteScalar returns the
+            // first one.
+            eventQuery.Parameters.Add(@"@LINE1", OleDbType.Char).Value = "%" + line_1 + "%";
+            eventQuery.Parameters.Add(@"@LINE2", OleDbType.Char).Value = "%" + line_2 + "%";
 
             try
             {

@@ -563,6 +563,19 @@ namespace PatrolMaster.Tests
         }
 
         [Fact]
+        public void TheOlderVersionsEventsAreImported()
+        {
+            string file = Ui.OpenDemoCopy();
+            Ui.AddGateAndGuard(file);
+            Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1)");
+            string events = TempFile("old", ".hst");
+            File.WriteAllText(events, "1;08:30:20;15.03.2026;CODEREAD;42954906715;;Jan         Nowak       ;Reader 1");
+            AnswerFileDialog(events, "Open");
+            Ui.Click(_form, "importZdarzeńZPlikuPoprzedniejWersjiPatrolaToolStripMenuItem_Click");
+            Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT GuardOnDuty FROM EventsHistory WHERE CardCode = '0A004FDC5B' AND ReaderId = 'R1'"));
+        }
+
+        [Fact]
         public void TheEventsOfADateRangeAreExported()
         {
             AddCards(Ui.OpenDemoCopy());
