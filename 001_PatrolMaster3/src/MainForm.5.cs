@@ -91,8 +91,6 @@ namespace PatrolMaster3
 				return;
 
 			SetWaitCursor(true);
-			if (GetDatabaseConnection().State == ConnectionState.Open)
-				GetDatabaseConnection().Close();
 
 			int attemptsNr = 0;
 			bool successFull = false;
@@ -101,6 +99,9 @@ namespace PatrolMaster3
 			{
 				try
 				{
+					// Compaction needs the file to itself: a failed attempt may have reopened it.
+					if (GetDatabaseConnection().State == ConnectionState.Open)
+						GetDatabaseConnection().Close();
 					AccessDatabaseTools.CompactAccessDB(Connection.GetConnectionString(DataFileName, DatabasePassword), 
 						DataFileName, mustEncrypt, DatabasePassword);
 					SetFileEncryptedInfo(DataFileName, mustEncrypt);
@@ -164,6 +165,8 @@ namespace PatrolMaster3
 				OleDbCommand oleDbCommand1 = new OleDbCommand("INSERT INTO DatabaseInfo VALUES ('encrypted', ?)", mainDBCon);
 				oleDbCommand1.Parameters.AddWithValue("@VALUE", fileEncrypted.ToString());
 				oleDbCommand1.ExecuteNonQuery();
+				// The row is in the file now: the next toggle updates it.
+				MainForm.rTGDataSet.DatabaseInfo.Rows.Add("encrypted", fileEncrypted.ToString()).AcceptChanges();
 				
 			}
 
@@ -494,7 +497,8 @@ namespace PatrolMaster3
             string currentVersionString = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                       
 
-            if (currentVersionString == netVersionString)
+            // A published version no newer than this one offers no update.
+            if (new Version(currentVersionString) >= new Version(netVersionString))
             {
                 MessageBox.Show(Misc.s484);
                 return;
@@ -636,6 +640,8 @@ namespace PatrolMaster3
                     MessageBox.Show(Misc.s361, Misc.s022, MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
                 }
+                else
+                    MessageBox.Show(ex.Message);
             }
             catch (EventsExistException ex)
             {
@@ -791,6 +797,8 @@ namespace PatrolMaster3
                 {
                     MessageBox.Show(Misc.s366, Misc.s022, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
+                else
+                    MessageBox.Show(ex.Message);
 
             }
             catch (EventsExistException ex)

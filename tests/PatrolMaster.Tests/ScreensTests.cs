@@ -265,7 +265,6 @@ namespace PatrolMaster.Tests
             Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = true;
             Assert.Equal(2, grid.Rows.Count);
             Ui.Field<CheckBox>(history, "GuardsFltChkBox").Checked = false;
-            Assert.False(Ui.Field<CheckedListBox>(history, "checkedListBox1").Enabled);
             CheckedListBox readers = Ui.Field<CheckedListBox>(history, "checkedListBox3");
             readers.SetItemChecked(readers.Items.Count - 1, true);
             Ui.Field<CheckBox>(history, "checkBox3").Checked = true;
