@@ -478,6 +478,8 @@ namespace PatrolMaster3
                 if (cr != null)
                     cr.Dispose();
             }
+            // Accepted or cancelled, the dialog is done with.
+            cr.Dispose();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -571,10 +573,9 @@ namespace PatrolMaster3
                 }
 
                 eventsHistoryBindingSource.Filter = "ReaderId='" + readerID + "'";
-                // Deletes Count minus one rows, so with a filter matching n rows one row stays in
-                // the binding source; the database delete below removes every row for the reader
-                // regardless.
-                int nCount = eventsHistoryBindingSource.Count - 1;
+                // Deletes every row the filter matches; the database delete below removes every
+                // row for the reader too.
+                int nCount = eventsHistoryBindingSource.Count;
                 // RemoveCurrent always removes the row at the current position, so the loop needs
                 // no index into the list.
                 for (int n = 0, j = nCount; n < j; n++)
@@ -778,6 +779,8 @@ namespace PatrolMaster3
 
                     MainForm.RefreshWindows();
                 }
+                else
+                    MainForm.DoNotDisturb = false;
             }
             catch (Patrol2WrongPortException)
             {
@@ -834,9 +837,10 @@ namespace PatrolMaster3
         {
             try
             {
-                // A failed port open ends with every reader button disabled except identify, so
-                // the user must identify a reader again.
-                OpenPatrolPort();
+                // A port that throws ends with every reader button disabled except identify, so
+                // the user must identify a reader again; one that does not open starts nothing.
+                if (!OpenPatrolPort())
+                    return;
             }
             catch
             {

@@ -103,6 +103,12 @@ namespace PatrolMaster.Tests
             // The first event read only seeds the check for repeats; the last one is kept.
             Assert.Equal("0A004FDC5B", Ui.Scalar(file, "SELECT CardCode FROM EventsHistory"));
             Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
+
+            // A cancelled restore leaves the program free to be disturbed.
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Answer("RestoreEvents", DialogResult.Cancel);
+            Ui.Click(readers, "toolStripButton1_Click_1");
+            Assert.False(Ui.Field<bool>(_form, "_busyDoNotDisturb"));
         }
 
         [Fact]
