@@ -352,9 +352,8 @@ namespace PatrolMaster3
                             LocateReader(MainForm.PatrolReaderConfiguration);
                             MainForm.FindReaderOnNavigationTree(MainForm.PatrolReaderConfiguration.ReaderID);
                         }
-
-                        MainForm.SelectingPortInProgress = false;
                     }
+                    MainForm.SelectingPortInProgress = false;
                 }
             }
             catch (PatrolNotConnectedException)
@@ -416,7 +415,11 @@ namespace PatrolMaster3
                 MessageBox.Show(PatrolMaster3.Strings.Misc.s088);
                 return;
             }
-            Hourglass(false);
+            finally
+            {
+                // Every way out, the early returns too, ends the busy cursor.
+                Hourglass(false);
+            }
         }
 
 
@@ -485,9 +488,10 @@ namespace PatrolMaster3
                         try
                         {
                             // The port is reopened with whatever name the dialog stored in
-                            // MainForm.PatrolPortName.
+                            // MainForm.PatrolPortName; one that does not open is a wrong port.
                             MainForm.PatrolReader.COMPort = MainForm.PatrolPortName;
-                            MainForm.PatrolReader.OpenPort();
+                            if (!MainForm.PatrolReader.OpenPort())
+                                throw new Patrol2WrongPortException();
                         }
                         catch (Patrol2WrongPortException)
                         {
@@ -602,9 +606,11 @@ namespace PatrolMaster3
             catch (UnauthorizedAccessException)
             {
                 // Access to the port was refused, for example because it is held elsewhere, so the
-                // panel is switched to the offline state and the port is closed.
+                // panel is switched to the offline state, the port is closed and its name cleared.
                 er(this, new Patrol2ReaderIdentifiedEventArgs(false));
                 MainForm.PatrolReader.ReaderPort.Close();
+                MainForm.PatrolPortName = string.Empty;
+                return false;
             }
             catch (Patrol2WrongPortException)
             {
@@ -644,7 +650,8 @@ namespace PatrolMaster3
                         try
                         {
                             MainForm.PatrolReader.COMPort = MainForm.PatrolPortName;
-                            MainForm.PatrolReader.OpenPort();
+                            if (!MainForm.PatrolReader.OpenPort())
+                                throw new Patrol2WrongPortException();
                         }
                         catch (Patrol2WrongPortException)
                         {
@@ -742,7 +749,9 @@ namespace PatrolMaster3
                     if (foundRow == -1)
                     {
                         AddNewReaderRecord(p2Conf);                        
-                        LocateReader(p2Conf);
+                        // Only a record that now shows is searched again; else the search would not end.
+                        if (readersBindingSource.Find("ReaderID", p2Conf.ReaderID) != -1)
+                            LocateReader(p2Conf);
                     }
                     else
                     {
