@@ -816,7 +816,8 @@ namespace PatrolMaster3
                     Application.DoEvents();
                 }
                 _xd_readerEvent = xd.CreateElement("ReaderEvent");
-                _xd_readerEvent.SetAttribute("EventDate", eventRecord[n].EventDate.ToString());
+                // Written as the file import reads it back.
+                _xd_readerEvent.SetAttribute("EventDate", eventRecord[n].EventDate.ToString("yyyy-MM-dd HH:mm:ss"));
                 _xd_readerEvent.SetAttribute("EventTypeID", eventRecord[n].EventTypeID.ToString());
                 _xd_readerEvent.SetAttribute("CardCode", eventRecord[n].CardCode);
                 _xd_readerEvent.SetAttribute("IsCorrect", eventRecord[n].IsCorrect.ToString());

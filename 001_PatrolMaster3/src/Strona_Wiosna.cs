@@ -233,9 +233,13 @@ namespace PatrolMaster3
                 DateTime currentDateTime;
                 String currentCheckpoint;
 
-                // The first row only seeds the current guard and is not itself updated; with no
-                // rows for this reader, GetString throws.
-                rs.Read();
+                // The first row only seeds the current guard and is not itself updated; a reader
+                // with no rows has nothing to update.
+                if (!rs.Read())
+                {
+                    rs.Close();
+                    return;
+                }
                 currentCheckpoint = rs.GetString(4);
                 // Only cards that MainForm.IsGuard recognises change the guard on duty; checkpoint
                 // cards carry the previous value forward.
@@ -259,10 +263,11 @@ namespace PatrolMaster3
                     sql_upd = new OleDbCommand("UPDATE EventsHistory SET GuardOnDuty = @GRDONDTY WHERE [Date] = @ORIGDATE AND ReaderID = @RDRID", cn);
                     sql_upd.Parameters.Add("@GRDONDTY", OleDbType.Char).Value = currentGuardOnDuty;
                     sql_upd.Parameters.Add("@ORIGDATE", OleDbType.Date).Value = currentDateTime;
-                    sql_upd.Parameters.Add("@RDRID", OleDbType.Integer).Value = _readerId;
+                    sql_upd.Parameters.Add("@RDRID", OleDbType.Char).Value = _readerId;
                     sql_upd.ExecuteNonQuery();
 
                 }
+                rs.Close();
             }
 
             /// <summary>
@@ -317,8 +322,9 @@ namespace PatrolMaster3
                     {
                         sql.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -340,8 +346,9 @@ namespace PatrolMaster3
                     {
                         sql.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -363,8 +370,9 @@ namespace PatrolMaster3
                     {
                         sql.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -386,8 +394,9 @@ namespace PatrolMaster3
                     {
                         sql.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -473,8 +482,9 @@ namespace PatrolMaster3
                     }
                     Application.DoEvents();
 
-                    // The grid is loaded from _evEventsFromReaderArray; when it is null, nothing
-                    // is imported and no message appears.
+                    // The grid is loaded from _evEventsFromReaderArray, which takes the file's
+                    // events.
+                    _evEventsFromReaderArray = readXMLData.ToArray();
                     if (_evEventsFromReaderArray != null)
                     {
                         eventsHistoryBindingSource.MoveLast();
@@ -661,6 +671,9 @@ namespace PatrolMaster3.Forms
             ToolStrip ts = (ToolStrip)this.Controls[1];
 
             ToolStripItem tsi = ts.Items["printToolStripButton"];
+            // The Load handler may have swapped the button already.
+            if (tsi == null)
+                return;
 
             // The new button reuses the original button's text and image, so it looks the same.
             ToolStripItem newPrintItem = ts.Items.Add(tsi.Text, tsi.Image, new EventHandler(MyPrintItemClicked));

@@ -56,21 +56,11 @@ namespace PatrolMaster.Tests
         public void FileNewMakesADataFileAndOpensIt()
         {
             string file = TempFile("new", ".rgt");
-            AnswerFileDialog(file, "Save");
+            Ui.AnswerFileDialog(file, "Save");
             Ui.Login("ADMIN", "");
             Ui.Click(_form, "newToolStripMenuItem_Click");
             Assert.Equal(file, MainForm.DataFileName);
             Assert.Equal(6, MainForm.rTGDataSet.CardTypes.Rows.Count);
-        }
-
-        private static void AnswerFileDialog(string file, string button)
-        {
-            Ui.Answer("DialogForm", f =>
-            {
-                Control[] controls = f.Controls.Cast<Control>().ToArray();
-                controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = file;
-                controls.OfType<Button>().First(b => b.Text == button).PerformClick();
-            });
         }
 
         [Fact]
@@ -79,14 +69,14 @@ namespace PatrolMaster.Tests
             string file = Ui.OpenDemoCopy();
             Ui.Scalar(file, "INSERT INTO Cards (CardCode, Description_Line_1, Description_Line_2, CardType, DateAdded, DateModified) VALUES ('0A004FE19E', 'Gate', '', 2, '2026-01-01 00:00:00', '2026-01-01 00:00:00')");
             string settings = TempFile("settings", ".xml");
-            AnswerFileDialog(settings, "Save");
+            Ui.AnswerFileDialog(settings, "Save");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "eksportujUstawieniaSystemuToolStripMenuItem_Click");
             Assert.Contains("0A004FE19E", File.ReadAllText(settings));
 
             Ui.Scalar(file, "DELETE FROM Cards WHERE CardCode = '0A004FE19E'");
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
-            AnswerFileDialog(settings, "Open");
+            Ui.AnswerFileDialog(settings, "Open");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "importujUstawieniaSystemu");
             Assert.NotNull(MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E"));
@@ -225,7 +215,7 @@ namespace PatrolMaster.Tests
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, handler);
             string csv = TempFile("report", ".csv");
-            AnswerFileDialog(csv, "Save");
+            Ui.AnswerFileDialog(csv, "Save");
             Ui.CurrentDocument(_form).Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Save CSV").PerformClick();
             Application.DoEvents();
             return File.ReadAllText(csv);
@@ -503,7 +493,7 @@ namespace PatrolMaster.Tests
         {
             string file = Ui.OpenDemoCopy();
             string copy = TempFile("copy", ".rgt");
-            AnswerFileDialog(copy, "Save");
+            Ui.AnswerFileDialog(copy, "Save");
             Ui.Click(_form, "saveAsToolStripMenuItem_Click");
             Assert.Equal(copy, MainForm.DataFileName);
             Ui.Scalar(copy, "INSERT INTO Tours (TourID, Description) VALUES (2, 'Night')");
@@ -554,7 +544,7 @@ namespace PatrolMaster.Tests
                 pm3::PatrolMaster3.Strings.Misc.s058, "T1;08:00;0A004FDC5B",
                 pm3::PatrolMaster3.Strings.Misc.s059
             });
-            AnswerFileDialog(export, "Open");
+            Ui.AnswerFileDialog(export, "Open");
             Ui.Click(_form, "importExportToolStripMenuItem_Click");
             Assert.Equal(1, Ui.Scalar(file, "SELECT CardType FROM Cards WHERE CardCode = '0A004FE19E'"));
             Assert.Equal("Night", Ui.Scalar(file, "SELECT Description FROM Tours WHERE TourID = 2"));
@@ -570,7 +560,7 @@ namespace PatrolMaster.Tests
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, 1)");
             string events = TempFile("old", ".hst");
             File.WriteAllText(events, "1;08:30:20;15.03.2026;CODEREAD;42954906715;;Jan         Nowak       ;Reader 1");
-            AnswerFileDialog(events, "Open");
+            Ui.AnswerFileDialog(events, "Open");
             Ui.Click(_form, "importZdarzeńZPlikuPoprzedniejWersjiPatrolaToolStripMenuItem_Click");
             Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT GuardOnDuty FROM EventsHistory WHERE CardCode = '0A004FDC5B' AND ReaderId = 'R1'"));
         }
@@ -586,7 +576,7 @@ namespace PatrolMaster.Tests
                 Ui.Field<DateTimePicker>(f, "_dateTo").Value = new DateTime(2026, 4, 1);
                 f.DialogResult = DialogResult.OK;
             });
-            AnswerFileDialog(export, "Save");
+            Ui.AnswerFileDialog(export, "Save");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "exportEventsHistoryToolStripMenuItem_Click");
             System.Data.DataSet events = new System.Data.DataSet();

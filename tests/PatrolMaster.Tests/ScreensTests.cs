@@ -80,6 +80,14 @@ namespace PatrolMaster.Tests
             Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM Cards WHERE CardType = 99"));
             DataGridView events = Ui.Field<DataGridView>(readers, "eventsHistoryDataGridView");
             Assert.Equal(new DateTime(2026, 3, 15, 9, 5, 0), events.Rows[1].Cells["eventDate"].Value);
+
+            // Events saved to a file are loaded from it.
+            string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "events-" + Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(saved, "<EventsHistory><ReaderEvent EventDate=\"2026-03-16 10:00:00\" EventTypeID=\"evReserved\" CardCode=\"0A004FDC5B\" IsCorrect=\"True\" /></EventsHistory>");
+            Ui.AnswerFileDialog(saved, "Open");
+            Ui.Answer("MessageBoxForm", DialogResult.OK);
+            Ui.Click(readers, "toolStripButton2_Click_2");
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory WHERE Date = '2026-03-16 10:00:00'"));
         }
 
         [Fact]

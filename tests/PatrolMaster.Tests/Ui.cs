@@ -2,6 +2,7 @@ extern alias pm3;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MainForm = pm3::PatrolMaster3.MainForm;
@@ -80,6 +81,19 @@ namespace PatrolMaster.Tests
                 }
                 Busy.Remove(top);
             }));
+        }
+
+        /// <summary>
+        /// The next file dialog takes this file name and this button.
+        /// </summary>
+        public static void AnswerFileDialog(string file, string button)
+        {
+            Answer("DialogForm", f =>
+            {
+                Control[] controls = f.Controls.Cast<Control>().ToArray();
+                controls.OfType<ComboBox>().First(c => c.Text == string.Empty).Text = file;
+                controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
         }
 
         public static T Field<T>(object owner, string name)
