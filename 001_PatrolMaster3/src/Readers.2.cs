@@ -225,6 +225,8 @@ namespace PatrolMaster3
             }
             catch
             {
+                // Nothing was erased: the completion handler must not say it was.
+                _erasingEventsFromReader = false;
                 MessageBox.Show(Misc.s223, Misc.s022, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -238,6 +240,8 @@ namespace PatrolMaster3
             }
             catch
             {
+                // An earlier read's events are not loaded again.
+                _evEventsFromReaderArray = null;
                 MessageBox.Show(Misc.s223, Misc.s022, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -259,8 +263,9 @@ namespace PatrolMaster3
             if (_prWnd != null)
                 _prWnd.RefreshProgress(0);
 
-            // The loop visits indices 1 to Length-1. Record 0 only seeds the duplicate comparison.
-            for (i = 1; i <= ri; i++)
+            // The loop visits every record. Record 0 also seeds the duplicate comparison, so it is
+            // never taken for a repeat of itself.
+            for (i = 0; i <= ri; i++)
             {
                 if (_prWnd != null)
                 {
@@ -275,7 +280,7 @@ namespace PatrolMaster3
                 }
                 // A record is dropped when card, date and type all equal the previous record's.
                 // The comparison values move forward only past non-duplicates.
-                if ((_evEventsFromReaderArray[i].CardCode == strPrevCardCode &&
+                if ((i > 0 && _evEventsFromReaderArray[i].CardCode == strPrevCardCode &&
                      _evEventsFromReaderArray[i].EventDate == dtPrevDateTime &&
                      _evEventsFromReaderArray[i].EventTypeID == evPrevEvType))
                 {
@@ -665,6 +670,7 @@ namespace PatrolMaster3
             // If identification fails, nothing further runs and the cursor is left unchanged.
             if (!IdentifyReader())
             { 
+                MainForm.DoNotDisturb = false;
                 return; 
             }
 
@@ -684,6 +690,7 @@ namespace PatrolMaster3
                 readEventsStripButton.Enabled = false;
                 disconnectLabel.Enabled = false;
                 configureReaderStripButton.Enabled = true;
+                MainForm.DoNotDisturb = false;
                 return;
             }
             int oldEvCountDelme;
@@ -699,6 +706,7 @@ namespace PatrolMaster3
                 else
                 {
                     Hourglass(false);
+                    MainForm.DoNotDisturb = false;
                     return;
                 }
             }
@@ -776,6 +784,11 @@ namespace PatrolMaster3
                     MainForm.RefreshWindows();
                     
                 }
+            }
+            else
+            {
+                MainForm.DoNotDisturb = false;
+                tpWnd.Dispose();
             }
         }
 

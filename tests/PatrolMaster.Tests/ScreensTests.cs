@@ -108,9 +108,9 @@ namespace PatrolMaster.Tests
             });
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(readers, "toolStripButton1_Click_1");
-            // The first event read only seeds the check for repeats; the last one is kept.
-            Assert.Equal("0A004FDC5B", Ui.Scalar(file, "SELECT CardCode FROM EventsHistory"));
-            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
+            // Both events come back, the first and the last.
+            Assert.Equal(1, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory WHERE CardCode = '0A004FE19E'"));
+            Assert.Equal(2, Ui.Scalar(file, "SELECT COUNT(*) FROM EventsHistory"));
 
             // A cancelled restore leaves the program free to be disturbed.
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
