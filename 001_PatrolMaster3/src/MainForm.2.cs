@@ -139,21 +139,21 @@ namespace PatrolMaster3
             OleDbCommand cmd;
             try
             {
-               q = "INSERT INTO From ChangeHistory(ChangeId," + fldName + ") VALUES(0,?)";
+               q = "INSERT INTO ChangeHistory(ChangeId," + fldName + ") VALUES(0,?)";
                 cmd = new OleDbCommand(q, con);
                 cmd.Parameters.Add("@CONTENT", OleDbType.Char).Value = fldContent;
                cmd.ExecuteNonQuery();
             }
             catch
             {
-                return false;
+                return true;
             }
             //To wyszlo ok wiec trzeba wywalic
             q = "DELETE From ChangeHistory WHERE ChangeId=0";
             cmd = new OleDbCommand(q, con);
             cmd.ExecuteNonQuery(); 
 
-            return true;
+            return false;
         }
 
          /// <summary>
@@ -470,6 +470,7 @@ namespace PatrolMaster3
                     // into a result of 0.
                     rVal = Convert.ToInt16(theReader.GetString(0), 10);
                 }
+                theReader.Close();
                 return rVal;
             }
             catch (Exception)
