@@ -460,8 +460,9 @@ namespace PatrolMaster3
                 Strings.Misc.s004, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // This method closes the database itself instead of calling UnloadData, unlike the
-                // open paths, and it does not disable the buttons while the load runs.
+                // open paths; the buttons wait, disabled, for a file that loads.
                 CloseDatabase();
+                DisableButtons();
                 string fname = GetDemoPath();
                 bool auth = _mainFormRef.CheckAuthorization(fname);
                 bool ret = auth && _mainFormRef.LoadData(fname);
@@ -512,6 +513,7 @@ namespace PatrolMaster3
                     _mainFormRef.UpdateEvHist(_mainFormRef.mainDBCon, readerId);
                 }
             }
+            myReader.Close();
         }
 
         public void UpdateEvHist(OleDbConnection con, string _readerId)
@@ -632,9 +634,10 @@ namespace PatrolMaster3
                  OleDbType.Char).Value =
                  (string)_readerId;
 
-            // The first row's update uses the event type even when it is -1 for an unknown card.
-            // Rows inside the loop with -1 are skipped instead.
-            updCmd.ExecuteNonQuery();
+            // A first row with -1, a card missing from Cards, is left untouched, as the rows
+            // inside the loop are.
+            if (evType >= 0)
+                updCmd.ExecuteNonQuery();
 
             while (myReader.Read())
             {
@@ -858,8 +861,7 @@ namespace PatrolMaster3
 
             rTGDataSet.EventsHistory.Clear();
 
-            // Events are loaded before the optional rebuild below, so the updates made by
-            // UpdateEvHist are not reflected in this DataTable.
+            // Events are loaded before the optional rebuild below, which loads them again.
             RGTDataSetTableAdapters.EventsHistoryTableAdapter taEvents = new RGTDataSetTableAdapters.EventsHistoryTableAdapter();
             taEvents.Connection = mainDBCon;
             taEvents.Fill(rTGDataSet.EventsHistory);
@@ -888,6 +890,8 @@ namespace PatrolMaster3
                         UpdateEvHist(mainDBCon, readerId);
                     }
                 }
+                myReader.Close();
+                taEvents.Fill(rTGDataSet.EventsHistory);
 
             }
 

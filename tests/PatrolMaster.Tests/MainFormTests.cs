@@ -50,6 +50,12 @@ namespace PatrolMaster.Tests
             Assert.Equal(file, MainForm.DataFileName);
             Assert.Contains(file, (System.Collections.Generic.List<string>)typeof(MainForm).GetMethod("GetRecentFiles", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
             Assert.True(Ui.Field<ToolStripMenuItem>(_form, "programOperatorsToolStripMenuItem").Enabled);
+
+            // The demo, its authorization cancelled: the closed file's items go.
+            Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Ui.Answer("DBPassword", DialogResult.Cancel);
+            MainForm.LoadDemoFile();
+            Assert.False(Ui.Field<ToolStripMenuItem>(_form, "programOperatorsToolStripMenuItem").Enabled);
         }
 
         [Fact]

@@ -377,8 +377,11 @@ namespace PatrolMaster.Tests
             // A reader with no tour.
             Ui.Scalar(file, "INSERT INTO Readers (ModelType, ReaderId, Description, BatteryType, BackLightPct, TourId) VALUES (1, 'R1', 'Reader 1', 1, 0, NULL)");
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:00:00', 0.333, 100, 'R1', '0A004FE19E', '----------'), ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------'), ('2026-03-15 09:00:00', 0.375, 5, 'R1', '0000000005', '----------'), ('2026-03-17 10:00:00', 0.417, 100, 'R1', '0A004FAAAA', '----------')");
+            // The same event twice: the file is rebuilt as it opens, and the window holds the rebuilt events.
+            Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
+            Assert.Equal("0A004FE19E", MainForm.rTGDataSet.EventsHistory.Single(e => e.CardCode == "0A004FDC5B").GuardOnDuty);
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Readers readers = (Readers)Ui.CurrentDocument(_form);
             TextBox comment = Ui.Field<TextBox>(readers, "comment1TextBox");
