@@ -41,24 +41,31 @@ namespace PatrolMaster3
             Object[] oParams = new object[] {connectionString,
                                              stringToMDBWithNewFormat
                                             };
-            // JRO is late-bound through reflection, so a misspelt member name fails only at run
-            // time.
-            objJetEngine.GetType().InvokeMember("CompactDatabase",
-                                           BindingFlags.InvokeMethod,
-                                           null,
-                                           objJetEngine,
-                                           oParams );
+            try
+            {
+                // JRO is late-bound through reflection, so a misspelt member name fails only at run
+                // time.
+                objJetEngine.GetType().InvokeMember("CompactDatabase",
+                                               BindingFlags.InvokeMethod,
+                                               null,
+                                               objJetEngine,
+                                               oParams );
 
-            // Delete the old .mdb 
-            File.Delete(outMdwFilename);
-            // Move the new file
-            File.Move(tempMDBWithNewFormat, outMdwFilename);
-
-            // The COM object is released only on success; an exception above leaves it and the
-            // temp file behind.
-            if (Marshal.IsComObject(objJetEngine))
-                Marshal.ReleaseComObject(objJetEngine);
-            objJetEngine = null;
+                // Delete the old .mdb 
+                File.Delete(outMdwFilename);
+                // Move the new file
+                File.Move(tempMDBWithNewFormat, outMdwFilename);
+            }
+            finally
+            {
+                // The COM object is released whatever happened; a compacted copy is removed
+                // unless it is the only copy left.
+                if (File.Exists(tempMDBWithNewFormat) && File.Exists(outMdwFilename))
+                    File.Delete(tempMDBWithNewFormat);
+                if (Marshal.IsComObject(objJetEngine))
+                    Marshal.ReleaseComObject(objJetEngine);
+                objJetEngine = null;
+            }
         }
 
         /// <summary>

@@ -185,7 +185,7 @@ namespace PatrolMaster3
                     ptp.Dispose();
                     MessageBox.Show(Misc.s388, Misc.s066, MessageBoxButtons.OK);
                     // The in-memory data is reloaded from the database, so anything an insert
-                    // helper dropped silently is absent here too.
+                    // helper could not store is absent here too.
                     UnloadAllData();
                     FillDataSets();
                     UpdateTreeView();
@@ -224,8 +224,7 @@ namespace PatrolMaster3
         }
 
         /// <summary>
-        /// Any failure on this insert is swallowed, so a reader that is rejected is skipped without
-        /// notice and the import carries on.
+        /// A failure on this insert is shown, the reader is skipped and the import carries on.
         /// </summary>
         private void InsertNewReaderToDB(RGTDataSet.ReadersRow dr1)
         {
@@ -251,13 +250,14 @@ namespace PatrolMaster3
             {
                 cmd.ExecuteNonQuery();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Failures are swallowed just as for readers. The positional VALUES ties this insert to
+        /// Failures are shown just as for readers. The positional VALUES ties this insert to
         /// the column order of ToursVisits.
         /// </summary>
         private void InsertNewTourVisitToDB(RGTDataSet.ToursVisitsRow dr1)
@@ -276,8 +276,9 @@ namespace PatrolMaster3
             {
                 cmd.ExecuteNonQuery();
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

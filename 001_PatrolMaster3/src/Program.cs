@@ -40,7 +40,7 @@ namespace PatrolMaster3
                     {
                         // Only the first argument is forwarded, quoted alongside the executable
                         // path.
-                        param += " \"" + args[0] + " \"";
+                        param += " \"" + args[0] + "\"";
                     }
                     Process.Start(starterFileName, param);
                     return;
