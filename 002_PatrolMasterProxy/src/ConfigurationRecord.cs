@@ -125,9 +125,8 @@ namespace PatrolMasterProxy
             {
                 char[] chars = value.ToCharArray();
                 byte[] bytes = new byte[18];
-                // A value longer than 18 characters overruns the buffer and throws before anything
-                // is written.
-                for (int i = 0; i < value.Length; i++)
+                // A value longer than 18 characters is cut to its first 18.
+                for (int i = 0; i < value.Length && i < bytes.Length; i++)
                 {
                     bytes[i] = PatrolLCDCommand.CharToByte(chars[i]);
                 }
@@ -201,7 +200,7 @@ namespace PatrolMasterProxy
                 // the route area.
                 for (RouteRecord record = new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4));
                     record.LabelID != -1 && p < _routes.Length;
-                    p += 5, record = new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4)))
+                    p += 5, record = p < _routes.Length ? new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4)) : record)
                 {
                     routes.Add(record);
                 }

@@ -267,9 +267,8 @@ namespace PatrolMasterProxy
                 _eventTypeId = (short)(value);
                 if (_eventTypeId < 0)
                     _isCorrect = false;
-                // The code is stored as a zero-padded decimal number, while the getter parses it
-                // as hex.
-                _cardCode = ((short)value).ToString().PadLeft(10, '0');
+                // The code is stored as zero-padded hex, as the getter parses it.
+                _cardCode = ((short)value).ToString("X").PadLeft(10, '0');
             }
         }
 

@@ -26,6 +26,8 @@ namespace PatrolMaster.Tests
             Assert.True(Reader.Field<bool>(record, "_batteryToLowFlag"));
             Assert.False(Reader.Field<bool>(new EventRecord(Bytes("37 9E 48 0A 00 4F E1 9E")), "_batteryToLowFlag"));
             Assert.Equal("C123456789", new EventRecord(Bytes("37 DE 48 C1 23 45 67 89")).CardCode);
+            record.EventTypeID = Patrol2SpecialEvents.evONLINE_OFF;
+            Assert.Equal(Patrol2SpecialEvents.evONLINE_OFF, record.EventTypeID);
         }
 
         [Fact]
@@ -63,6 +65,13 @@ namespace PatrolMaster.Tests
             ConfigurationRecord read = new ConfigurationRecord(raw);
             Assert.Equal("Reader_Z", read.ReaderID);
             Assert.Equal(new short[] { 1, 2, 3 }, Array.ConvertAll(read.Routes, r => r.LabelID));
+
+            // A route area filled to its end.
+            RouteRecord[] full = new RouteRecord[255];
+            for (int n = 0; n < full.Length; n++)
+                full[n] = Route(8, (short)(n + 1));
+            config.Routes = full;
+            Assert.Equal(255, config.Routes.Length);
         }
 
         private static RouteRecord Route(int hour, short label)
