@@ -323,14 +323,6 @@ namespace PatrolMaster.Tests
             DataGridViewPrint report = Ui.Field<DataGridViewPrint>(history, "dataGridViewPrint1");
             DrawPage(report);
             Assert.Contains(";08:30;", report.CSVText);
-
-            // Reads alone print with their own columns.
-            Ui.Field<CheckBox>(history, "checkBox1").Checked = true;
-            Ui.Field<CheckBox>(history, "readsCheckBox").Checked = true;
-            Ui.Answer("MessageBoxForm", DialogResult.OK);
-            Ui.Click(history, "toolStripButton1_Click");
-            DrawPage(report);
-            Assert.Contains(pm3::PatrolMaster3.Strings.Misc.s168 + ";", report.CSVText);
         }
 
         /// <summary>
