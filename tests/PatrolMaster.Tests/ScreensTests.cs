@@ -292,17 +292,7 @@ namespace PatrolMaster.Tests
             Ui.Field<DateTimePicker>(history, "filterEndDate").Value = new DateTime(2026, 3, 16);
             Ui.Field<DateTimePicker>(history, "filteStartTime1").Value = new DateTime(2026, 3, 16, 0, 0, 0);
             Ui.Field<DateTimePicker>(history, "filterEndTime2").Value = new DateTime(2026, 3, 16, 23, 59, 0);
-            // A culture whose dates and times take dots.
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
-            try
-            {
-                Ui.Field<CheckBox>(history, "timePeriodChkBox").Checked = true;
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            CheckInFinnish(Ui.Field<CheckBox>(history, "timePeriodChkBox"));
             Assert.Equal(2, grid.Rows.Count);
             // Reads and unknown cards, within the date range still.
             Ui.Field<CheckBox>(history, "unknownCardChkBox").Checked = true;
@@ -323,6 +313,23 @@ namespace PatrolMaster.Tests
             DataGridViewPrint report = Ui.Field<DataGridViewPrint>(history, "dataGridViewPrint1");
             DrawPage(report);
             Assert.Contains(";08:30;", report.CSVText);
+        }
+
+        /// <summary>
+        /// Ticks the box under fi-FI, a culture whose dates and times take dots.
+        /// </summary>
+        private static void CheckInFinnish(CheckBox box)
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
+            try
+            {
+                box.Checked = true;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>
@@ -385,7 +392,7 @@ namespace PatrolMaster.Tests
             Assert.Equal("0A004FE19E", Ui.Scalar(file, "SELECT GuardOnDuty FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
             Assert.Equal(1, Ui.Scalar(file, "SELECT EventTypeId FROM EventsHistory WHERE CardCode = '0A004FDC5B'"));
 
-            // Reads and unknown codes of one day, in a culture whose dates and times take dots.
+            // Reads and unknown codes of one day.
             DataGridView events = Ui.Field<DataGridView>(readers, "eventsHistoryDataGridView");
             Ui.Click(readers, "toolStripButton2_Click");
             Ui.Field<CheckBox>(readers, "readsCheckBox").Checked = true;
@@ -394,16 +401,7 @@ namespace PatrolMaster.Tests
             Assert.Equal(3, events.Rows.Count);
             Ui.Field<DateTimePicker>(readers, "filterStartDate").Value = new DateTime(2026, 3, 15);
             Ui.Field<DateTimePicker>(readers, "filterEndDate").Value = new DateTime(2026, 3, 15);
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI");
-            try
-            {
-                Ui.Field<CheckBox>(readers, "dateRangeChkBox").Checked = true;
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            CheckInFinnish(Ui.Field<CheckBox>(readers, "dateRangeChkBox"));
             Assert.Equal(2, events.Rows.Count);
 
             // System events alone print with a width for each of their columns.
