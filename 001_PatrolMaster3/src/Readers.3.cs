@@ -475,10 +475,8 @@ namespace PatrolMaster3
                 string s2 = PatrolMaster3.Strings.Misc.s239;
                 MessageBox.Show(s, s2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 MainForm.SetWaitCursor(false);
-                if (cr != null)
-                    cr.Dispose();
             }
-            // Accepted or cancelled, the dialog is done with.
+            // Accepted, cancelled or failed, the dialog is done with.
             cr.Dispose();
         }
 
