@@ -271,8 +271,8 @@ public partial class Cards : UserControl
 			description_Line_2TextBox.BackColor = System.Drawing.SystemColors.Window;
 			description_Line_2TextBox.ForeColor = System.Drawing.SystemColors.WindowText;
 
-			(cardCodeTextBox.DataBindings[0] as Binding).Format += CardCodeToDecimalString;
-			(photoPictureBox.DataBindings[0] as Binding).Format += PictureConvert;
+			cardCodeTextBox.DataBindings[0].Format += CardCodeToDecimalString;
+			photoPictureBox.DataBindings[0].Format += PictureConvert;
 
 			// Preparing report
 

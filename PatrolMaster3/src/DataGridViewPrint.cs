@@ -442,7 +442,7 @@ namespace PatrolMaster3
         {
             try
             {
-                System.Drawing.Font reportHeaderFont = new System.Drawing.Font("Arial", (System.Single)12,
+                System.Drawing.Font reportHeaderFont = new System.Drawing.Font("Arial", 12F,
                     System.Drawing.FontStyle.Bold);
                 // The title is placed at a fixed 100 units from the page top rather than relative
                 // to the margin. Each further line moves down 18 units.

@@ -502,18 +502,18 @@ namespace PatrolMaster3
         /// </summary>
         public static OleDbConnection GetDatabaseConnection()
         {
-            return ((MainForm)_mainFormRef).mainDBCon;
+            return _mainFormRef.mainDBCon;
         }
 
         public static string PatrolPortName
         {
             get
             {
-                return ((MainForm)_mainFormRef)._portName;
+                return _mainFormRef._portName;
             }
             set
             {
-                ((MainForm)_mainFormRef)._portName = value;
+                _mainFormRef._portName = value;
             }
         }
 
@@ -521,11 +521,11 @@ namespace PatrolMaster3
         {
             get
             {
-                return ((MainForm)_mainFormRef)._databasePassword;
+                return _mainFormRef._databasePassword;
             }
             internal set
             {
-                ((MainForm)_mainFormRef)._databasePassword = value;
+                _mainFormRef._databasePassword = value;
             }
         }
 
@@ -601,10 +601,10 @@ namespace PatrolMaster3
 
             // The getter returns an empty string before the form exists. The setter, by contrast,
             // needs the form.
-            get { return _mainFormRef == null ? String.Empty : ((MainForm)_mainFormRef)._dataFileName; }
+            get { return _mainFormRef == null ? String.Empty : _mainFormRef._dataFileName; }
             internal set
             {
-                ((MainForm)_mainFormRef)._dataFileName = value;
+                _mainFormRef._dataFileName = value;
                 // A null or empty name clears the connection string. Any other name updates the
                 // title, adds the file to recent files and rebuilds the connection string.
                 // Listeners are notified in both cases.
@@ -621,12 +621,12 @@ namespace PatrolMaster3
                     {
                         showPath = DEMO;
                     }
-                    ((MainForm)_mainFormRef).Text = String.Format("{0}  [{1}] \"{2}\"", "Patrol Master" +
-                        Properties.Settings.Default.VersionLabel, ((MainForm)_mainFormRef)._operatorLogin, showPath);
+                    _mainFormRef.Text = String.Format("{0}  [{1}] \"{2}\"", "Patrol Master" +
+                        Properties.Settings.Default.VersionLabel, _mainFormRef._operatorLogin, showPath);
                     AddToRecentFiles(value,true);
                     Connection.ConnectionString = GetDatabaseConnectionString();
                 }
-                ((MainForm)_mainFormRef).OnDatabaseFileNameChanged();
+                _mainFormRef.OnDatabaseFileNameChanged();
             }
         }
 
@@ -641,7 +641,7 @@ namespace PatrolMaster3
         {
             get
             {
-                return ((MainForm)_mainFormRef).toolStripStatusLabel1;
+                return _mainFormRef.toolStripStatusLabel1;
             }
         }
         
@@ -660,13 +660,13 @@ namespace PatrolMaster3
                 {
                     sBan = string.Format(Strings.Misc.s301, readerId);
                 }
-                ((MainForm)_mainFormRef).toolStripStatusLabel4.Text = sBan;
+                _mainFormRef.toolStripStatusLabel4.Text = sBan;
             }
             else
             {
-                ((MainForm)_mainFormRef).toolStripStatusLabel4.Text = string.Empty;
+                _mainFormRef.toolStripStatusLabel4.Text = string.Empty;
             }
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void RefreshStatus(int labelNo, string message)
@@ -675,43 +675,43 @@ namespace PatrolMaster3
             // toolStripStatusLabel4.
             if (labelNo == 3)    //toolStripStatusLabel4 => patrol port and reader detected
             {
-                ((MainForm)_mainFormRef).toolStripStatusLabel4.Text = message;
+                _mainFormRef.toolStripStatusLabel4.Text = message;
             }
             else
             {
-                ((MainForm)_mainFormRef).toolStripStatusLabel4.Text = string.Empty;
+                _mainFormRef.toolStripStatusLabel4.Text = string.Empty;
             }
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void RefreshStatus()
         {
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.statusStrip1.Refresh();
         }
      
         internal static void TurnProgressBar(bool prBarVisible)
         {
-            ((MainForm)_mainFormRef).toolStripProgressBar1.Visible = prBarVisible;
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.toolStripProgressBar1.Visible = prBarVisible;
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void RefreshStatus(int prValue)
         {
-            ((MainForm)_mainFormRef).toolStripProgressBar1.Value = prValue;
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.toolStripProgressBar1.Value = prValue;
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void RefreshStatus(string labelText, int prValue)
         {
-            ((MainForm)_mainFormRef).toolStripProgressBar1.Value = prValue;
-            ((MainForm)_mainFormRef).toolStripStatusLabel3.Text = labelText;
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.toolStripProgressBar1.Value = prValue;
+            _mainFormRef.toolStripStatusLabel3.Text = labelText;
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void RefreshStatus(string labelText)
         {
-            ((MainForm)_mainFormRef).toolStripStatusLabel3.Text = labelText;
-            ((MainForm)_mainFormRef).statusStrip1.Refresh();
+            _mainFormRef.toolStripStatusLabel3.Text = labelText;
+            _mainFormRef.statusStrip1.Refresh();
         }
 
         internal static void TestProgressBar()

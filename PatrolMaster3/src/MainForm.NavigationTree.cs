@@ -283,7 +283,7 @@ namespace PatrolMaster3
                             // This relies on ShowDocument leaving the new or reused tab as
                             // SelectedDocument, with the Cards control as its first child. Any
                             // other layout makes this cast throw.
-                            PatrolMaster3.Cards controlInTab = (PatrolMaster3.Cards)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Cards controlInTab = (PatrolMaster3.Cards)this.documentsContainer1.SelectedDocument.Controls[0];
                             controlInTab.LocateRecord(rowCard.CardCode);
                         }
                         else
@@ -305,7 +305,7 @@ namespace PatrolMaster3
                             PatrolMaster3.MainForm.pkOrGuards = "Guards";
                             documentsContainer1.ShowDocument(typeof(PatrolMaster3.Cards), PatrolMaster3.Strings.Misc.s006);
                             rowCard = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
-                            PatrolMaster3.Cards guardInTab = (PatrolMaster3.Cards)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Cards guardInTab = (PatrolMaster3.Cards)this.documentsContainer1.SelectedDocument.Controls[0];
                             guardInTab.LocateRecord(rowCard.CardCode);
                         }
                         else
@@ -365,7 +365,7 @@ namespace PatrolMaster3
                             PatrolMaster3.MainForm.pkOrGuards = "SpecialCards";
                             documentsContainer1.ShowDocument(typeof(PatrolMaster3.Cards), PatrolMaster3.Strings.Misc.s321);
                             rowCard = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
-                            PatrolMaster3.Cards guardInTab = (PatrolMaster3.Cards)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Cards guardInTab = (PatrolMaster3.Cards)this.documentsContainer1.SelectedDocument.Controls[0];
                             guardInTab.LocateRecord(rowCard.CardCode);
                         }
                         else
@@ -419,7 +419,7 @@ namespace PatrolMaster3
                             // case.
                             documentsContainer1.ShowDocument(typeof(PatrolMaster3.Cards), PatrolMaster3.Strings.Misc.s339);
                             rowCard = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
-                            PatrolMaster3.Cards controlInTab = (PatrolMaster3.Cards)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Cards controlInTab = (PatrolMaster3.Cards)this.documentsContainer1.SelectedDocument.Controls[0];
                             controlInTab.LocateRecord(rowCard.CardCode);
                         }
                         else
@@ -458,7 +458,7 @@ namespace PatrolMaster3
                         {
                             documentsContainer1.ShowDocument(typeof(PatrolMaster3.Tours), PatrolMaster3.Strings.Misc.s007);
                             RGTDataSet.ToursRow tourRow = (RGTDataSet.ToursRow)treeView1.SelectedNode.Tag;
-                            PatrolMaster3.Tours controlInTab = (PatrolMaster3.Tours)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Tours controlInTab = (PatrolMaster3.Tours)this.documentsContainer1.SelectedDocument.Controls[0];
                             // Tours are located by their numeric TourID, Readers by their string
                             // ReaderId, and cards by CardCode.
                             controlInTab.LocateRecord(tourRow.TourID);
@@ -499,7 +499,7 @@ namespace PatrolMaster3
                         {
                             documentsContainer1.ShowDocument(typeof(PatrolMaster3.Readers), PatrolMaster3.Strings.Misc.s009);
                             RGTDataSet.ReadersRow readerRow = (RGTDataSet.ReadersRow)treeView1.SelectedNode.Tag;
-                            PatrolMaster3.Readers controlInTab = (PatrolMaster3.Readers)((System.Windows.Forms.UserControl)this.documentsContainer1.SelectedDocument).Controls[0];
+                            PatrolMaster3.Readers controlInTab = (PatrolMaster3.Readers)this.documentsContainer1.SelectedDocument.Controls[0];
                             controlInTab.LocateRecord(readerRow.ReaderId);
                         }
                         else

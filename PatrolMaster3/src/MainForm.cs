@@ -551,7 +551,7 @@ namespace PatrolMaster3
             selCmd.Parameters.Add(
                  "@READERID",
                  OleDbType.Char).Value =
-                 (string)_readerId;
+                 _readerId;
 
             OleDbCommand OleDbCommand2 =
                  new OleDbCommand(
@@ -560,7 +560,7 @@ namespace PatrolMaster3
             OleDbCommand2.Parameters.Add(
                  "@READERID",
                  OleDbType.Char).Value =
-                 (string)_readerId;
+                 _readerId;
 
             OleDbCommand updCmd = null;
 
@@ -632,7 +632,7 @@ namespace PatrolMaster3
             updCmd.Parameters.Add(
                  "@RDRID",
                  OleDbType.Char).Value =
-                 (string)_readerId;
+                 _readerId;
 
             // A first row with -1, a card missing from Cards, is left untouched, as the rows
             // inside the loop are.
@@ -690,7 +690,7 @@ namespace PatrolMaster3
                     updCmd.Parameters.Add(
                         "@RDRID",
                         OleDbType.Char).Value =
-                        (string)_readerId;
+                        _readerId;
 
                     updCmd.ExecuteNonQuery();
 

@@ -144,7 +144,7 @@ namespace PatrolMaster3
         private bool task1Running;
         private int _progress;
         private PatrolMasterProxy.EventRecord[] _evEventsFromReaderArray;
-        private System.EventHandler<Patrol2ReaderIdentifiedEventArgs> er;
+        private System.EventHandler<Patrol2ReaderIdentifiedEventArgs> _readerIdentifiedHandlers;
         private PatrolMaster3TaskProgress _prWnd;
 
         /// <summary> 

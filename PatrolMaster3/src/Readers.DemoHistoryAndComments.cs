@@ -70,7 +70,7 @@ namespace PatrolMaster3
                     sql_upd = new OleDbCommand("UPDATE EventsHistory SET [Date] = @EVTDATE, [Time] = @EVTIME WHERE [Date] = @EVTDATEORG", cn);
                     sql_upd.Parameters.Add("@EVTDATE", OleDbType.Date).Value = dTimePrev;
                     // Time is stored as seconds since midnight, e.g. 14:30:15 becomes 52215.
-                    sql_upd.Parameters.Add("@EVTIME", OleDbType.Double).Value = (Double)dTimePrev.TimeOfDay.TotalSeconds;
+                    sql_upd.Parameters.Add("@EVTIME", OleDbType.Double).Value = dTimePrev.TimeOfDay.TotalSeconds;
                     sql_upd.Parameters.Add("@EVTDATEORG", OleDbType.Date).Value = currentDateTime;
                     sql_upd.ExecuteNonQuery();
                 }
@@ -133,7 +133,7 @@ namespace PatrolMaster3
                 // column at midnight of the first day, which starts the shift chain.
                 sql_upd = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @RDRID, @CURRGDONDTY, @CURRGDONDTY)", cn);
                 sql_upd.Parameters.Add("@EVTDATE", OleDbType.Date).Value = dTimePrev;
-                sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = (Double)dTimePrev.TimeOfDay.TotalSeconds;    
+                sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = dTimePrev.TimeOfDay.TotalSeconds;    
                 sql_upd.Parameters.Add("@RDRID", OleDbType.Integer).Value = _readerId;                
                 sql_upd.Parameters.Add("@CURRGDONDTY", OleDbType.Char).Value = currentCheckPoint;
                 sql_upd.ExecuteNonQuery();
@@ -149,7 +149,7 @@ namespace PatrolMaster3
                     
                 sql_upd = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @RDRID, @CURRCHKP, @CURRGDONDTY)", cn);
                 sql_upd.Parameters.Add("@EVTDATE", OleDbType.Date).Value = currentDTime;
-                sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = (Double)currentDTime.TimeOfDay.TotalSeconds;
+                sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = currentDTime.TimeOfDay.TotalSeconds;
                 sql_upd.Parameters.Add("@RDRID", OleDbType.Integer).Value = _readerId;                
                 sql_upd.Parameters.Add("@CURRCHKP", OleDbType.Char).Value = currentCheckPoint;
                 sql_upd.Parameters.Add("@CURRGDONDTY", OleDbType.Char).Value = currentGuard;
@@ -166,7 +166,7 @@ namespace PatrolMaster3
 
                     sql_upd = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @RDRID, @CURRCHKP, @CURRGDONDTY)", cn);
                     sql_upd.Parameters.Add("@EVTDATE", OleDbType.Date).Value = currentDTime;
-                    sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = (Double)currentTime.TimeOfDay.TotalSeconds;
+                    sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = currentTime.TimeOfDay.TotalSeconds;
                     sql_upd.Parameters.Add("@RDRID", OleDbType.Integer).Value = _readerId;                
                     sql_upd.Parameters.Add("@CURRCHKP", OleDbType.Char).Value = currentCheckPoint;
                     sql_upd.Parameters.Add("@CURRGDONDTY", OleDbType.Char).Value = currentGuard;
@@ -190,7 +190,7 @@ namespace PatrolMaster3
 
                         sql_upd = new OleDbCommand("INSERT INTO EventsHistory VALUES(@EVTDATE, @EVTTIME, 1, @RDRID, @CURRCHKP, @CURRGDONDTY)", cn);
                         sql_upd.Parameters.Add("@EVTDATE", OleDbType.Date).Value = currentDTime;
-                        sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = (Double)currentDTime.TimeOfDay.TotalSeconds;
+                        sql_upd.Parameters.Add("@EVTTIME", OleDbType.Double).Value = currentDTime.TimeOfDay.TotalSeconds;
                         sql_upd.Parameters.Add("@RDRID", OleDbType.Integer).Value = _readerId;                
                         sql_upd.Parameters.Add("@CURRCHKP", OleDbType.Char).Value = currentCheckPoint;
                         sql_upd.Parameters.Add("@CURRGDONDTY", OleDbType.Char).Value = currentGuard;
@@ -592,9 +592,9 @@ namespace PatrolMaster3
                 catch
                 {
                     MessageBox.Show("Błąd ustawiania daty i godziny!");
-                    // A failure is reported to the er handler as an unidentified reader, and the
-                    // control is marked offline.
-                    er(this, new Patrol2ReaderIdentifiedEventArgs(false));
+                    // A failure is reported to the _readerIdentifiedHandlers handlers as an unidentified
+                    // reader, and the control is marked offline.
+                    _readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(false));
                     this._online = false;
                 }
             }

@@ -359,16 +359,16 @@ namespace PatrolMaster3
                 if (readerRow != null)
                 {
                     string readerId = readerRow.ReaderId;
-                    batteryTypeTextBox.Text = MainForm.FindBatteryType((int)readerRow.BatteryType);
+                    batteryTypeTextBox.Text = MainForm.FindBatteryType(readerRow.BatteryType);
                     batteryTypeTextBox.Tag = readerRow.BatteryType;
-                    tourIDTextBox.Text = MainForm.FindTourDescription((int)readerRow.TourID);
+                    tourIDTextBox.Text = MainForm.FindTourDescription(readerRow.TourID);
                     tourIDTextBox.Tag = readerRow.TourID;
                     // A missing backlight value is skipped here only. The other move handlers read
                     // BackLightPct without this guard.
                     try
                     {
                         backLightPctTextBox.Text = MainForm.FindBacklightPCT(
-                            (int)readerRow.BackLightPct).ToString();
+                            readerRow.BackLightPct).ToString();
                     }
                     catch (NullReferenceException)
                     {
@@ -488,12 +488,12 @@ namespace PatrolMaster3
             RGTDataSet.ReadersRow readerRow = null;
             if (reader != null)
             {   readerRow = (RGTDataSet.ReadersRow)(reader.Row);
-                batteryTypeTextBox.Text = MainForm.FindBatteryType((int)readerRow.BatteryType);
+                batteryTypeTextBox.Text = MainForm.FindBatteryType(readerRow.BatteryType);
                 batteryTypeTextBox.Tag = readerRow.BatteryType;
-                tourIDTextBox.Text = MainForm.FindTourDescription((int)readerRow.TourID);
+                tourIDTextBox.Text = MainForm.FindTourDescription(readerRow.TourID);
                 tourIDTextBox.Tag = readerRow.TourID;
                 backLightPctTextBox.Text = MainForm.FindBacklightPCT(
-                    (int)readerRow.BackLightPct).ToString();
+                    readerRow.BackLightPct).ToString();
                 backLightPctTextBox.Tag = readerRow.BackLightPct;
                 Application.DoEvents();
                 Refresh();
@@ -524,12 +524,12 @@ namespace PatrolMaster3
                 // shown. With no configuration, the port is closed.
                 if (MainForm.PatrolReaderConfiguration != null && MainForm.PatrolReaderConfiguration.ReaderID != readerId)
                 {
-                    this.er(this, new Patrol2ReaderIdentifiedEventArgs(false));
+                    this._readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(false));
                     this._online = false;
                 }
                 else if (MainForm.PatrolReaderConfiguration != null && MainForm.PatrolReaderConfiguration.ReaderID == readerId)
                 {
-                    this.er(this, new Patrol2ReaderIdentifiedEventArgs(MainForm.PatrolPortName, readerId));
+                    this._readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(MainForm.PatrolPortName, readerId));
                 }
                 else
                 {
@@ -546,12 +546,12 @@ namespace PatrolMaster3
             if (reader != null)
             {
                 readerRow = (RGTDataSet.ReadersRow)(reader.Row);
-                batteryTypeTextBox.Text = MainForm.FindBatteryType((int)readerRow.BatteryType);
+                batteryTypeTextBox.Text = MainForm.FindBatteryType(readerRow.BatteryType);
                 batteryTypeTextBox.Tag = readerRow.BatteryType;
-                tourIDTextBox.Text = MainForm.FindTourDescription((int)readerRow.TourID);
+                tourIDTextBox.Text = MainForm.FindTourDescription(readerRow.TourID);
                 tourIDTextBox.Tag = readerRow.TourID;
                 backLightPctTextBox.Text = MainForm.FindBacklightPCT(
-                    (int)readerRow.BackLightPct).ToString();
+                    readerRow.BackLightPct).ToString();
                 backLightPctTextBox.Tag = readerRow.BackLightPct;
                 Application.DoEvents();
                 Refresh();
@@ -572,12 +572,12 @@ namespace PatrolMaster3
             if (reader != null)
             {
                 readerRow = (RGTDataSet.ReadersRow)(reader.Row);
-                batteryTypeTextBox.Text = MainForm.FindBatteryType((int)readerRow.BatteryType);
+                batteryTypeTextBox.Text = MainForm.FindBatteryType(readerRow.BatteryType);
                 batteryTypeTextBox.Tag = readerRow.BatteryType;
-                tourIDTextBox.Text = MainForm.FindTourDescription((int)readerRow.TourID);
+                tourIDTextBox.Text = MainForm.FindTourDescription(readerRow.TourID);
                 tourIDTextBox.Tag = readerRow.TourID;
                 backLightPctTextBox.Text = MainForm.FindBacklightPCT(
-                    (int)readerRow.BackLightPct).ToString();
+                    readerRow.BackLightPct).ToString();
                 backLightPctTextBox.Tag = readerRow.BackLightPct;
                 Application.DoEvents();
                 Refresh();

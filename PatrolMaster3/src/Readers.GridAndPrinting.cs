@@ -352,7 +352,7 @@ namespace PatrolMaster3
         {
             // Listeners are told first, with empty identifiers, that no reader is identified,
             // before the port is closed.
-            er(this, new Patrol2ReaderIdentifiedEventArgs(string.Empty, string.Empty));
+            _readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(string.Empty, string.Empty));
             try
             {
                 MainForm.PatrolReader.EndCommunicationMode();

@@ -134,7 +134,7 @@ namespace PatrolMaster3
         {
             if (MainForm.ReaderNotIdentified)
             {
-                er(this,
+                _readerIdentifiedHandlers(this,
                 new Patrol2ReaderIdentifiedEventArgs(false));
                 _online = false;
             }
@@ -209,7 +209,7 @@ namespace PatrolMaster3
             // offset still fits the (short) cast.
             while (bIndex < 32767)
             {
-                evRecArray = MainForm.PatrolReader.ReadEvents((byte)0, (short)bIndex);
+                evRecArray = MainForm.PatrolReader.ReadEvents(0, (short)bIndex);
                 evtRecList.AddRange(evRecArray);
                 bIndex = bIndex + 255;
             }
@@ -662,7 +662,7 @@ namespace PatrolMaster3
         private void toolStripLabel2_Click(object sender, EventArgs e)
         {
             MainForm.DoNotDisturb = true;
-            er(this,
+            _readerIdentifiedHandlers(this,
             new Patrol2ReaderIdentifiedEventArgs(false));
 
             FillDataSets();

@@ -19,11 +19,11 @@ namespace PatrolMaster3
         // Patrol2ReaderIdentification event
         private event EventHandler<Patrol2ReaderIdentifiedEventArgs> ReaderIdentified
         {
-            // The event has no backing delegate of its own; it forwards to the field er, which
-            // other methods invoke directly. The constructor subscribes a handler, so er is
-            // non-null from then on.
-            add { er += value; }
-            remove { er -= value; }
+            // The event has no backing delegate of its own; it forwards to the field
+            // _readerIdentifiedHandlers, which other methods invoke directly. The constructor
+            // subscribes a handler, so _readerIdentifiedHandlers is non-null from then on.
+            add { _readerIdentifiedHandlers += value; }
+            remove { _readerIdentifiedHandlers -= value; }
         }
         private string m_pageHeader = Misc.s212;
         private string m_userName = Misc.s213 + GetUserName();
@@ -43,8 +43,8 @@ namespace PatrolMaster3
             // Mono's BindingSource drops the relation it was given while the readers' binding
             // source was still initializing; the events grid shows the current reader's events.
             eventsHistoryBindingSource.DataMember = "Readers_EventsHistory";
-            // This subscription is what keeps er non-null. LocateReader and IdentifyReader call er
-            // without a null check, so removing it would make those calls throw.
+            // This subscription is what keeps _readerIdentifiedHandlers non-null. LocateReader and
+            // IdentifyReader call it without a null check, so removing it would make those calls throw.
             this.ReaderIdentified += Readers_ReaderIdentified;
         }
 
@@ -607,7 +607,7 @@ namespace PatrolMaster3
             {
                 // Access to the port was refused, for example because it is held elsewhere, so the
                 // panel is switched to the offline state, the port is closed and its name cleared.
-                er(this, new Patrol2ReaderIdentifiedEventArgs(false));
+                _readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(false));
                 MainForm.PatrolReader.ReaderPort.Close();
                 MainForm.PatrolPortName = string.Empty;
                 return false;
@@ -700,8 +700,8 @@ namespace PatrolMaster3
                 MainForm.SelectingPortInProgress = false;
                 MainForm.PatrolPortName = string.Empty;
                 _readerIdentified = false;
-                // The handler is called directly rather than through er, so only this panel's
-                // state changes to offline.
+                // The handler is called directly rather than through _readerIdentifiedHandlers, so
+                // only this panel's state changes to offline.
                 Readers_ReaderIdentified(this, new Patrol2ReaderIdentifiedEventArgs(_readerIdentified));
                 return false;
             }
@@ -733,7 +733,7 @@ namespace PatrolMaster3
             }
             if (p2Conf != null)
             {
-                er(this, new Patrol2ReaderIdentifiedEventArgs(MainForm.PatrolReader.COMPort, p2Conf.ReaderID));
+                _readerIdentifiedHandlers(this, new Patrol2ReaderIdentifiedEventArgs(MainForm.PatrolReader.COMPort, p2Conf.ReaderID));
                 // From this point the lookups below compare against the port name held in
                 // MainForm.PatrolPortName, not the id the reader reported.
                 p2Conf.ReaderID = MainForm.PatrolPortName;
