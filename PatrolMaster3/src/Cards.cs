@@ -38,32 +38,32 @@ public partial class Cards : UserControl
 
 	private void bindingNavigatorDeleteItem_Click(object sender, System.EventArgs e)
 	{
-		string s1, s2;
+		string caption, question;
 		if (pkOrGuards == "Guards")
 		{
-			s1 = Misc.s108;
-			s2 = Misc.s109;
+			caption = Misc.s108;
+			question = Misc.s109;
 		}
 		else
 			if (pkOrGuards == "Checkpoints")
 		{
-			s1 = Misc.s110;
-			s2 = Misc.s111;
+			caption = Misc.s110;
+			question = Misc.s111;
 		}
 		else
 			if (pkOrGuards == "SpecialCards")
 		{
-			s1 = Misc.s323;
-			s2 = Misc.s324;
+			caption = Misc.s323;
+			question = Misc.s324;
 		}
 		else
 		{
-			s1 = Misc.s329;
-			s2 = Misc.s330;
+			caption = Misc.s329;
+			question = Misc.s330;
 		}
 
 		DialogResult drslt;
-		drslt = MessageBox.Show(s2, s1, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+		drslt = MessageBox.Show(question, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 		if (drslt == DialogResult.Yes)
 		{
 			if (cardsBindingNavigator.BindingSource.Count > 0) cardsBindingNavigator.BindingSource.RemoveCurrent();
@@ -346,32 +346,32 @@ public partial class Cards : UserControl
 
 	private void bindingNavigatorDeleteItem_Click_1(object sender, System.EventArgs e)
 	{
-		string s1, s2;
+		string caption, question;
 		if (pkOrGuards == "Guards")
 		{
-			s1 = Misc.s117;
-			s2 = Misc.s118;
+			caption = Misc.s117;
+			question = Misc.s118;
 		}
 		else
 			if (pkOrGuards == "Checkpoints")
 		{
-			s1 = Misc.s119;
-			s2 = Misc.s120;
+			caption = Misc.s119;
+			question = Misc.s120;
 		}
 		else
 			if (pkOrGuards == "SpecialCards")
 		{
-			s1 = Misc.s323;
-			s2 = Misc.s324;
+			caption = Misc.s323;
+			question = Misc.s324;
 		}
 		else
 		{
-			s1 = Misc.s329;
-			s2 = Misc.s330;
+			caption = Misc.s329;
+			question = Misc.s330;
 		}
 
 		DialogResult drslt;
-		drslt = MessageBox.Show(s2, s1, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+		drslt = MessageBox.Show(question, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 		if (drslt == DialogResult.Yes)
 		{
 			if (cardsBindingNavigator.BindingSource.Count > 0)
@@ -422,24 +422,24 @@ public partial class Cards : UserControl
 		}
 		catch (System.Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
 
-		string ss;
+		string caption;
 		if (pkOrGuards == "Checkpoints")
 		{
-			ss = Misc.s122;
+			caption = Misc.s122;
 		}
 		else
 			if (pkOrGuards == "Guards")
 		{
-			ss = Misc.s123;
+			caption = Misc.s123;
 		}
 		else
 			if (pkOrGuards == "SpecialCards")
 		{
-			ss = Misc.s327;
+			caption = Misc.s327;
 		}
 		else
 		{
-			ss = Misc.s332;
+			caption = Misc.s332;
 		}
 
 		if (card != null)
@@ -453,7 +453,7 @@ public partial class Cards : UserControl
 			Int16 cd = card.CardType;
 			byte[] photo = card.Photo;
 
-			AddNewCard ancForm = new AddNewCard(ss, pkOrGuards, card);
+			AddNewCard ancForm = new AddNewCard(caption, pkOrGuards, card);
 			DialogResult result = ancForm.ShowDialog();
 			if (result == DialogResult.OK)
 			{

@@ -682,17 +682,17 @@ namespace PatrolMaster3
             UpdateButtonsState();
         }
 
-        private string FindCardCodeByName(string p)
+        private string FindCardCodeByName(string name)
         {
-            if (p != null)
+            if (name != null)
             {
-                string[] pNames = p.Split(' ');
+                string[] nameWords = name.Split(' ');
                 OleDbConnection conn = MainForm.GetDatabaseConnection();
                 OleDbCommand queryCmd = new OleDbCommand("SELECT CardCode FROM Cards WHERE Description_Line_1 = @DESCR1 AND Description_Line_2 = @DESCR2", conn);
                 // Only the first two space-separated words are used. A text without a space makes
-                // pNames[1] throw IndexOutOfRangeException. Parameters bind in Add order.
-                queryCmd.Parameters.Add("@DESCR1", OleDbType.VarWChar).Value = pNames[0];
-                queryCmd.Parameters.Add("@DESCR2", OleDbType.VarWChar).Value = pNames[1];
+                // nameWords[1] throw IndexOutOfRangeException. Parameters bind in Add order.
+                queryCmd.Parameters.Add("@DESCR1", OleDbType.VarWChar).Value = nameWords[0];
+                queryCmd.Parameters.Add("@DESCR2", OleDbType.VarWChar).Value = nameWords[1];
 
                 // The shared connection may have been closed by a reader opened with
                 // CloseConnection or by GetLabelRecordByCCode, so it is reopened on demand.

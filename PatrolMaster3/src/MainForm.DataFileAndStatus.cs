@@ -630,9 +630,9 @@ namespace PatrolMaster3
             }
         }
 
-        static void SetVersionLabel(string p)
+        static void SetVersionLabel(string versionLabel)
         {
-            Properties.Settings.Default.VersionLabel = p;
+            Properties.Settings.Default.VersionLabel = versionLabel;
             Properties.Settings.Default.Save();
         }
 

@@ -565,13 +565,13 @@ namespace PatrolMaster3
         {
             documentsContainer1.ShowDocument(typeof(PatrolMaster3.EventHistory), PatrolMaster3.Strings.Misc.s024);
         }
-        internal static void SetToolStripStatusLabel1(string p)
+        internal static void SetToolStripStatusLabel1(string text)
         {
-            _mainFormRef.toolStripStatusLabel1.Text = p;
+            _mainFormRef.toolStripStatusLabel1.Text = text;
         }
-        internal static void SetToolStripStatusLabel3(string p)
+        internal static void SetToolStripStatusLabel3(string text)
         {
-            _mainFormRef.toolStripStatusLabel3.Text = p;
+            _mainFormRef.toolStripStatusLabel3.Text = text;
         }
 
         private void arrangeIconsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -622,14 +622,14 @@ namespace PatrolMaster3
         /// The caller passes a localized tab title, which is compared against the same resource
         /// strings. An unknown title does nothing.
         /// </summary>
-        internal static void ShowDoc(string p)
+        internal static void ShowDoc(string caption)
         {
-            if (p == PatrolMaster3.Strings.Misc.s009)
+            if (caption == PatrolMaster3.Strings.Misc.s009)
             {
                 _mainFormRef.documentsContainer1.ShowDocument(typeof(PatrolMaster3.Readers), PatrolMaster3.Strings.Misc.s009);
                 return;
             }
-            if (p == PatrolMaster3.Strings.Misc.s025)
+            if (caption == PatrolMaster3.Strings.Misc.s025)
             {
                 // The file name is passed as a constructor argument to the Infos control that the
                 // tab creates.
@@ -637,7 +637,7 @@ namespace PatrolMaster3
                 _mainFormRef.documentsContainer1.ShowDocument(typeof(PatrolMaster3.Infos), PatrolMaster3.Strings.Misc.s025, param);
                 return;
             }
-            if (p == PatrolMaster3.Strings.Misc.s026)
+            if (caption == PatrolMaster3.Strings.Misc.s026)
             {
                 Object[] param = { "Troubleshooting.rtf" };
                 _mainFormRef.documentsContainer1.ShowDocument(typeof(PatrolMaster3.Infos), PatrolMaster3.Strings.Misc.s026, param);

@@ -421,20 +421,20 @@ namespace PatrolMaster3
                 if ((cr.IsError == false) && (cr.DialogResult == DialogResult.OK))
                 {
                     String message = PatrolMaster3.Strings.Misc.s238;
-                    string s2 = PatrolMaster3.Strings.Misc.s239;
-                    MessageBox.Show(message, s2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    string caption = PatrolMaster3.Strings.Misc.s239;
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else if ((cr.IsError == false) && (cr.DialogResult == DialogResult.Yes))
                 {
                     String message = PatrolMaster3.Strings.Misc.s290;
-                    string s2 = PatrolMaster3.Strings.Misc.s239;
-                    MessageBox.Show(message, s2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    string caption = PatrolMaster3.Strings.Misc.s239;
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
-                    String s = PatrolMaster3.Strings.Misc.s240;
-                    string s2 = PatrolMaster3.Strings.Misc.s239;
-                    MessageBox.Show(s, s2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    String message = PatrolMaster3.Strings.Misc.s240;
+                    string caption = PatrolMaster3.Strings.Misc.s239;
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     MainForm.SetWaitCursor(false);
                 }
 
@@ -457,7 +457,7 @@ namespace PatrolMaster3
                 if (conn.State != ConnectionState.Open)
                     conn.Open();
 
-                int nn = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 // Local data sets are refilled before the main form's, so this control already
                 // shows the saved values when the tree view is rebuilt.
                 FillDataSets();
@@ -471,9 +471,9 @@ namespace PatrolMaster3
             }
             else if (cr.IsError)
             {
-                String s = PatrolMaster3.Strings.Misc.s240;
-                string s2 = PatrolMaster3.Strings.Misc.s239;
-                MessageBox.Show(s, s2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                String message = PatrolMaster3.Strings.Misc.s240;
+                string caption = PatrolMaster3.Strings.Misc.s239;
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 MainForm.SetWaitCursor(false);
             }
             // Accepted, cancelled or failed, the dialog is done with.
@@ -633,8 +633,8 @@ namespace PatrolMaster3
 
                 // The event count is read before the question so the user sees how many events
                 // will be erased.
-                int nn = MainForm.PatrolReader.ReadEventsCount();
-                DialogResult dresult = MessageBox.Show(string.Format(PatrolMaster3.Strings.Misc.s244, nn),
+                int eventsCount = MainForm.PatrolReader.ReadEventsCount();
+                DialogResult dresult = MessageBox.Show(string.Format(PatrolMaster3.Strings.Misc.s244, eventsCount),
                                                        PatrolMaster3.Strings.Misc.s245,
                                                        MessageBoxButtons.YesNo,
                                                        MessageBoxIcon.Information);

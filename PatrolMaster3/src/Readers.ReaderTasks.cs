@@ -562,9 +562,9 @@ namespace PatrolMaster3
             return strGuardOnDuty;
         }
 
-        private string LookForGuardName(string p)
+        private string LookForGuardName(string cardCode)
         {
-            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(p);
+            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(cardCode);
             if (r != null)
             {
                 // A known card's name is its two description lines joined with a space.
@@ -574,9 +574,9 @@ namespace PatrolMaster3
             return Misc.s225;
         }
 
-        private string LookForEventName(int p)
+        private string LookForEventName(int eventTypeId)
         {
-            RGTDataSet.EventTypesRow r = MainForm.rTGDataSet.EventTypes.FindByEventTypeID(p);
+            RGTDataSet.EventTypesRow r = MainForm.rTGDataSet.EventTypes.FindByEventTypeID(eventTypeId);
             if (r != null)
             {
                 return r.Description_PL;
@@ -585,19 +585,19 @@ namespace PatrolMaster3
             return Misc.s226;
         }
 
-        private void LookupCardCode(string p)
+        private void LookupCardCode(string cardCode)
         {
-            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(p);
+            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(cardCode);
             if (r == null)
             {
                 // A missing card is added to the main data set first, then checked again in the
                 // local rGTDataSet1.
                 r = (RGTDataSet.CardsRow)MainForm.rTGDataSet.Cards.NewRow();
-                r.CardCode = p;
+                r.CardCode = cardCode;
                 // Convert.ToInt64 with base 16 throws on an empty or non-hex code. Codes with a
                 // value of 0 to 15 become CardType 3 and all others 99, so "0F" (15) gets type 3
                 // and "10" (16) gets type 99.
-                if (Convert.ToInt64(p, 16) <= 15)
+                if (Convert.ToInt64(cardCode, 16) <= 15)
                 {
                     r.CardType = 3;
                 }
@@ -617,17 +617,17 @@ namespace PatrolMaster3
             }
 
             // The local data set gets its own copy, so lookups against either set find the code.
-            DataRow newRow = rGTDataSet1.Cards.FindByCardCode(p);
+            DataRow newRow = rGTDataSet1.Cards.FindByCardCode(cardCode);
             RGTDataSet.CardsRow newCardsRow;
             if (newRow == null)
             {
                 newRow = rGTDataSet1.Cards.NewRow();
                 newCardsRow = (RGTDataSet.CardsRow)newRow;
 
-                newCardsRow.CardCode = p;
+                newCardsRow.CardCode = cardCode;
                 // Same 0–15 rule as above, so both data sets assign the same CardType to a new
                 // code.
-                if (Convert.ToInt64(p, 16) <= 15)
+                if (Convert.ToInt64(cardCode, 16) <= 15)
                 {
                     newCardsRow.CardType = 3;
                 }

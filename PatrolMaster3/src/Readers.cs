@@ -868,26 +868,15 @@ namespace PatrolMaster3
 
                 newReader.Comment1 = newReader.Comment2 = newReader.Comment3 = newReader.Comment4 = String.Empty;
 
-                // The values are copied out before the row is added, because the database insert
-                // takes plain parameters, not the row.
-                int p1 = newReader.ModelType;
-                string p2 = newReader.ReaderId;
-                string p3 = newReader.Description;
-                int p4 = newReader.BatteryType;
-                int p5 = newReader.BackLightPct;
-
                 // MobileReader is set on the in-memory row only and is not among the values passed
                 // to AddNewReaderRecordToDB.
                 newReader.MobileReader = true;
 
                 MainForm.rTGDataSet.Readers.Rows.Add(newReader);
-                int p6 = newReader.TourID;
-                string p7 = newReader.Comment1;
-                string p8 = newReader.Comment2;
-                string p9 = newReader.Comment3;
-                string p_10 = newReader.Comment4;
 
-                AddNewReaderRecordToDB(p1, p2, p3, p4, p5, p6, p7, p8, p9, p_10);
+                AddNewReaderRecordToDB(newReader.ModelType, newReader.ReaderId, newReader.Description,
+                    newReader.BatteryType, newReader.BackLightPct, newReader.TourID, newReader.Comment1,
+                    newReader.Comment2, newReader.Comment3, newReader.Comment4);
 
                 // The insert went straight to the database, so the main form's data, this panel's
                 // data and the tree are all reloaded to pick it up. This panel's FillDataSets runs
