@@ -48,7 +48,7 @@ namespace PatrolMaster3
             _cardType.DisplayMember = "Description";
             foreach (int type in cardKind == "UnknownCards" ? new[] { 1, 2, 4 } : new[] { KindType(cardKind) })
             {
-                RGTDataSet.CardTypesRow row = MainForm.rTGDataSet.CardTypes.FindByCardType(type);
+                RGTDataSet.CardTypesRow row = MainForm.rGTDataSet.CardTypes.FindByCardType(type);
                 if (row != null)
                 {
                     _cardType.Items.Add(row);

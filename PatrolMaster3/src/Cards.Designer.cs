@@ -9,7 +9,7 @@ namespace PatrolMaster3
 		private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
 		private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
 		private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
-        private RGTDataSet rTGDataSet1;
+        private RGTDataSet rGTDataSet1;
 		private System.Windows.Forms.BindingSource cardsBindingSource;
         private PatrolMaster3.RGTDataSetTableAdapters.CardsTableAdapter cardsTableAdapter;
 		private System.Windows.Forms.BindingNavigator cardsBindingNavigator;
@@ -91,7 +91,7 @@ namespace PatrolMaster3
             this.label1 = new System.Windows.Forms.Label();
             this.description_Line_2TextBox = new System.Windows.Forms.TextBox();
             this.cardsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.rTGDataSet1 = new PatrolMaster3.RGTDataSet();
+            this.rGTDataSet1 = new PatrolMaster3.RGTDataSet();
             this.comment4TextBox = new System.Windows.Forms.TextBox();
             this.comment3TextBox = new System.Windows.Forms.TextBox();
             this.comment2TextBox = new System.Windows.Forms.TextBox();
@@ -124,7 +124,7 @@ namespace PatrolMaster3
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cardsBindingSource)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rTGDataSet1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rGTDataSet1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.photoPictureBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cardsDataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cardsBindingNavigator)).BeginInit();
@@ -233,12 +233,12 @@ namespace PatrolMaster3
             // cardsBindingSource
             // 
             this.cardsBindingSource.DataMember = "Cards";
-            this.cardsBindingSource.DataSource = this.rTGDataSet1;
+            this.cardsBindingSource.DataSource = this.rGTDataSet1;
             // 
-            // rTGDataSet1
+            // rGTDataSet1
             // 
-            this.rTGDataSet1.DataSetName = "RTGDataSet1";
-            this.rTGDataSet1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            this.rGTDataSet1.DataSetName = "RTGDataSet1";
+            this.rGTDataSet1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
             // 
             // comment4TextBox
             // 
@@ -497,7 +497,7 @@ namespace PatrolMaster3
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.cardsBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rTGDataSet1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.rGTDataSet1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.photoPictureBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cardsDataGridView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cardsBindingNavigator)).EndInit();

@@ -27,7 +27,7 @@ public partial class Cards : UserControl
 	{
 		this.Validate();
 		cardsBindingSource.EndEdit();
-		cardsTableAdapter.Update(MainForm.rTGDataSet.Cards);
+		cardsTableAdapter.Update(MainForm.rGTDataSet.Cards);
 	}
 
 	public void LocateRecord(string CCode)
@@ -95,7 +95,7 @@ public partial class Cards : UserControl
 		if (pkOrGuards != "UnknownCards")
 		{
 
-			AddNewCard ancForm = new AddNewCard(caption, pkOrGuards, cardsTableAdapter, rTGDataSet1);
+			AddNewCard ancForm = new AddNewCard(caption, pkOrGuards, cardsTableAdapter, rGTDataSet1);
 
 			DialogResult result = ancForm.ShowDialog();
 			if (result == DialogResult.OK)
@@ -123,21 +123,21 @@ public partial class Cards : UserControl
 	{
 		this.Validate();
 		cardsBindingSource.EndEdit();
-		cardsTableAdapter.Update(rTGDataSet1.Cards);
+		cardsTableAdapter.Update(rGTDataSet1.Cards);
 	}
 
 	private void cardsBindingNavigatorSaveItem_Click_2(object sender, System.EventArgs e)
 	{
 		this.Validate();
 		cardsBindingSource.EndEdit();
-		cardsTableAdapter.Update(rTGDataSet1.Cards);
+		cardsTableAdapter.Update(rGTDataSet1.Cards);
 	}
 
 	private void fillToolStripButton_Click(object sender, System.EventArgs e)
 	{
 		try
 		{
-			cardsTableAdapter.Fill(rTGDataSet1.Cards);
+			cardsTableAdapter.Fill(rGTDataSet1.Cards);
 		}
 		catch (System.Exception ex)
 		{
@@ -164,7 +164,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s114;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Guards_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Guards_PrintReport);
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 1);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 1);
 				photoPictureBox.Width = 131;
 
 				descriptionLine1Label.Text = Misc.s288;
@@ -179,7 +179,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s115;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Checkpoints_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Checkpoints_PrintReport);
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 2);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 2);
 				photoPictureBox.Width = 262;
 
 				cardCodeLabel.Location = new System.Drawing.Point(268, 21);
@@ -207,7 +207,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s326;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_SpecialCards_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_SpecialCards_PrintReport);
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 4);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 4);
 				photoPictureBox.Visible = false;
 				photoLabel.Visible = false;
 
@@ -235,7 +235,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s358;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_UnknownCards_Edit);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_UnknownCards_PrintReport);
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 99);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 99);
 				photoPictureBox.Visible = false;
 				photoLabel.Visible = false;
 				label2.Visible = false;
@@ -340,7 +340,7 @@ public partial class Cards : UserControl
 		OleDbConnection myConnection = MainForm.GetDatabaseConnection();
 		if (myConnection.State != ConnectionState.Open) myConnection.Open();
 		cardsTableAdapter.Connection = myConnection;
-		cardsTableAdapter.Update(rTGDataSet1.Cards);
+		cardsTableAdapter.Update(rGTDataSet1.Cards);
 	}
 
 
@@ -380,8 +380,8 @@ public partial class Cards : UserControl
 				RGTDataSet.CardsRow card = (RGTDataSet.CardsRow)rv.Row;
 				var code = card.CardCode;
 				// Another window may have removed it from the shared dataset already.
-				RGTDataSet.CardsRow shared = MainForm.rTGDataSet.Cards.FindByCardCode(code);
-				if (shared != null) MainForm.rTGDataSet.Cards.RemoveCardsRow(shared);
+				RGTDataSet.CardsRow shared = MainForm.rGTDataSet.Cards.FindByCardCode(code);
+				if (shared != null) MainForm.rGTDataSet.Cards.RemoveCardsRow(shared);
 				cardsBindingNavigator.BindingSource.RemoveCurrent();
 				MainForm.UpdateTreeView();
 			}
@@ -410,7 +410,7 @@ public partial class Cards : UserControl
 			card = (RGTDataSet.CardsRow)(dgrRow.DataBoundItem as DataRowView).Row;
 
 			// Проверяем, не было ли удалённой карты из другого окна
-			RGTDataSet.CardsRow cardTest = MainForm.rTGDataSet.Cards.FindByCardCode(card.CardCode);
+			RGTDataSet.CardsRow cardTest = MainForm.rGTDataSet.Cards.FindByCardCode(card.CardCode);
 			if (cardTest == null) throw new Patrol2RecordDeletedException();
 
 		}
@@ -580,19 +580,19 @@ public partial class Cards : UserControl
 			//checking an origin of call
 			if (pkOrGuards == "Guards")
 			{
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 1);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 1);
 			}
 			else if (pkOrGuards == "Checkpoints")
 			{
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 2);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 2);
 			}
 			else if (pkOrGuards == "SpecialCards")
 			{
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 4);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 4);
 			}
 			else if (pkOrGuards == "UnknownCards")
 			{
-				loadCardsTAdapter.FillByCardType(rTGDataSet1.Cards, 99);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 99);
 			}
 		}
 		catch (System.Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }

@@ -155,6 +155,6 @@ namespace PatrolMaster3
         private PatrolMasterProxy.ConfigurationRecord _p2Conf;
         internal static System.EventHandler RefreshRecentFilesMenusEvent;
         internal static System.EventHandler DatabaseFileNameChangedEvent;
-        public static RGTDataSet rTGDataSet;
+        public static RGTDataSet rGTDataSet;
     }
 }

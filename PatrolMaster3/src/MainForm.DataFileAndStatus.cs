@@ -275,7 +275,7 @@ namespace PatrolMaster3
         #region Encrypted info
         bool GetFileEncryptedInfo()
         {
-            DataRow[] drs = rTGDataSet.DatabaseInfo.Select("Key = 'encrypted'");
+            DataRow[] drs = rGTDataSet.DatabaseInfo.Select("Key = 'encrypted'");
             if (drs.Length == 1)
             {
                 var dr = (PatrolMaster3.RGTDataSet.DatabaseInfoRow)drs[0];
@@ -307,7 +307,7 @@ namespace PatrolMaster3
                 }
 
                 //Checkpoints
-                frows = rTGDataSet.Cards.Select("CardType=2");
+                frows = rGTDataSet.Cards.Select("CardType=2");
                 treeView1.Nodes[0].Text = PatrolMaster3.Strings.Misc.s005 + "(" + frows.Length.ToString() + ")";
                 treeView1.Nodes[0].Tag = "Checkpoints";
                 foreach (DataRow i_row in frows)
@@ -323,7 +323,7 @@ namespace PatrolMaster3
                     treeView1.Nodes[0].Nodes.Add(rootNode);
                 }
                 //Guards
-                frows = rTGDataSet.Cards.Select("CardType=1 AND CardCode<>'----------'");
+                frows = rGTDataSet.Cards.Select("CardType=1 AND CardCode<>'----------'");
                 treeView1.Nodes[1].Text = PatrolMaster3.Strings.Misc.s006 + "(" + frows.Length.ToString() + ")";
                 treeView1.Nodes[1].Tag = "Guards";
                 foreach (DataRow i_row in frows)
@@ -336,7 +336,7 @@ namespace PatrolMaster3
                     treeView1.Nodes[1].Nodes.Add(rootNode);
                 }
                 //Special cards
-                frows = rTGDataSet.Cards.Select("CardType=4 AND CardCode<>'----------'");
+                frows = rGTDataSet.Cards.Select("CardType=4 AND CardCode<>'----------'");
                 treeView1.Nodes[2].Text = PatrolMaster3.Strings.Misc.s321 + "(" + frows.Length.ToString() + ")";
                 treeView1.Nodes[2].Tag = "SpecialCards";
                 foreach (DataRow i_row in frows)
@@ -349,7 +349,7 @@ namespace PatrolMaster3
                     treeView1.Nodes[2].Nodes.Add(rootNode);
                 }
                 //Unknown cards
-                frows = rTGDataSet.Cards.Select("CardType=99 AND CardCode<>'----------'");
+                frows = rGTDataSet.Cards.Select("CardType=99 AND CardCode<>'----------'");
                 treeView1.Nodes[3].Text = PatrolMaster3.Strings.Misc.s339 + "(" + frows.Length.ToString() + ")";
                 treeView1.Nodes[3].Tag = "UnknownCards";
                 foreach (DataRow i_row in frows)
@@ -364,7 +364,7 @@ namespace PatrolMaster3
                 //Tours
                 treeView1.Nodes[4].Tag = "Tours";
                 // The tour with TourId 1 is never listed.
-                frows = rTGDataSet.Tours.Select("TourId<>1");
+                frows = rGTDataSet.Tours.Select("TourId<>1");
                 treeView1.Nodes[4].Text = PatrolMaster3.Strings.Misc.s007 + "(" + frows.Length.ToString() + ")";
                 foreach (DataRow i_row in frows)
                 {
@@ -383,7 +383,7 @@ namespace PatrolMaster3
                 treeView1.Nodes[5].Tag = "Readers";
                 // The placeholder reader IDs are excluded: the localized s008 value, plus
                 // 'unknown' and 'nieznany'.
-                frows = rTGDataSet.Readers.Select("ReaderId<>'" + PatrolMaster3.Strings.Misc.s008 +
+                frows = rGTDataSet.Readers.Select("ReaderId<>'" + PatrolMaster3.Strings.Misc.s008 +
                                             "' AND ReaderId<>'unknown' AND ReaderId<>'nieznany'");
                 treeView1.Nodes[5].Text = PatrolMaster3.Strings.Misc.s009 + "(" + frows.Length.ToString() + ")";
                 foreach (DataRow i_row in frows)
@@ -395,7 +395,7 @@ namespace PatrolMaster3
                 }
 
                 //Archival cards
-                frows = rTGDataSet.Cards.Select("CardType=5 AND CardCode<>'----------'");
+                frows = rGTDataSet.Cards.Select("CardType=5 AND CardCode<>'----------'");
                 treeView1.Nodes[6].Text = PatrolMaster3.Strings.Misc.s399 + "(" + frows.Length.ToString() + ")";
                 treeView1.Nodes[6].Tag = "ArchiveCards";
                 foreach (DataRow i_row in frows)
@@ -772,7 +772,7 @@ namespace PatrolMaster3
             recentFiles = new List<string>();
             _databasePassword = "";
             SelectedReaderId = 1;             //Index for first added row
-            rTGDataSet = new RGTDataSet();
+            rGTDataSet = new RGTDataSet();
             InitializeComponent();
             
             _patrolReader = new Patrol2Lcd();
@@ -934,7 +934,7 @@ namespace PatrolMaster3
 
         }
         //On application startup
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             DisableButtons();
             LoadRecentFiles();

@@ -85,13 +85,13 @@ namespace PatrolMaster3
 
         public static string FindTourDescription(int tourId)
         {
-            RGTDataSet.ToursRow tour = rTGDataSet.Tours.FindByTourID(tourId);
+            RGTDataSet.ToursRow tour = rGTDataSet.Tours.FindByTourID(tourId);
             return tour == null ? string.Empty : tour.Description;
         }
 
         public static string FindReaderName(string readerId)
         {
-            RGTDataSet.ReadersRow reader = rTGDataSet.Readers.FindByReaderId(readerId);
+            RGTDataSet.ReadersRow reader = rGTDataSet.Readers.FindByReaderId(readerId);
             return reader == null ? string.Empty : reader.Description;
         }
 
@@ -138,7 +138,7 @@ namespace PatrolMaster3
         /// </summary>
         public static string FindCardIdentifierName(string cardCode, int cardType)
         {
-            RGTDataSet.CardsRow card = rTGDataSet.Cards.FindByCardCode(cardCode);
+            RGTDataSet.CardsRow card = rGTDataSet.Cards.FindByCardCode(cardCode);
             if (card == null || (cardType != -1 && card.CardType != cardType) || Convert.ToInt64(card.CardCode, 16) < 15L)
             {
                 return string.Empty;

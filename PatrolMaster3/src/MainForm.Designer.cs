@@ -459,7 +459,7 @@ namespace PatrolMaster3 {
             this.homePageToolStripMenuItem.Image = global::PatrolMaster3.Properties.Resources.Home;
             this.homePageToolStripMenuItem.Name = "homePageToolStripMenuItem";
             resources.ApplyResources(this.homePageToolStripMenuItem, "homePageToolStripMenuItem");
-            this.homePageToolStripMenuItem.Click += new System.EventHandler(this.sronaStartowaToolStripMenuItem_Click);
+            this.homePageToolStripMenuItem.Click += new System.EventHandler(this.homePageToolStripMenuItem_Click);
             // 
             // navigationTreeToolStripMenuItem
             // 
@@ -1170,7 +1170,7 @@ namespace PatrolMaster3 {
             this.Controls.Add(this.statusStrip1);
             this.Name = "MainForm";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.splitContainer2.Panel1.ResumeLayout(false);

@@ -138,7 +138,7 @@ namespace PatrolMaster3
 
 		private void SetFileEncryptedInfo(string dataFileName, bool fileEncrypted)
 		{
-			DataRow[] drs = MainForm.rTGDataSet.DatabaseInfo.Select("Key = 'encrypted'");
+			DataRow[] drs = MainForm.rGTDataSet.DatabaseInfo.Select("Key = 'encrypted'");
 			bool exists = false;
 
 			if (drs.Length == 1)
@@ -166,7 +166,7 @@ namespace PatrolMaster3
 				oleDbCommand1.Parameters.AddWithValue("@VALUE", fileEncrypted.ToString());
 				oleDbCommand1.ExecuteNonQuery();
 				// The row is in the file now: the next toggle updates it.
-				MainForm.rTGDataSet.DatabaseInfo.Rows.Add("encrypted", fileEncrypted.ToString()).AcceptChanges();
+				MainForm.rGTDataSet.DatabaseInfo.Rows.Add("encrypted", fileEncrypted.ToString()).AcceptChanges();
 				
 			}
 
@@ -533,7 +533,7 @@ namespace PatrolMaster3
         internal static bool IsUnknown(string cCode)
         {
             
-            RGTDataSet.CardsRow CardRow = rTGDataSet.Cards.FindByCardCode(cCode);
+            RGTDataSet.CardsRow CardRow = rGTDataSet.Cards.FindByCardCode(cCode);
 
             if (CardRow == null)
                 return true;
@@ -567,7 +567,7 @@ namespace PatrolMaster3
         {
             try
             {
-                AddNewCard newCard = new AddNewCard(caption, cardKind, this._cardsAdapter, rTGDataSet);
+                AddNewCard newCard = new AddNewCard(caption, cardKind, this._cardsAdapter, rGTDataSet);
                 if (newCard.ShowDialog() == DialogResult.OK)
                 {
                     ControlPointDataLayer cpdl = new ControlPointDataLayer();
@@ -627,7 +627,7 @@ namespace PatrolMaster3
 
                 delSpecialCard.ExecuteNonQuery();
 
-                rTGDataSet.Cards.RemoveCardsRow(rTGDataSet.Cards.FindByCardCode(cCode));
+                rGTDataSet.Cards.RemoveCardsRow(rGTDataSet.Cards.FindByCardCode(cCode));
                 
 
             }
@@ -787,7 +787,7 @@ namespace PatrolMaster3
 
                 dbCom.ExecuteNonQuery();
 
-                rTGDataSet.Cards.RemoveCardsRow(rTGDataSet.Cards.FindByCardCode(cCode));
+                rGTDataSet.Cards.RemoveCardsRow(rGTDataSet.Cards.FindByCardCode(cCode));
             }
             catch (OleDbException ex)
             {

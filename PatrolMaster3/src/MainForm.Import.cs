@@ -1003,30 +1003,30 @@ namespace PatrolMaster3
             
             // Clears the whole data set before refilling the cards, card types, readers, tours and
             // database info tables.
-            rTGDataSet.Clear();
+            rGTDataSet.Clear();
 
             MainForm._mainFormRef._cardsAdapter.Connection = conn;
-            _mainFormRef._cardsAdapter.Fill(rTGDataSet.Cards);
+            _mainFormRef._cardsAdapter.Fill(rGTDataSet.Cards);
 
-            rTGDataSet.CardTypes.Clear();
+            rGTDataSet.CardTypes.Clear();
 
             CardTypesTableAdapter ctta = new CardTypesTableAdapter();
             ctta.Connection = conn;
 
-            ctta.Fill(rTGDataSet.CardTypes);
+            ctta.Fill(rGTDataSet.CardTypes);
             
             MainForm._mainFormRef._readersAdapter.Connection = conn;
-            _mainFormRef._readersAdapter.Fill(rTGDataSet.Readers);
+            _mainFormRef._readersAdapter.Fill(rGTDataSet.Readers);
 
             Thread.Sleep(500);                        
 
             MainForm._mainFormRef._toursAdapter.Connection = conn;
-            _mainFormRef._toursAdapter.Fill(rTGDataSet.Tours);
+            _mainFormRef._toursAdapter.Fill(rGTDataSet.Tours);
 
             DatabaseInfoTableAdapter dbinfotta = new DatabaseInfoTableAdapter();
             dbinfotta.Connection = conn;
 
-            dbinfotta.Fill(rTGDataSet.DatabaseInfo);            
+            dbinfotta.Fill(rGTDataSet.DatabaseInfo);            
         }
 
         internal static void UpdateReaderDataSet()
@@ -1038,18 +1038,18 @@ namespace PatrolMaster3
             
             // The event history is cleared before the readers are refilled, and cleared again
             // before it is filled.
-            rTGDataSet.EventsHistory.Clear();
-            rTGDataSet.Readers.Clear();
+            rGTDataSet.EventsHistory.Clear();
+            rGTDataSet.Readers.Clear();
 
             ReadersTableAdapter rta = new ReadersTableAdapter();
             rta.Connection = conn;
-            rta.Fill(rTGDataSet.Readers);
+            rta.Fill(rGTDataSet.Readers);
 
-            rTGDataSet.EventsHistory.Clear();
+            rGTDataSet.EventsHistory.Clear();
 
             EventsHistoryTableAdapter evta = new EventsHistoryTableAdapter();
             evta.Connection = conn;
-            evta.Fill(rTGDataSet.EventsHistory);            
+            evta.Fill(rGTDataSet.EventsHistory);            
         }
 		
         private void wyjścieToolStripMenuItem_Click(object sender, EventArgs e)

@@ -157,7 +157,7 @@ namespace PatrolMaster3
                 grid.Visible = false;
                 grid.AllowUserToAddRows = false;
                 Controls.Add(grid);
-                grid.DataSource = rTGDataSet.Readers;
+                grid.DataSource = rGTDataSet.Readers;
                 readersDocument.ReportDataView = grid;
                 readersDocument.ColumnHeaders = new List<string>();
                 readersDocument.ColumnWidths = new List<int>();

@@ -112,7 +112,7 @@ namespace PatrolMaster3
             
         }
 
-        private void sronaStartowaToolStripMenuItem_Click(object sender, EventArgs e)
+        private void homePageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             documentsContainer1.ShowDocument(typeof(Start), PatrolMaster3.Strings.Misc.s020);
         }
@@ -168,14 +168,14 @@ namespace PatrolMaster3
         /// </summary>
         internal static void UnloadData()
         {
-            rTGDataSet.EventsHistory.Clear();
-            rTGDataSet.Readers.Clear();
-            rTGDataSet.Cards.Clear();
-            rTGDataSet.CardTypes.Clear();
-            rTGDataSet.ChangeHistory.Clear();
-            rTGDataSet.EventTypes.Clear();
-            rTGDataSet.ToursVisits.Clear();
-            rTGDataSet.Tours.Clear();
+            rGTDataSet.EventsHistory.Clear();
+            rGTDataSet.Readers.Clear();
+            rGTDataSet.Cards.Clear();
+            rGTDataSet.CardTypes.Clear();
+            rGTDataSet.ChangeHistory.Clear();
+            rGTDataSet.EventTypes.Clear();
+            rGTDataSet.ToursVisits.Clear();
+            rGTDataSet.Tours.Clear();
         }
         private void treeView1_DoubleClick(object sender, EventArgs e)
         {
@@ -783,7 +783,7 @@ namespace PatrolMaster3
                 // The local row is removed first, so the row and the database match before the
                 // reload. FindByReaderId returning null would make RemoveReadersRow throw outside
                 // the OleDb catch.
-                rTGDataSet.Readers.RemoveReadersRow(rTGDataSet.Readers.FindByReaderId(readerId));
+                rGTDataSet.Readers.RemoveReadersRow(rGTDataSet.Readers.FindByReaderId(readerId));
                 // The half-second pause comes before the data sets are refilled from the database.
                 Thread.Sleep(500);
                 FillDataSets();
@@ -840,7 +840,7 @@ namespace PatrolMaster3
                 cmdSelectCards.ExecuteNonQuery();
                 // The local Cards row is removed to match the database. Tree and window refresh
                 // are left to the caller, unlike DeleteCheckpoint.
-                rTGDataSet.Cards.RemoveCardsRow(rTGDataSet.Cards.FindByCardCode(cCode));
+                rGTDataSet.Cards.RemoveCardsRow(rGTDataSet.Cards.FindByCardCode(cCode));
             }
 
             catch (OleDbException OLEex)
@@ -882,7 +882,7 @@ namespace PatrolMaster3
                 OleDbCommand cmdSelectCards = new OleDbCommand("Delete From Cards where CardCode=@CARDCODE", conn);
                 cmdSelectCards.Parameters.Add("@CARDCODE", OleDbType.VarWChar).Value = cCode ?? string.Empty;
                 cmdSelectCards.ExecuteNonQuery();
-                rTGDataSet.Cards.RemoveCardsRow(rTGDataSet.Cards.FindByCardCode(cCode));
+                rGTDataSet.Cards.RemoveCardsRow(rGTDataSet.Cards.FindByCardCode(cCode));
                 UpdateTreeView();
                 RefreshWindows();
             }

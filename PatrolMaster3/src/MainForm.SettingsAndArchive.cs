@@ -63,15 +63,15 @@ namespace PatrolMaster3
                     // The typed tables are emptied first because each import loop below reads
                     // index 0 as the row just imported, which only holds while the table starts
                     // empty.
-                    rTGDataSet.Cards.Clear();
-                    rTGDataSet.CardTypes.Clear();
-                    rTGDataSet.Tours.Clear();
-                    rTGDataSet.ToursVisits.Clear();
-                    rTGDataSet.Readers.Clear();
-                    rTGDataSet.Operators.Clear();
+                    rGTDataSet.Cards.Clear();
+                    rGTDataSet.CardTypes.Clear();
+                    rGTDataSet.Tours.Clear();
+                    rGTDataSet.ToursVisits.Clear();
+                    rGTDataSet.Readers.Clear();
+                    rGTDataSet.Operators.Clear();
                     // Constraints stay off while rows are imported one by one, and they are turned
                     // back on only after the reload at the end.
-                    rTGDataSet.EnforceConstraints = false;
+                    rGTDataSet.EnforceConstraints = false;
                     OleDbConnection objConnection = GetDatabaseConnection();
                     if (objConnection.State != ConnectionState.Open)
                     {
@@ -127,17 +127,17 @@ namespace PatrolMaster3
                         // Each row passes through the typed table so its fields can be read as
                         // typed properties, then the table is cleared again to keep index 0
                         // pointing at the next row.
-                        rTGDataSet.CardTypes.ImportRow(dr1);
-                        RGTDataSet.CardTypesRow r = rTGDataSet.CardTypes[0];
+                        rGTDataSet.CardTypes.ImportRow(dr1);
+                        RGTDataSet.CardTypesRow r = rGTDataSet.CardTypes[0];
                         this.InsertNewCardTypeToDB(r.CardType, r.Description);
-                        rTGDataSet.CardTypes.Clear();
+                        rGTDataSet.CardTypes.Clear();
                     }
                     foreach (DataRow dr1 in ds.Tables["Cards"].Rows)
                     {
-                        rTGDataSet.Cards.ImportRow(dr1);
-                        RGTDataSet.CardsRow cr = rTGDataSet.Cards[0];
+                        rGTDataSet.Cards.ImportRow(dr1);
+                        RGTDataSet.CardsRow cr = rGTDataSet.Cards[0];
                         this.InsertNewCardToDB(cr);
-                        rTGDataSet.Cards.Clear();
+                        rGTDataSet.Cards.Clear();
                     }
                     ptp.RefreshProgress(60);
                     Thread.Sleep(500);
@@ -145,18 +145,18 @@ namespace PatrolMaster3
 
                     foreach (DataRow dr1 in ds.Tables["Tours"].Rows)
                     {
-                        rTGDataSet.Tours.ImportRow(dr1);
-                        RGTDataSet.ToursRow tr = rTGDataSet.Tours[0];
+                        rGTDataSet.Tours.ImportRow(dr1);
+                        RGTDataSet.ToursRow tr = rGTDataSet.Tours[0];
                         this.InsertNewTourToDB(tr.TourID, tr.Description, tr.Comment1, tr.Comment2, tr.Comment3, tr.Comment4, tr.Photo);
-                        rTGDataSet.Tours.Clear();
+                        rGTDataSet.Tours.Clear();
                     }
                     ptp.RefreshProgress(70);
                     foreach (DataRow dr1 in ds.Tables["ToursVisits"].Rows)
                     {
-                        rTGDataSet.ToursVisits.ImportRow(dr1);
-                        RGTDataSet.ToursVisitsRow tvr = rTGDataSet.ToursVisits[0];
+                        rGTDataSet.ToursVisits.ImportRow(dr1);
+                        RGTDataSet.ToursVisitsRow tvr = rGTDataSet.ToursVisits[0];
                         this.InsertNewTourVisitToDB(tvr);
-                        rTGDataSet.ToursVisits.Clear();
+                        rGTDataSet.ToursVisits.Clear();
                     }
                     ptp.RefreshProgress(80);
                     Thread.Sleep(500);
@@ -164,20 +164,20 @@ namespace PatrolMaster3
 
                     foreach (DataRow dr1 in ds.Tables["Readers"].Rows)
                     {
-                        rTGDataSet.Readers.ImportRow(dr1);
-                        RGTDataSet.ReadersRow rr = rTGDataSet.Readers[0];
+                        rGTDataSet.Readers.ImportRow(dr1);
+                        RGTDataSet.ReadersRow rr = rGTDataSet.Readers[0];
                         this.InsertNewReaderToDB(rr);
-                        rTGDataSet.Readers.Clear();
+                        rGTDataSet.Readers.Clear();
                     }
                     ptp.RefreshProgress(90);
                     Thread.Sleep(500);
                     ptp.RefreshMessage(Misc.s386);
                     foreach (DataRow dr1 in ds.Tables["Operators"].Rows)
                     {
-                        rTGDataSet.Operators.ImportRow(dr1);
-                        RGTDataSet.OperatorsRow rr = rTGDataSet.Operators[0];
+                        rGTDataSet.Operators.ImportRow(dr1);
+                        RGTDataSet.OperatorsRow rr = rGTDataSet.Operators[0];
                         this.InsertNewOperatorToDB(rr);
-                        rTGDataSet.Operators.Clear();
+                        rGTDataSet.Operators.Clear();
                     }
                     ptp.RefreshProgress(100);
                     Thread.Sleep(500);
@@ -190,7 +190,7 @@ namespace PatrolMaster3
                     FillDataSets();
                     UpdateTreeView();
                     RefreshWindows();
-                    rTGDataSet.EnforceConstraints = true;
+                    rGTDataSet.EnforceConstraints = true;
                     ds.Dispose();
                 }
             }
@@ -439,7 +439,7 @@ namespace PatrolMaster3
             }
             else if (ctype == 0)
             {
-                RGTDataSet.CardsRow cr = rTGDataSet.Cards.FindByCardCode(cCode);
+                RGTDataSet.CardsRow cr = rGTDataSet.Cards.FindByCardCode(cCode);
                 if (cr == null)
                 {
                     return false;
@@ -627,7 +627,7 @@ namespace PatrolMaster3
 
         internal static bool CheckIfCardIsKnown(string crCode)
         {
-            RGTDataSet.CardsRow cr = rTGDataSet.Cards.FindByCardCode(crCode);
+            RGTDataSet.CardsRow cr = rGTDataSet.Cards.FindByCardCode(crCode);
             if (cr == null)
             {
                 return false;

@@ -733,7 +733,7 @@ namespace PatrolMaster3
 
         private int GetEventTypeId(string cCode)
         {
-            RGTDataSet.CardsRow card = rTGDataSet.Cards.FindByCardCode(cCode);
+            RGTDataSet.CardsRow card = rGTDataSet.Cards.FindByCardCode(cCode);
 
             if (card == null)
             {
@@ -765,106 +765,106 @@ namespace PatrolMaster3
                 mainDBCon.Open();
             }
 
-            rTGDataSet.CardTypes.Clear();
+            rGTDataSet.CardTypes.Clear();
 
 
             RGTDataSetTableAdapters.CardTypesTableAdapter ta = new RGTDataSetTableAdapters.CardTypesTableAdapter();
             ta.Connection = mainDBCon;
-            ta.Fill(rTGDataSet.CardTypes);
+            ta.Fill(rGTDataSet.CardTypes);
 
 
             // Card types 4, 99 and 5 are created if missing so that older files gain the special,
             // unknown and archive types. GetEventTypeId relies on 99.
-            RGTDataSet.CardTypesRow row = rTGDataSet.CardTypes.FindByCardType(4);
+            RGTDataSet.CardTypesRow row = rGTDataSet.CardTypes.FindByCardType(4);
             if (row == null)
             {
                 ta.Insert(4, "SpecialCard");
-                ta.Update(rTGDataSet.CardTypes);
+                ta.Update(rGTDataSet.CardTypes);
             }
 
-            row = rTGDataSet.CardTypes.FindByCardType(99);
+            row = rGTDataSet.CardTypes.FindByCardType(99);
             if (row == null)
             {
                 ta.Insert(99, "UnknownCard");
-                ta.Update(rTGDataSet.CardTypes);
+                ta.Update(rGTDataSet.CardTypes);
             }
 
-            row = rTGDataSet.CardTypes.FindByCardType(5);
+            row = rGTDataSet.CardTypes.FindByCardType(5);
             if (row == null)
             {
                 ta.Insert(5, "ArchiveCard");
-                ta.Update(rTGDataSet.CardTypes);
+                ta.Update(rGTDataSet.CardTypes);
             }
 
             CheckEventsHistoryConsistency(connectionString);
 
             // Constraints are turned off before filling so that rows referencing missing parents
             // in older or inconsistent files still load.
-            rTGDataSet.EnforceConstraints = false;
+            rGTDataSet.EnforceConstraints = false;
 
             CheckComplianceWith025Version(mainDBCon);
 
-            rTGDataSet.ChangeHistory.Clear();
+            rGTDataSet.ChangeHistory.Clear();
             RGTDataSetTableAdapters.ChangeHistoryTableAdapter taCHist = new RGTDataSetTableAdapters.ChangeHistoryTableAdapter();
             taCHist.Connection = mainDBCon;
             taCHist.ClearBeforeFill = true;
-            taCHist.Fill(rTGDataSet.ChangeHistory);
+            taCHist.Fill(rGTDataSet.ChangeHistory);
 
             RGTDataSetTableAdapters.CardsTableAdapter taCards = new RGTDataSetTableAdapters.CardsTableAdapter();
             taCards.Connection = mainDBCon;
-            taCards.Fill(rTGDataSet.Cards);
+            taCards.Fill(rGTDataSet.Cards);
 
             RGTDataSetTableAdapters.ToursTableAdapter taTours = new RGTDataSetTableAdapters.ToursTableAdapter();
             taTours.Connection = mainDBCon;
-            taTours.Fill(rTGDataSet.Tours);
+            taTours.Fill(rGTDataSet.Tours);
 
-            rTGDataSet.BatteryTypes.Clear();
+            rGTDataSet.BatteryTypes.Clear();
             RGTDataSetTableAdapters.BatteryTypesTableAdapter taBatt = new RGTDataSetTableAdapters.BatteryTypesTableAdapter();
             taBatt.Connection = mainDBCon;
-            taBatt.Fill(rTGDataSet.BatteryTypes);
+            taBatt.Fill(rGTDataSet.BatteryTypes);
 
-            rTGDataSet.BackLightValues.Clear();
+            rGTDataSet.BackLightValues.Clear();
             RGTDataSetTableAdapters.BackLightValuesTableAdapter taBL = new RGTDataSetTableAdapters.BackLightValuesTableAdapter();
             taBL.Connection = mainDBCon;
-            taBL.Fill(rTGDataSet.BackLightValues);
+            taBL.Fill(rGTDataSet.BackLightValues);
 
-            rTGDataSet.ReaderTypes.Clear();
+            rGTDataSet.ReaderTypes.Clear();
             RGTDataSetTableAdapters.ReaderTypesTableAdapter taRdrTypes = new RGTDataSetTableAdapters.ReaderTypesTableAdapter();
             taRdrTypes.Connection = mainDBCon;
-            taRdrTypes.Fill(rTGDataSet.ReaderTypes);
+            taRdrTypes.Fill(rGTDataSet.ReaderTypes);
             
-            rTGDataSet.EventTypes.Clear();
+            rGTDataSet.EventTypes.Clear();
             RGTDataSetTableAdapters.EventTypesTableAdapter taEvType = new RGTDataSetTableAdapters.EventTypesTableAdapter();
             taEvType.Connection = mainDBCon;
-            taEvType.Fill(rTGDataSet.EventTypes);
+            taEvType.Fill(rGTDataSet.EventTypes);
 
             //adding extra event type: unknown card read
-            RGTDataSet.EventTypesRow rowInfoEvType = rTGDataSet.EventTypes.FindByEventTypeID(100);
+            RGTDataSet.EventTypesRow rowInfoEvType = rGTDataSet.EventTypes.FindByEventTypeID(100);
             if (rowInfoEvType == null)
             {
                 taEvType.Insert(100, "S", "Unknown code read", "Odczyt nieznanej karty");
-                taEvType.Update(rTGDataSet.EventTypes);
+                taEvType.Update(rGTDataSet.EventTypes);
             }
 
             RGTDataSetTableAdapters.DatabaseInfoTableAdapter taInfo = new RGTDataSetTableAdapters.DatabaseInfoTableAdapter();
             taInfo.Connection = mainDBCon;
-            taInfo.Fill(rTGDataSet.DatabaseInfo);
+            taInfo.Fill(rGTDataSet.DatabaseInfo);
             FileEncrypted = GetFileEncryptedInfo();
 
             RGTDataSetTableAdapters.ToursVisitsTableAdapter taVisits = new RGTDataSetTableAdapters.ToursVisitsTableAdapter();
             taVisits.Connection = mainDBCon;
-            taVisits.Fill(rTGDataSet.ToursVisits);
+            taVisits.Fill(rGTDataSet.ToursVisits);
 
             RGTDataSetTableAdapters.ReadersTableAdapter taReaders = new RGTDataSetTableAdapters.ReadersTableAdapter();
             taReaders.Connection = mainDBCon;
-            taReaders.Fill(rTGDataSet.Readers);
+            taReaders.Fill(rGTDataSet.Readers);
 
-            rTGDataSet.EventsHistory.Clear();
+            rGTDataSet.EventsHistory.Clear();
 
             // Events are loaded before the optional rebuild below, which loads them again.
             RGTDataSetTableAdapters.EventsHistoryTableAdapter taEvents = new RGTDataSetTableAdapters.EventsHistoryTableAdapter();
             taEvents.Connection = mainDBCon;
-            taEvents.Fill(rTGDataSet.EventsHistory);
+            taEvents.Fill(rGTDataSet.EventsHistory);
 
             // needAnalyzeLogins is set outside this code, presumably by the consistency or version
             // checks above.
@@ -891,7 +891,7 @@ namespace PatrolMaster3
                     }
                 }
                 myReader.Close();
-                taEvents.Fill(rTGDataSet.EventsHistory);
+                taEvents.Fill(rGTDataSet.EventsHistory);
 
             }
 

@@ -563,7 +563,7 @@ namespace PatrolMaster3
                 string readerID = r.ReaderId;
                 try
                 {
-                    MainForm.rTGDataSet.Readers.RemoveReadersRow(MainForm.rTGDataSet.Readers.FindByReaderId(readerID));
+                    MainForm.rGTDataSet.Readers.RemoveReadersRow(MainForm.rGTDataSet.Readers.FindByReaderId(readerID));
                 }
                 catch
                 {

@@ -94,10 +94,10 @@ namespace PatrolMaster3
             }
 
             RGTDataSet.ToursRow toursRow = (RGTDataSet.ToursRow)
-                MainForm.rTGDataSet.Tours.NewRow();
+                MainForm.rGTDataSet.Tours.NewRow();
             toursRow.TourID = nextTourId + 1;
             toursRow.Description = RouteName;
-            MainForm.rTGDataSet.Tours.Rows.Add(toursRow);
+            MainForm.rGTDataSet.Tours.Rows.Add(toursRow);
             MainForm.UnloadAllData();
             MainForm.UpdateTreeView();
             nextTourId = nextTourId + 1;
@@ -442,7 +442,7 @@ namespace PatrolMaster3
             OleDbConnection cnn = MainForm.GetDatabaseConnection();
             RGTDataSet.EventsHistoryRow newRow =
                 (RGTDataSet.EventsHistoryRow)
-                MainForm.rTGDataSet.EventsHistory.NewRow();
+                MainForm.rGTDataSet.EventsHistory.NewRow();
             newRow.Date = eventRec.EventDate;
             double evTime = eventRec.EventDate.ToOADate();
             // The integer part of an OLE Automation date is the day and the fraction is the time
@@ -564,7 +564,7 @@ namespace PatrolMaster3
 
         private string LookForGuardName(string cardCode)
         {
-            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(cardCode);
+            RGTDataSet.CardsRow r = MainForm.rGTDataSet.Cards.FindByCardCode(cardCode);
             if (r != null)
             {
                 // A known card's name is its two description lines joined with a space.
@@ -576,7 +576,7 @@ namespace PatrolMaster3
 
         private string LookForEventName(int eventTypeId)
         {
-            RGTDataSet.EventTypesRow r = MainForm.rTGDataSet.EventTypes.FindByEventTypeID(eventTypeId);
+            RGTDataSet.EventTypesRow r = MainForm.rGTDataSet.EventTypes.FindByEventTypeID(eventTypeId);
             if (r != null)
             {
                 return r.Description_PL;
@@ -587,12 +587,12 @@ namespace PatrolMaster3
 
         private void LookupCardCode(string cardCode)
         {
-            RGTDataSet.CardsRow r = MainForm.rTGDataSet.Cards.FindByCardCode(cardCode);
+            RGTDataSet.CardsRow r = MainForm.rGTDataSet.Cards.FindByCardCode(cardCode);
             if (r == null)
             {
                 // A missing card is added to the main data set first, then checked again in the
                 // local rGTDataSet1.
-                r = (RGTDataSet.CardsRow)MainForm.rTGDataSet.Cards.NewRow();
+                r = (RGTDataSet.CardsRow)MainForm.rGTDataSet.Cards.NewRow();
                 r.CardCode = cardCode;
                 // Convert.ToInt64 with base 16 throws on an empty or non-hex code. Codes with a
                 // value of 0 to 15 become CardType 3 and all others 99, so "0F" (15) gets type 3
@@ -610,7 +610,7 @@ namespace PatrolMaster3
                 r.DateAdded = DateTime.Now;
                 r.DateModified = DateTime.Now;
 
-                MainForm.rTGDataSet.Cards.Rows.Add(r);
+                MainForm.rGTDataSet.Cards.Rows.Add(r);
 
                 MainForm.UnloadAllData();
                 MainForm.FillDataSets();

@@ -815,7 +815,7 @@ namespace PatrolMaster3
             try
             {
                 MainForm.GetDatabaseConnection();
-                RGTDataSet.ReadersRow newReader = (RGTDataSet.ReadersRow)MainForm.rTGDataSet.Readers.NewRow();
+                RGTDataSet.ReadersRow newReader = (RGTDataSet.ReadersRow)MainForm.rGTDataSet.Readers.NewRow();
                 newReader.ModelType = 1;
                 newReader.ReaderId = confRec.ReaderID;
 
@@ -872,7 +872,7 @@ namespace PatrolMaster3
                 // to AddNewReaderRecordToDB.
                 newReader.MobileReader = true;
 
-                MainForm.rTGDataSet.Readers.Rows.Add(newReader);
+                MainForm.rGTDataSet.Readers.Rows.Add(newReader);
 
                 AddNewReaderRecordToDB(newReader.ModelType, newReader.ReaderId, newReader.Description,
                     newReader.BatteryType, newReader.BackLightPct, newReader.TourID, newReader.Comment1,

@@ -66,7 +66,7 @@ namespace PatrolMaster.Tests
             Ui.Login("ADMIN", "");
             Ui.Click(_form, "newToolStripMenuItem_Click");
             Assert.Equal(file, MainForm.DataFileName);
-            Assert.Equal(6, MainForm.rTGDataSet.CardTypes.Rows.Count);
+            Assert.Equal(6, MainForm.rGTDataSet.CardTypes.Rows.Count);
         }
 
         [Fact]
@@ -85,7 +85,7 @@ namespace PatrolMaster.Tests
             Ui.AnswerFileDialog(settings, "Open");
             Ui.Answer("MessageBoxForm", DialogResult.OK);
             Ui.Click(_form, "importujUstawieniaSystemu");
-            Assert.NotNull(MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E"));
+            Assert.NotNull(MainForm.rGTDataSet.Cards.FindByCardCode("0A004FE19E"));
         }
 
         [Fact]
@@ -322,7 +322,7 @@ namespace PatrolMaster.Tests
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Click(_form, "toolStripMenuItem5_Click");
-            RGTDataSet.CardsRow guard = MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E");
+            RGTDataSet.CardsRow guard = MainForm.rGTDataSet.Cards.FindByCardCode("0A004FE19E");
             Assert.Equal(1, guard.CardType);
             Assert.Equal("Nowak", guard.Description_Line_2);
             Assert.NotNull(guard.Photo);
@@ -342,7 +342,7 @@ namespace PatrolMaster.Tests
                 f.DialogResult = DialogResult.OK;
             });
             Ui.Click(_form, "toolStripMenuItem10_Click");
-            Assert.Equal("Janek", MainForm.rTGDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
+            Assert.Equal("Janek", MainForm.rGTDataSet.Cards.FindByCardCode("0A004FE19E").Description_Line_1);
         }
 
         [Fact]

@@ -62,7 +62,7 @@ namespace PatrolMaster.Tests
             Ui.ChooseReader();
             Ui.Click(readers, "toolStripLabel1_Click");
             Assert.Equal(Reader.Serial, MainForm.PatrolPortName);
-            Assert.NotNull(MainForm.rTGDataSet.Readers.FindByReaderId(Reader.Serial));
+            Assert.NotNull(MainForm.rGTDataSet.Readers.FindByReaderId(Reader.Serial));
         }
 
         [Fact]
@@ -380,7 +380,7 @@ namespace PatrolMaster.Tests
             Ui.Scalar(file, "INSERT INTO EventsHistory VALUES ('2026-03-15 08:30:00', 0.354, 100, 'R1', '0A004FDC5B', '----------')");
             Ui.Login("ADMIN", "");
             MainForm.OpenRecentFile(file);
-            Assert.Equal("0A004FE19E", MainForm.rTGDataSet.EventsHistory.Single(e => e.CardCode == "0A004FDC5B").GuardOnDuty);
+            Assert.Equal("0A004FE19E", MainForm.rGTDataSet.EventsHistory.Single(e => e.CardCode == "0A004FDC5B").GuardOnDuty);
             Ui.Click(_form, "czytnikiToolStripMenuItem_Click");
             Readers readers = (Readers)Ui.CurrentDocument(_form);
             TextBox comment = Ui.Field<TextBox>(readers, "comment1TextBox");
