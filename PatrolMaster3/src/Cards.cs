@@ -164,7 +164,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s114;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Guards_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Guards_PrintReport);
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 1);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.GUARD);
 				photoPictureBox.Width = 131;
 
 				descriptionLine1Label.Text = Misc.s288;
@@ -179,7 +179,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s115;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Checkpoints_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_Checkpoints_PrintReport);
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 2);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.CHECKPOINT);
 				photoPictureBox.Width = 262;
 
 				cardCodeLabel.Location = new System.Drawing.Point(268, 21);
@@ -207,7 +207,7 @@ public partial class Cards : UserControl
 				bindingNavigatorAddNewItem.Text = Misc.s326;
 				bindingNavigatorAddNewItem.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_SpecialCards_Add);
 				cardsPrintReportBtn.Enabled = Permissions.ContainsCommand(MainForm.GetOperatorPermissions(), PermisionsConsts.View_SpecialCards_PrintReport);
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 4);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.MASTER_GUARD);
 				photoPictureBox.Visible = false;
 				photoLabel.Visible = false;
 
@@ -580,15 +580,15 @@ public partial class Cards : UserControl
 			//checking an origin of call
 			if (pkOrGuards == "Guards")
 			{
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 1);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.GUARD);
 			}
 			else if (pkOrGuards == "Checkpoints")
 			{
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 2);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.CHECKPOINT);
 			}
 			else if (pkOrGuards == "SpecialCards")
 			{
-				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, 4);
+				loadCardsTAdapter.FillByCardType(rGTDataSet1.Cards, (int)MainForm.CardTypes.MASTER_GUARD);
 			}
 			else if (pkOrGuards == "UnknownCards")
 			{

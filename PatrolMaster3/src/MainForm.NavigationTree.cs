@@ -77,15 +77,15 @@ namespace PatrolMaster3
                             RGTDataSet.CardsRow rowCard = (RGTDataSet.CardsRow)NodeClicked.Tag;
                             // CardType picks the card menu: 1 guard, 2 checkpoint, 4 special card,
                             // 99 unknown card. Any other value opens no menu.
-                            if (rowCard.CardType == 1)
+                            if (rowCard.CardType == (int)CardTypes.GUARD)
                             {
                                 one_guardMenuStrip.Show(treeView1, screenPoint);
                             }
-                            else if (rowCard.CardType == 2)
+                            else if (rowCard.CardType == (int)CardTypes.CHECKPOINT)
                             {
                                 one_checkpointMenuStrip.Show(treeView1, screenPoint);
                             }
-                            else if (rowCard.CardType == 4)
+                            else if (rowCard.CardType == (int)CardTypes.MASTER_GUARD)
                             {
                                 one_specialCardMenuStrip.Show(treeView1, screenPoint);
                             }
@@ -220,9 +220,9 @@ namespace PatrolMaster3
                         rowCard = (RGTDataSet.CardsRow)treeView1.SelectedNode.Tag;
                         // A card whose CardType is not 1, 2, 4 or 99 leaves the description empty,
                         // so a double click does nothing.
-                        if (rowCard.CardType == 1) TreeViewDescription = "Guard";
-                        if (rowCard.CardType == 2) TreeViewDescription = "Checkpoint";
-                        if (rowCard.CardType == 4) TreeViewDescription = "SpecialCard";
+                        if (rowCard.CardType == (int)CardTypes.GUARD) TreeViewDescription = "Guard";
+                        if (rowCard.CardType == (int)CardTypes.CHECKPOINT) TreeViewDescription = "Checkpoint";
+                        if (rowCard.CardType == (int)CardTypes.MASTER_GUARD) TreeViewDescription = "SpecialCard";
                         if (rowCard.CardType == 99) TreeViewDescription = "UnknownCard";
                     }
                     else if (treeView1.SelectedNode.Tag is RGTDataSet.ToursRow)

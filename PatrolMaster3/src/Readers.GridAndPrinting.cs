@@ -252,7 +252,7 @@ namespace PatrolMaster3
             if (r == null)
                 return false;
 
-            if (r.CardType == 4)
+            if (r.CardType == (int)MainForm.CardTypes.MASTER_GUARD)
                 return true;
             return false;
         }
@@ -263,7 +263,7 @@ namespace PatrolMaster3
             if (r == null)
                 return false;
 
-            if (r.CardType == 5)
+            if (r.CardType == (int)MainForm.CardTypes.ARCHIVE_GUARD)
                 return true;
             return false;
         }
@@ -274,7 +274,7 @@ namespace PatrolMaster3
             if (r == null)
                 return false;
 
-            if (r.CardType == 1)
+            if (r.CardType == (int)MainForm.CardTypes.GUARD)
                 return true;
             return false;
         }
@@ -285,7 +285,7 @@ namespace PatrolMaster3
             if (r == null)
                 return false;
 
-            if (r.CardType == 2)
+            if (r.CardType == (int)MainForm.CardTypes.CHECKPOINT)
                 return true;
             return false;
         }
@@ -327,7 +327,7 @@ namespace PatrolMaster3
             if (r == null)
                 return false;
 
-            if (r.CardType != 3)
+            if (r.CardType != (int)MainForm.CardTypes.SYS_EVENT)
                 return false;
 
             return true;

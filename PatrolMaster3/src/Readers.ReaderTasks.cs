@@ -599,7 +599,7 @@ namespace PatrolMaster3
                 // and "10" (16) gets type 99.
                 if (Convert.ToInt64(cardCode, 16) <= 15)
                 {
-                    r.CardType = 3;
+                    r.CardType = (short)MainForm.CardTypes.SYS_EVENT;
                 }
                 else
                 {
@@ -629,7 +629,7 @@ namespace PatrolMaster3
                 // code.
                 if (Convert.ToInt64(cardCode, 16) <= 15)
                 {
-                    newCardsRow.CardType = 3;
+                    newCardsRow.CardType = (short)MainForm.CardTypes.SYS_EVENT;
                 }
                 else
                 {
