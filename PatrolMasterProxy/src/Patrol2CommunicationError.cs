@@ -1,0 +1,9 @@
+using System;
+
+namespace PatrolMasterProxy
+{
+    public class Patrol2CommunicationError : ApplicationException
+    {
+        public Patrol2CommunicationError() : base("Błąd komunikacji!") {}
+    }
+}

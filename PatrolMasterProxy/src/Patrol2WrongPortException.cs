@@ -1,0 +1,9 @@
+using System;
+
+namespace PatrolMasterProxy
+{
+    public class Patrol2WrongPortException : ApplicationException
+    {
+        public Patrol2WrongPortException() : base("Nieprawidłowy port czytnika Patrol") {}
+    }
+}
