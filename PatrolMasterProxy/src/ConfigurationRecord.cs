@@ -58,7 +58,7 @@ namespace PatrolMasterProxy
             // Records of 1024 bytes or less use the 2K layout, with 500 route bytes and the end
             // byte at 1023. Larger ones use the 4K layout, with 1275 route bytes and the end byte
             // at 1535.
-            if (_rawRecord.Length <= 1024)
+            if (_rawRecord.Length <= PatrolConstants.PATROL2_CONFIG_SIZE)
             {
                 // 2K Configuration
                 _routes = Patrol2Lcd.SubArray(_rawRecord, 256, 500);
@@ -88,7 +88,7 @@ namespace PatrolMasterProxy
             Array.Copy(_description, 0, rawData, 32, 64);
             rawData[96] = _batteryType;
             rawData[97] = _lcdBacklight;
-            if (rawData.Length <= 1024)
+            if (rawData.Length <= PatrolConstants.PATROL2_CONFIG_SIZE)
             {
                 // 2k configuration
                 Array.Copy(_routes, 0, rawData, 256, 500);
@@ -200,7 +200,7 @@ namespace PatrolMasterProxy
                 // the route area.
                 for (RouteRecord record = new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4));
                     record.LabelID != -1 && p < _routes.Length;
-                    p += 5, record = p < _routes.Length ? new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4)) : record)
+                    p += PatrolConstants.PATROL2_WAYPOINT_SIZE, record = p < _routes.Length ? new RouteRecord(Patrol2Lcd.SubArray(_routes, p, 4)) : record)
                 {
                     routes.Add(record);
                 }
@@ -219,12 +219,12 @@ namespace PatrolMasterProxy
                 int counter = 0;
                 // Entries past the area's capacity are dropped silently: 100 for 2K records and
                 // 255 for 4K records.
-                while ((counter < valueArray.Length) && (counter < _routes.Length / 5))
+                while ((counter < valueArray.Length) && (counter < _routes.Length / PatrolConstants.PATROL2_WAYPOINT_SIZE))
                 {
-                    _routes[counter * 5] = Convert.ToByte(valueArray[counter].TimeOfVisit.Hour);
-                    _routes[counter * 5 + 1] = Convert.ToByte(valueArray[counter].TimeOfVisit.Minute);
-                    _routes[counter * 5 + 2] = Patrol2Lcd.GetHighByte(valueArray[counter].LabelID);
-                    _routes[counter * 5 + 3] = Patrol2Lcd.GetLowByte(valueArray[counter].LabelID);
+                    _routes[counter * PatrolConstants.PATROL2_WAYPOINT_SIZE] = Convert.ToByte(valueArray[counter].TimeOfVisit.Hour);
+                    _routes[counter * PatrolConstants.PATROL2_WAYPOINT_SIZE + 1] = Convert.ToByte(valueArray[counter].TimeOfVisit.Minute);
+                    _routes[counter * PatrolConstants.PATROL2_WAYPOINT_SIZE + 2] = Patrol2Lcd.GetHighByte(valueArray[counter].LabelID);
+                    _routes[counter * PatrolConstants.PATROL2_WAYPOINT_SIZE + 3] = Patrol2Lcd.GetLowByte(valueArray[counter].LabelID);
                     counter++;
                 }
                 UpdateCRC();
@@ -266,7 +266,7 @@ namespace PatrolMasterProxy
             {
                 // A 1024-byte record gives 64 paragraphs, and any remainder under 16 bytes is not
                 // counted.
-                return _rawRecord.Length / 16;
+                return _rawRecord.Length / PatrolConstants.CONFIG_PARAGRAPH_SIZE;
             }
         }
 
@@ -275,7 +275,7 @@ namespace PatrolMasterProxy
         public byte[] ConfigurationParagraph(int paragraphNumber)
         {
             // Paragraph n covers bytes n*16 to n*16+15.
-            return Patrol2Lcd.SubArray(_rawRecord, paragraphNumber * 16, 16);
+            return Patrol2Lcd.SubArray(_rawRecord, paragraphNumber * PatrolConstants.CONFIG_PARAGRAPH_SIZE, PatrolConstants.CONFIG_PARAGRAPH_SIZE);
         }
 
     }

@@ -49,9 +49,9 @@ namespace PatrolMasterProxy
             {
                 // Devices below version 9 have the lower waypoint and configuration-size limits.
                 if (_version < 9)
-                    return 100;
+                    return PatrolConstants.PATROL2_MAXWAYPOINTS;
                 else
-                    return 255;
+                    return PatrolConstants.PATROL2_29_MAXWAYPOINTS;
             }
         }
         public int MaxConfigSize
@@ -59,9 +59,9 @@ namespace PatrolMasterProxy
             get
             {
                 if (_version < 9)
-                    return 1024;
+                    return PatrolConstants.PATROL2_CONFIG_SIZE;
                 else
-                    return 1536;
+                    return PatrolConstants.PATROL2_29_CONFIG_SIZE;
             }
 
         }

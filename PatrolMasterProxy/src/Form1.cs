@@ -270,7 +270,7 @@ namespace PatrolMasterProxy
             patrolIILCD1.OpenPort();
             label2.Text = patrolIILCD1.ReadEventsCount().ToString();
             int.Parse(label2.Text);
-            EventRecord[] events = patrolIILCD1.ReadEvents((byte)0, (short)1024);
+            EventRecord[] events = patrolIILCD1.ReadEvents(0, 1024);
             Array.Sort(events, new CompareCards());
             Array.Sort(events, new CompareDates());
             patrolIILCD1.ClosePort();

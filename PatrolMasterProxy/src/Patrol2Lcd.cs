@@ -264,11 +264,11 @@ namespace PatrolMasterProxy
         public ConfigurationRecord ReadConfig()
         {
             byte[] raw = new byte[GetExtras().MaxConfigSize];
-            for (int n = 0; n < raw.Length / 16; n++)
+            for (int n = 0; n < raw.Length / PatrolConstants.CONFIG_PARAGRAPH_SIZE; n++)
             {
                 List<byte> frame = PatrolLCDCommand.ReadConfig;
                 frame.Add((byte)n);
-                Array.Copy(Execute(frame, 16), 0, raw, n * 16, 16);
+                Array.Copy(Execute(frame, PatrolConstants.CONFIG_PARAGRAPH_SIZE), 0, raw, n * PatrolConstants.CONFIG_PARAGRAPH_SIZE, PatrolConstants.CONFIG_PARAGRAPH_SIZE);
             }
             return new ConfigurationRecord(raw);
         }

@@ -39,7 +39,7 @@ namespace PatrolMasterProxy
             //next goes 0xD2
             raw[(data1.Length)] = 0xD2;
             //then second translation line
-            idx = (Int32)data1.Length;
+            idx = data1.Length;
 
             data1 = Patrol2Lcd.ConvertTo1250ByteArray(_translLine2);
             Array.Copy(data1, 0, raw, idx +1, data1.Length);

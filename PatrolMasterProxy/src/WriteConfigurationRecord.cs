@@ -39,7 +39,7 @@ namespace PatrolMasterProxy
         {
             // Paragraph n covers bytes n*16 to n*16+15. Paragraph 0 therefore starts with the
             // checksum byte, and paragraph 1 starts at offset 16, where the labels begin.
-            return Patrol2Lcd.SubArray(_rawRecord, paragraphNumber * 16, 16);
+            return Patrol2Lcd.SubArray(_rawRecord, paragraphNumber * PatrolConstants.CONFIG_PARAGRAPH_SIZE, PatrolConstants.CONFIG_PARAGRAPH_SIZE);
         }
     }
 }
