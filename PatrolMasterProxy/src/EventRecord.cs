@@ -191,8 +191,7 @@ namespace PatrolMasterProxy
         int GetSecondFromRawRecord(byte[] rRecord)
         {
             byte d2 = rRecord[2];
-            byte temp = (byte)(d2 >> 5);
-            return temp*10;
+            return (d2 >> 5) * 10;
         }
 
         /// <summary>
@@ -211,8 +210,7 @@ namespace PatrolMasterProxy
 
         int GetMonthFromRawRecord(byte[] rRecord)
         {
-            byte temp = (byte)(rRecord[0] >> 4);
-            return temp;
+            return rRecord[0] >> 4;
         }
 
         /// <summary>
