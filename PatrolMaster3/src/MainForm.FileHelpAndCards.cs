@@ -683,7 +683,7 @@ namespace PatrolMaster3
 
                 }
             }
-            catch (PatrolNotConnectedException ex)
+            catch (PatrolNotConnectedException)
             {
                 
             }
@@ -717,7 +717,7 @@ namespace PatrolMaster3
 
                 }
             }
-            catch (PatrolNotConnectedException ex)
+            catch (PatrolNotConnectedException)
             {
                 
             }

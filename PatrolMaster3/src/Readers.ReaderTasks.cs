@@ -693,7 +693,7 @@ namespace PatrolMaster3
                 MainForm.DoNotDisturb = false;
                 return;
             }
-            int oldEvCountDelme;
+            int oldEvCount;
             int checkPointCount = MainForm.GetCheckPointsNumber();
             if (checkPointCount == 0)
             {
@@ -742,7 +742,7 @@ namespace PatrolMaster3
                     Application.DoEvents();
                     // The database event count is taken before loading. The difference afterwards
                     // is the number of newly stored events shown to the user.
-                    oldEvCountDelme = GetEventNumberFromDB();
+                    oldEvCount = GetEventNumberFromDB();
                     if (dtv != null)
                     {
                         dr = (RGTDataSet.EventsHistoryRow)dtv.Row;
@@ -774,8 +774,8 @@ namespace PatrolMaster3
                     RefreshTour();
                     LocateReader(MainForm.PatrolReaderConfiguration);
                     Hourglass(false);
-                    oldEvCountDelme = GetEventNumberFromDB() - oldEvCountDelme;
-                    MessageBox.Show(string.Format(Misc.s235, oldEvCountDelme), Misc.s236, 
+                    oldEvCount = GetEventNumberFromDB() - oldEvCount;
+                    MessageBox.Show(string.Format(Misc.s235, oldEvCount), Misc.s236, 
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     MainForm.UnloadAllData();
                     MainForm.FillDataSets();
